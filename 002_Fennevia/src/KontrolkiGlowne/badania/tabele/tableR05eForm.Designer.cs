@@ -1,0 +1,72 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
+using Fennevia.DastawcyDanych.BazaDanych.Cyfrowe;
+using Fennevia.DastawcyDanych.Protocol;
+using Fennevia.DastawcyDanych.BazaDanych.SerializedObjects;
+using Fennevia.Pomocnicze;
+using Fennevia.DastawcyDanych.Protocol.Table;
+using Fennevia.KontrolkiGlowne.sumUp;
+using Fennevia.Pomocnicze.PlikBform;
+using Fennevia.Pomocnicze.Ostrzeganie;
+using Fennevia.Pomocnicze.Zajete_makronazwy;
+
+namespace Fennevia.KontrolkiGlowne.badania.tabele
+{
+	/// <summary>tableR05eForm partial class</summary>
+	partial class tableR05eForm
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+		/// <summary>Required method for Designer support - do not modify</summary>
+		private void InitializeComponent()
+		{
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(tableR05eForm));
+			((System.ComponentModel.ISupportInitialize)(this.PanelGorny)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PanelGorny.Panel)).BeginInit();
+            this.PanelGorny.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2.Panel)).BeginInit();
+            this.kryptonHeaderGroup2.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // PanelGorny
+            // 
+            this.PanelGorny.Size = new System.Drawing.Size(711, 51);
+            this.PanelGorny.ValuesPrimary.Heading = "HeaderGroup";
+            this.PanelGorny.ValuesPrimary.Image = ((System.Drawing.Image)(resources.GetObject("PanelGorny.ValuesPrimary.Image")));
+            this.PanelGorny.ValuesSecondary.Heading = "";
+            // 
+            // kryptonHeaderGroup2
+            // 
+            this.kryptonHeaderGroup2.Size = new System.Drawing.Size(711, 50);
+            this.kryptonHeaderGroup2.ValuesPrimary.Image = null;
+            // 
+            // tableR05eForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "tableR05eForm";
+            this.Size = new System.Drawing.Size(723, 579);
+            ((System.ComponentModel.ISupportInitialize)(this.PanelGorny.Panel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.PanelGorny)).EndInit();
+            this.PanelGorny.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2.Panel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kryptonHeaderGroup2)).EndInit();
+            this.kryptonHeaderGroup2.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+		}
+		#endregion
+	}
+}
