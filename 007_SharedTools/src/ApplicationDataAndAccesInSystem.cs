@@ -10,9 +10,9 @@ public class ApplicationDataAndAccesInSystem
         try
         {
             if (!File.Exists(plik)) { return; }
-            // Major version 6 and above is where the added rule is applied; older systems get no
-            // change.
-            if (Environment.OSVersion.Version.Major < 6) { return; }
+            // Major version 6 and above of Windows is where the added rule is applied; older
+            // systems and platforms without file ACLs get no change.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT || Environment.OSVersion.Version.Major < 6) { return; }
 
             string UserIdentity = Environment.UserDomainName + "\\" + Environment.UserName;
             FileSecurity fileSecurity = File.GetAccessControl(plik);
@@ -36,7 +36,7 @@ public class ApplicationDataAndAccesInSystem
         try
         {
             if (!Directory.Exists(directory)) { return; }
-            if (Environment.OSVersion.Version.Major < 6) { return; }
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT || Environment.OSVersion.Version.Major < 6) { return; }
 
             DirectorySecurity dSecurity = Directory.GetAccessControl(directory);
             string UserIdentity = Environment.UserDomainName + "\\" + Environment.UserName;

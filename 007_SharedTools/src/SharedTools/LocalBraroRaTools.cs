@@ -36,14 +36,27 @@ namespace SharedTools
             wspułczynnik_Y_DPItoMM = Double.NaN;
 
 
-            IntPtr hdc = GetDC(IntPtr.Zero);
-            using (Graphics g = Graphics.FromHdc(hdc))
+            try
             {
-                wspułczynnik_X_DPItoMM = g.DpiX / MM_PER_INCH;
-                wspułczynnik_Y_DPItoMM = g.DpiY / MM_PER_INCH;
+                IntPtr hdc = GetDC(IntPtr.Zero);
+                using (Graphics g = Graphics.FromHdc(hdc))
+                {
+                    wspułczynnik_X_DPItoMM = g.DpiX / MM_PER_INCH;
+                    wspułczynnik_Y_DPItoMM = g.DpiY / MM_PER_INCH;
+                }
+                // The screen DC must be released or it leaks.
+                ReleaseDC(IntPtr.Zero, hdc);
             }
-            // The screen DC must be released or it leaks.
-            ReleaseDC(IntPtr.Zero, hdc);
+            catch (Exception)
+            {
+                // No user32.dll on this platform: the DPI of a bitmap's graphics is used instead.
+                using (Bitmap b = new Bitmap(1, 1))
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    wspułczynnik_X_DPItoMM = g.DpiX / MM_PER_INCH;
+                    wspułczynnik_Y_DPItoMM = g.DpiY / MM_PER_INCH;
+                }
+            }
         }
 
         public static void CorectScale(Graphics gg, PaperSize page)

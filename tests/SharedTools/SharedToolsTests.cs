@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using SharedTools;
+using Xunit;
+
+namespace Tests.SharedToolsTests
+{
+    public class TempDir : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fv-" + Guid.NewGuid().ToString("N"));
+        public TempDir() { Directory.CreateDirectory(Path); }
+        public void Dispose() { try { Directory.Delete(Path, true); } catch (Exception) { } }
+    }
+
+    public class LangTests
+    {
+        private class SelfTranslating : Label { }
+        private class TestLang : Lang
+        {
+            public TestLang(string file) : base(file, "Settings") { }
+            public override bool CzyPominacBoWczytaSieSama(Control kontrolka) { return kontrolka is SelfTranslating; }
+        }
+
+        [Fact]
+        public void SettingsWrittenThroughNapisyAreReadBackThroughLang()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                string plik = Path.Combine(Path.Combine(dir.Path, "EN"), "lang.xml");
+                Directory.CreateDirectory(Path.GetDirectoryName(plik));
+                Napisy napisy = new Napisy(plik, "Settings", true);
+                napisy.WriteString("frmTest", "buttonOk", "OK\\nnow");
+                napisy.WriteExString("frmTest", "buttonOk", "Tip", "Confirms");
+                napisy.Flush();
+
+                Lang lang = new Lang(plik, "Settings");
+                Assert.Equal("OK\nnow", lang.ReadString("frmTest", "buttonOk", "x"));
+                Assert.Equal("Confirms", lang.ReadStringFromValue("frmTest", "buttonOk", "Tip", ""));
+                Assert.Equal("missing", lang.ReadString("frmTest", "nothing", "missing"));
+                Assert.Equal("EN", lang.WczytajJezyk());
+            }
+        }
+
+        [Fact]
+        public void ContainerIsTranslatedByNameSkippingExcludedAndSelfTranslatingControls()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                string plik = Path.Combine(dir.Path, "lang.xml");
+                File.WriteAllText(plik, "<Settings><Lang><Code value=\"DE\"/></Lang><frm><a value=\"A1\"/><b value=\"B1\"/><c value=\"C1\"/><inner value=\"I1\"/></frm></Settings>");
+                TestLang lang = new TestLang(plik);
+                Panel panel = new Panel { Name = "a" };
+                Label inner = new Label { Name = "inner", Text = "i" };
+                panel.Controls.Add(inner);
+                Label b = new Label { Name = "b", Text = "b" };
+                SelfTranslating c = new SelfTranslating { Name = "c", Text = "c" };
+                Label d = new Label { Name = "d", Text = "keep" };
+                Form form = new Form();
+                form.Controls.AddRange(new Control[] { panel, b, c, d });
+
+                lang.WczytajAutoDlaKontenera(form.Controls, false, "frm", new List<string> { "b" });
+                Assert.Equal(new[] { "A1", "i", "b", "c", "keep" }, new[] { panel.Text, inner.Text, b.Text, c.Text, d.Text });
+                lang.WczytajAutoDlaKontenera(form.Controls, true, "frm");
+                Assert.Equal(new[] { "I1", "B1" }, new[] { inner.Text, b.Text });
+                Assert.Equal("DE", lang.WczytajJezyk());
+            }
+        }
+
+        [Fact]
+        public void MissingLanguageFileThrowsAndMissingDocumentGivesDefaults()
+        {
+            Assert.ThrowsAny<Exception>(() => new Lang(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml"), "Settings"));
+            Lang empty = new Lang((System.Xml.XmlDocument)null);
+            Assert.Equal("def", empty.ReadStringFromValue("s", "k", "Text", "def"));
+            Assert.Equal("PL", empty.WczytajJezyk());
+        }
+    }
+
+    public class UnitTests
+    {
+        [Fact]
+        public void ValuesAreParsedAndConvertedToBaseUnits()
+        {
+            Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
+            decimal value; EnumUnit unit; EnumPrefix prefix;
+            Assert.True(LocalBraroraUnit.TryParse("2,5 kV", out value, out unit, out prefix));
+            Assert.Equal(new object[] { 2.5m, EnumUnit.Volt, EnumPrefix.Kilo }, new object[] { value, unit, prefix });
+            Assert.True(BraroraUnit.ParseToDefaultUnit("150 mA", out value));
+            Assert.Equal(0.15m, value);
+            Assert.True(BraroraUnit.ParseToDefaultUnit("12", out value));
+            Assert.Equal(12m, value);
+            Assert.Equal("1.5 kΩ", LocalBraroraUnit.ConvertString("1500 Ω", EnumPrefix.Kilo, null, "-"));
+            Assert.Equal(EnumUnit.CandelaPerSquareMetre, BraroraUnit.ParseUnitFromValue("20 cd/m²"));
+            Assert.Equal(3m, LocalBraroraUnit.ConvertFromTo(2.5m, EnumPrefix.NaN, EnumPrefix.NaN, 0));
+        }
+
+        [Fact]
+        public void UnparsableValuesAreRejected()
+        {
+            decimal value; EnumUnit unit; EnumPrefix prefix;
+            Assert.False(LocalBraroraUnit.TryParse("12", out value, out unit, out prefix));
+            Assert.False(LocalBraroraUnit.TryParse("abc V", out value, out unit, out prefix));
+            Assert.Equal("-", LocalBraroraUnit.ConvertString("", EnumPrefix.Kilo, null, "-"));
+            double d;
+            Assert.False(BraroraUnit.ParseToDefaultUnit("x V", out d));
+            Assert.True(double.IsNaN(d));
+        }
+
+        [Fact]
+        public void ToolsWorkWithoutUser32()
+        {
+            Assert.Equal("MCMXCIV", BraroRaTools.ToRomaValueString(1994));
+            Assert.Equal("", BraroRaTools.ToRomaValueString(3001));
+            Assert.Equal(10, BraroRaTools.ConvertPixelXToMM(BraroRaTools.ConvertToPixelX(10)));
+        }
+    }
+
+    public class LoggerTests
+    {
+        [Fact]
+        public void LogLineIsWrittenAndTheWriteEnds()
+        {
+            using (TempDir dir = new TempDir())
+            {
+                Logger.CHANGELOGPATH(dir.Path + Path.DirectorySeparatorChar);
+                string log = Path.Combine(dir.Path, "program.log");
+                Logger.LogInfo("first line");
+                for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("INFO: first line")); i++) Thread.Sleep(50);
+                Assert.Contains("INFO: first line", File.ReadAllText(log));
+                Thread.Sleep(300);
+                Assert.Single(File.ReadAllLines(log));
+                Logger.CHANGELOGPATH(null);
+            }
+        }
+    }
+}
