@@ -1,0 +1,99 @@
+using System;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Fennevia.Properties;
+
+namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
+{
+    /// <summary>
+    /// Baza mierników (tabela MIERNIKI w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
+    /// usuwanie przez frmDodajMiernik.
+    /// </summary>
+    public partial class frmMierniki : KryptonForm
+    {
+        public static void OtworzOknoMierniki()
+        {
+            using (frmMierniki okno = new frmMierniki())
+            {
+                okno.ShowDialog(Program.mainForm);
+            }
+        }
+
+        public frmMierniki()
+        {
+            InitializeComponent();
+            Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            Odswiez();
+        }
+
+        private void Odswiez()
+        {
+            dataGridMierniki.DataSource = Program.bazaDanych.Zasoby.DajMierniki(textSzukaj.Text);
+            foreach (DataGridViewColumn kolumna in dataGridMierniki.Columns)
+            {
+                kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);
+                kolumna.Visible = kolumna.Name != "MIEk_1_ID" && kolumna.Name != "MIE_CalibrationDocument";
+            }
+        }
+
+        private void textSzukaj_TextChanged(object sender, EventArgs e)
+        {
+            Odswiez();
+        }
+
+        private void buttonDodaj_Click(object sender, EventArgs e)
+        {
+            using (frmDodajMiernik okno = new frmDodajMiernik())
+            {
+                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "DodajMiernik", "DodajMiernik"), Resources.add_32, Program.interfaceLang.ReadString(this.Name, "DodajMiernikTytul", "DodajMiernikTytul"));
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    Program.bazaDanych.Zasoby.DodajMiernik(okno.producent, okno.nazwa, okno.SN, okno.PIN, okno.GetDataWzorcowania(), okno.swiadectwo);
+                    Odswiez();
+                }
+            }
+        }
+
+        private void buttonEdytuj_Click(object sender, EventArgs e)
+        {
+            if (dataGridMierniki.CurrentRow == null)
+            {
+                return;
+            }
+            long id = Convert.ToInt64(dataGridMierniki.CurrentRow.Cells["MIEk_1_ID"].Value);
+            string producent, nazwa, sn, pin;
+            DateTime dataWzorcowania;
+            byte[] swiadectwo;
+            if (!Program.bazaDanych.Zasoby.GetMeter(id, out producent, out nazwa, out sn, out pin, out dataWzorcowania, out swiadectwo))
+            {
+                return;
+            }
+            using (frmDodajMiernik okno = new frmDodajMiernik())
+            {
+                okno.ID = id.ToString();
+                okno.producent = producent;
+                okno.nazwa = nazwa;
+                okno.SN = sn;
+                okno.PIN = pin;
+                okno.SetDataWzorcowania(dataWzorcowania);
+                okno.swiadectwo = swiadectwo;
+                okno.trybEdit = true;
+                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "EdytujMiernik", "EdytujMiernik"), Resources.edit_32, Program.interfaceLang.ReadString(this.Name, "EdytujMiernikTytul", "EdytujMiernikTytul"));
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    Program.bazaDanych.Zasoby.EdytujMiernik(okno.ID, okno.producent, okno.nazwa, okno.SN, okno.PIN, okno.GetDataWzorcowania(), okno.swiadectwo);
+                    Odswiez();
+                }
+            }
+        }
+
+        private void buttonUsun_Click(object sender, EventArgs e)
+        {
+            if (dataGridMierniki.CurrentRow != null && KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, "UsunMiernik", "UsunMiernik"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Program.bazaDanych.Zasoby.UsunMiernik(dataGridMierniki.CurrentRow.Cells["MIEk_1_ID"].Value.ToString());
+                Odswiez();
+            }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Fennevia.Properties;
+
+namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
+{
+    /// <summary>
+    /// Baza pomiarowców (tabela OSOBY w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
+    /// usuwanie przez frmDodajPomiarowca.
+    /// </summary>
+    public partial class frmPomiarowcy : KryptonForm
+    {
+        public static void OtworzOknoPomiarowcow()
+        {
+            using (frmPomiarowcy okno = new frmPomiarowcy())
+            {
+                okno.ShowDialog(Program.mainForm);
+            }
+        }
+
+        public frmPomiarowcy()
+        {
+            InitializeComponent();
+            Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            Odswiez();
+        }
+
+        private void Odswiez()
+        {
+            dataGridOsoby.DataSource = Program.bazaDanych.Zasoby.DajOsoby(textSzukaj.Text);
+            foreach (DataGridViewColumn kolumna in dataGridOsoby.Columns)
+            {
+                kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);
+                kolumna.Visible = kolumna.Name != "OSOk_1_ID" && kolumna.Name != "OSO_Podpis" && kolumna.Name != "OSO_Uprawnienia";
+            }
+        }
+
+        private void textSzukaj_TextChanged(object sender, EventArgs e)
+        {
+            Odswiez();
+        }
+
+        private void buttonDodaj_Click(object sender, EventArgs e)
+        {
+            using (frmDodajPomiarowca okno = new frmDodajPomiarowca())
+            {
+                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "DodajOsobe", "DodajOsobe"), Resources.add_32, Program.interfaceLang.ReadString(this.Name, "DodajOsobeTytul", "DodajOsobeTytul"));
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    Program.bazaDanych.Zasoby.DodajOsobe(okno.nazwisko, okno.imie, okno.adres, okno.nrUprawnien, okno.stanowisko, okno.podpis, okno.dataWaznosciUprawnien, okno.skanUprawnien);
+                    Odswiez();
+                }
+            }
+        }
+
+        private void buttonEdytuj_Click(object sender, EventArgs e)
+        {
+            if (dataGridOsoby.CurrentRow == null)
+            {
+                return;
+            }
+            long id = Convert.ToInt64(dataGridOsoby.CurrentRow.Cells["OSOk_1_ID"].Value);
+            string imie, nazwisko, adres, nrUprawnien, stanowisko;
+            DateTime dataUprawnien;
+            byte[] podpis, skanUprawnien;
+            if (!Program.bazaDanych.Zasoby.DajOsobe(id, out imie, out nazwisko, out adres, out nrUprawnien, out stanowisko, out dataUprawnien, out podpis, out skanUprawnien))
+            {
+                return;
+            }
+            using (frmDodajPomiarowca okno = new frmDodajPomiarowca())
+            {
+                okno.ID = id.ToString();
+                okno.imie = imie;
+                okno.nazwisko = nazwisko;
+                okno.adres = adres;
+                okno.nrUprawnien = nrUprawnien;
+                okno.stanowisko = stanowisko;
+                okno.dataWaznosciUprawnien = dataUprawnien;
+                okno.podpis = podpis;
+                okno.skanUprawnien = skanUprawnien;
+                okno.trybEdit = true;
+                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "EdytujOsobe", "EdytujOsobe"), Resources.edit_32, Program.interfaceLang.ReadString(this.Name, "EdytujOsobeTytul", "EdytujOsobeTytul"));
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    Program.bazaDanych.Zasoby.EdytujOsobe(okno.ID, okno.nazwisko, okno.imie, okno.adres, okno.nrUprawnien, okno.stanowisko, okno.podpis, okno.dataWaznosciUprawnien, okno.skanUprawnien);
+                    Odswiez();
+                }
+            }
+        }
+
+        private void buttonUsun_Click(object sender, EventArgs e)
+        {
+            if (dataGridOsoby.CurrentRow != null && KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, "UsunOsobe", "UsunOsobe"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Program.bazaDanych.Zasoby.UsunOsobe(dataGridOsoby.CurrentRow.Cells["OSOk_1_ID"].Value.ToString());
+                Odswiez();
+            }
+        }
+    }
+}
