@@ -1,0 +1,43 @@
+using System;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+
+namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
+{
+    /// <summary>
+    /// Lista faktur z bazy classBazaFaktur z filtrem po nabywcy, numerze i zakresie dat; usuwanie
+    /// zaznaczonej faktury.
+    /// </summary>
+    public partial class frmBazaFaktur : KryptonForm
+    {
+        public frmBazaFaktur()
+        {
+            InitializeComponent();
+            Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            Odswiez(null, null);
+        }
+
+        /// <summary>
+        /// Odznaczona data nie ogranicza listy (DateTime.MinValue dla GetListaFaktur).
+        /// </summary>
+        private void Odswiez(object sender, EventArgs e)
+        {
+            dataGridFaktury.DataSource = Program.bazaDanych.bazaFaktur.GetListaFaktur(textNabywca.Text, textNumer.Text,
+                dateOd.Checked ? dateOd.Value : DateTime.MinValue, dateDo.Checked ? dateDo.Value : DateTime.MinValue);
+            foreach (DataGridViewColumn kolumna in dataGridFaktury.Columns)
+            {
+                kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);
+                kolumna.Visible = kolumna.Name != "FAKk_1_ID";
+            }
+        }
+
+        private void buttonUsun_Click(object sender, EventArgs e)
+        {
+            if (dataGridFaktury.CurrentRow != null && KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, "UsunFakture", "UsunFakture"), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                Program.bazaDanych.bazaFaktur.DeleteFaktura(Convert.ToInt64(dataGridFaktury.CurrentRow.Cells["FAKk_1_ID"].Value));
+                Odswiez(sender, e);
+            }
+        }
+    }
+}
