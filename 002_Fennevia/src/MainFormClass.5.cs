@@ -102,7 +102,7 @@ namespace Fennevia
 			Program.FixDisplay(this);
 
 			//Sprawdzanie danych rejestracyjnych
-			Fennevia.Registration.CheckRegisterData(Program.Lang.ReadString("MainFormClass", "RegisterFor", "RegisterFor"));
+			Registration.CheckRegisterData(Program.Lang.ReadString("MainFormClass", "RegisterFor", "RegisterFor"));
 
 			// Registration data is checked before the user-name test below, which reads
 			// Registration.UserName.

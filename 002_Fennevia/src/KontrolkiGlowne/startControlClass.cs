@@ -18,7 +18,6 @@ using Fennevia.Formularze.Formularze.Okna;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.Formularze;
 using Fennevia.Properties;
-using Registration;
 using Fennevia.Obliczenia;
 using ZedGraph;
 namespace Fennevia.KontrolkiGlowne
@@ -39,7 +38,7 @@ namespace Fennevia.KontrolkiGlowne
             this.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.FormCustom1, PaletteState.Normal);
             this.tableLayoutPanel1.BackColor = this.BackColor;
 
-            if (!Registration.Registration.IsDemo)
+            if (!Registration.IsDemo)
             {
                 // The registration button exists only in demo mode. Disposing it also removes it
                 // from flowLayoutPanel3.
@@ -275,7 +274,7 @@ namespace Fennevia.KontrolkiGlowne
 
         private void buttonRegister_Click(object sender, EventArgs e)
         {
-            Registration.Registration.ShowRegistrationForm();
+            Registration.ShowRegistrationForm();
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)

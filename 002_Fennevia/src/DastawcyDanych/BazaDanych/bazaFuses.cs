@@ -98,7 +98,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych
             {
                 _connection = new SQLiteConnection("Data Source=" + _PlikBazyFuses + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;" +
  "PRAGMA encoding = \"UTF-8\";" +
-            "Password=DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;");
+            "PRAGMA locking_mode = EXCLUSIVE;");
                 _connection.Open();
             }
 
@@ -158,7 +158,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych
                     wConn = new SQLiteConnection();
                     wConn.ConnectionString = "Data Source=" + plikWorcowy + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;" +
  "PRAGMA encoding = \"UTF-8\";" +
-            "Password=DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;";
+            "PRAGMA locking_mode = EXCLUSIVE;";
                     wConn.Open();
 
                     result = new SQLiteCommand(@"SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';")

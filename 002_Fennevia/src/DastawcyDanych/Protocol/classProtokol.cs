@@ -669,7 +669,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                     System.IO.File.Delete(plik);
                 }
 
-                _Connection = new SQLiteConnection("Data Source=" + plik + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;");
+                _Connection = new SQLiteConnection("Data Source=" + plik + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;");
                 
                 // Attributes are set before Open, while the file may not exist yet. Opening the
                 // connection is what creates the database file.
@@ -740,7 +740,7 @@ namespace Fennevia.DastawcyDanych.Protocol
 
         private string generateConnectionString(string plik)
         {
-            return "Data Source=" + plik + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;";
+            return "Data Source=" + plik + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;";
         }
         /// <summary>
         /// Metoda otwierają incjująca skonektowanie z bazą danych.

@@ -85,7 +85,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
             }
 
             string connectionString = "Data Source=" + _normsDataFilePath +
-                ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=NORMS_DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;";
+                ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;";
             _connection = new SQLiteConnection(connectionString);
             _connection.Open();
 
@@ -851,7 +851,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
                         {
                             CopyTo(stream, file);
                         }
-                        const string cString = ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=NORMS_DB_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;";
+                        const string cString = ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;";
                         var cs = "Data Source=" + tempName + cString;
                         using (var connection = new SQLiteConnection(cs))
                         {

@@ -108,7 +108,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
             this._connection = new SQLiteConnection("Data Source=" + this._PlikBazyPunktow +
                 ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";" +
-                "Password=PLACEHOLDER_DB_PASSWORD;PRAGMA locking_mode = EXCLUSIVE;");
+                "PRAGMA locking_mode = EXCLUSIVE;");
             this._connection.Open();
 
             // The connection is closed and reopened around setting the attributes, with short
@@ -209,7 +209,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
                     pFilesConn = new SQLiteConnection();
                     pFilesConn.ConnectionString = "Data Source=" + this.plikWorcowy +
                 ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";" +
-                "Password=PLACEHOLDER_DB_PASSWORD;PRAGMA locking_mode = EXCLUSIVE;";
+                "PRAGMA locking_mode = EXCLUSIVE;";
                     pFilesConn.Open();
                     commandCheckVersion = new SQLiteCommand("SELECT `CON_Value` FROM `Config` " +
                         "WHERE `CON_Key`='Version';");

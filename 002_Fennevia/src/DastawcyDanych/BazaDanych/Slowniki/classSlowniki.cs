@@ -31,7 +31,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
             if (!katalog.EndsWith("\\")) katalog += "\\";
             _PlikSlownika = katalog + nazwaPliku;
             if (!File.Exists(_PlikSlownika)) createAll = true;
-            connection = new SQLiteConnection("Data Source=" + _PlikSlownika + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=CHANGE_ME_DB_PASSWORD;PRAGMA locking_mode = EXCLUSIVE;");
+            connection = new SQLiteConnection("Data Source=" + _PlikSlownika + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;");
             connection.Open();
             // A brand new file is closed and reopened around the attribute change, so the tables
             // are created and seeded on a file that already has those attributes.

@@ -90,7 +90,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             this.connection = new SQLiteConnection();
             // The exclusive locking mode keeps the file locked by this connection for as long as
             // it stays open.
-            this.connection.ConnectionString = "Data Source=" + this.pathToBaza + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=<database-password>;PRAGMA locking_mode = EXCLUSIVE;";
+            this.connection.ConnectionString = "Data Source=" + this.pathToBaza + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;";
             this.connection.Open();
             //jeśli utworzono nową bazę to należy wykonać zapytanie zakładające w pliku strukturę bazy
             if (createStructure)

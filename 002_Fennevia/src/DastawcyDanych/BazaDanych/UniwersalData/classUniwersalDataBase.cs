@@ -71,7 +71,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                 rstructure = true;
             }
 
-            _connection = new SQLiteConnection("Data Source=" + _PlikBazyDanych + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=DATABASE_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;");
+            _connection = new SQLiteConnection("Data Source=" + _PlikBazyDanych + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;");
 
             _connection.Open();
             // Right after Open creates the file, the connection is closed so the file attributes
@@ -110,10 +110,9 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             myCommand.CommandText = cQueryImport;
             myCommand.ExecuteNonQuery();
 
-            // A file built from scratch is stamped as version 3. The later steps for versions
-            // below 4 and below 5 run on it only when a readable template provides a version;
-            // otherwise UpateIfNeed returns early.
-            thisFileVersion = 3;
+            // A file built from scratch already has the version 5 structure (OSOBY with
+            // OSO_DataUprawnien, Wlasciciele with WLA_NIP), so it is stamped as version 5.
+            thisFileVersion = 5;
             // The version is written as quoted text, so CheckVersion must also accept a string
             // value, not only a long.
             myCommand.CommandText = "INSERT INTO `Config` (`CON_Key`,`CON_Value`) VALUES ('Version','"+ thisFileVersion + "')";
@@ -121,7 +120,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 
             #endregion
 
-            cQueryImport = "CREATE TABLE IF NOT EXISTS `Wlasciciele` (WLAk_1_ID INTEGER PRIMARY KEY,WLA_Nazwa TEXT,WLA_ShortNazwa TEXT,WLA_Adres TEXT,WLA_MiastoIKod TEXT,WLA_Telefon TEXT,WLA_FAX TEXT,WLA_Email TEXT,WLA_WWW TEXT,WLA_Opis TEXT);";
+            cQueryImport = "CREATE TABLE IF NOT EXISTS `Wlasciciele` (WLAk_1_ID INTEGER PRIMARY KEY,WLA_Nazwa TEXT,WLA_ShortNazwa TEXT,WLA_Adres TEXT,WLA_MiastoIKod TEXT,WLA_Telefon TEXT,WLA_FAX TEXT,WLA_Email TEXT,WLA_WWW TEXT,WLA_Opis TEXT,WLA_NIP TEXT);";
             myCommand = new SQLiteCommand(_connection);
             myCommand.CommandText = cQueryImport;
             myCommand.ExecuteNonQuery();
@@ -173,7 +172,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                 if (File.Exists(plikWorcowy))
                 {
                     connectionWorking = new SQLiteConnection();
-                    connectionWorking.ConnectionString = "Data Source=" + plikWorcowy + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=DATABASE_PASSWORD_PLACEHOLDER;PRAGMA locking_mode = EXCLUSIVE;";
+                    connectionWorking.ConnectionString = "Data Source=" + plikWorcowy + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;";
                     connectionWorking.Open();
                     result = new SQLiteCommand("SELECT `CON_Value` FROM `Config` WHERE `CON_Key`='Version';") { Connection = connectionWorking }.ExecuteScalar();
                     if (result is long)

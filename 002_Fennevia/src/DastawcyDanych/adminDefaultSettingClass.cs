@@ -1,0 +1,34 @@
+using System;
+
+namespace Fennevia.DastawcyDanych
+{
+    /// <summary>
+    /// The settings XML shared by all users; Dispose writes it, so the next start is no first run.
+    /// </summary>
+    public class adminDefaultSettingClass : IDisposable
+    {
+        private Napisy _ustawienia;
+        private string _katalog;
+
+        public adminDefaultSettingClass(defaultSetting.Directory directory)
+        {
+            string plik = defaultSetting.fileLocalisation(directory);
+            _katalog = plik.Remove(plik.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+            System.IO.Directory.CreateDirectory(_katalog);
+            _ustawienia = new Napisy(plik, "Settings", true);
+        }
+
+        /// <summary>
+        /// Folder of the user data files, ending in a separator.
+        /// </summary>
+        public string DataLocation
+        {
+            get { return _katalog; }
+        }
+
+        public void Dispose()
+        {
+            _ustawienia.Flush();
+        }
+    }
+}
