@@ -5,7 +5,6 @@ using BraroRa;
 using Fennevia.Pomocnicze;
 using SharedTools;
 using Fennevia.KontrolkiGlowne.importDanych;
-using Fennevia.KontrolkiGlowne.procedury;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych;
 using System.Windows.Forms;
