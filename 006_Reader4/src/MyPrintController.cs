@@ -83,12 +83,11 @@ class MyPrintController : PrintController
       if (e.PageSettings.Landscape) page.Rotate = 90;
       XGraphics xGraphics = XGraphics.FromPdfPage(page);
       xGraphics.SmoothingMode = XSmoothingMode.HighQuality;
-      xGraphics.Graphics.CompositingQuality = CompositingQuality.HighQuality;
-      xGraphics.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-      xGraphics.Graphics.SmoothingMode = SmoothingMode.HighQuality;
-      xGraphics.Graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-      xGraphics.Graphics.Flush();
-      XImage xImage = XImage.FromGdiPlusImage(obrazek);
+      // PDFsharp's core build takes the page bitmap as a PNG stream.
+      System.IO.MemoryStream png = new System.IO.MemoryStream();
+      obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+      png.Position = 0;
+      XImage xImage = XImage.FromStream(png);
       xGraphics.DrawImage(xImage, xGraphics.PageOrigin); // draw image with horizontal and vertical offset
       // A page that throws here is logged and never added, so it is missing from the PDF.
       pdfDocument.AddPage(page); // add page

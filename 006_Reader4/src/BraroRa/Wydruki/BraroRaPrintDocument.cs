@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace BraroRa.Wydruki
 {
-    internal class BraroRaPrintDocument : PrintDocument
+    public class BraroRaPrintDocument : PrintDocument
     {
         protected ParametryDrukuClass parametry;
 

@@ -63,7 +63,7 @@ namespace Reader4.DostawcaDanych
             {
                 // EXCLUSIVE locking mode keeps the file locked for the lifetime of this
                 // connection. Other connections cannot use the file until Close.
-                _Connection = new SQLiteConnection("Data Source=" + _val5FilePath + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";Password=YOUR_DB_PASSWORD;PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;");
+                _Connection = new SQLiteConnection("Data Source=" + _val5FilePath + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;UseUTF8Encoding=True;");
                 _Connection.Open();
                 CreateStructure();
             }

@@ -1,5 +1,6 @@
 using ComponentFactory.Krypton.Toolkit;
 using Reader4.OdczytZMiernika;
+using Reader5;
 using Telbetor;
 using System;
 using System.Collections.Generic;

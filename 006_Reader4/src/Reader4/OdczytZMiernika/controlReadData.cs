@@ -396,7 +396,7 @@ namespace Reader4.OdczytZMiernika
 			}
 			else
 			{
-				bool flag2 = e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.OK;
+				bool flag2 = e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.Ok;
 				if (flag2)
 				{
 					// The last SetInfoState argument is 1 after a successful import, -1 after a

@@ -8,6 +8,7 @@ using System.IO;
 using Reader4.DostawcaDanych;
 using Reader4.SendStructure;
 using Reader4.Konfiguracja;
+using Reader5;
 
 namespace Reader4.OdczytZMiernika
 {

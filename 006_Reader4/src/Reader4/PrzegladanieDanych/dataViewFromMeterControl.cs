@@ -6,6 +6,7 @@ using Reader4.DostawcaDanych;
 using Reader4.PrzegladanieDanych.LOGGER;
 using Reader4.SendStructure;
 using Reader4.Wydruki;
+using Reader5;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1436,7 +1437,7 @@ namespace Reader4.PrzegladanieDanych
             }catch(Exception e)
             {
                 KryptonMessageBox.Show(this.FindForm(), _lang.ReadString("dataViewFromMeterControl", "exportToNoOK", "exportToNoOK").Replace("%1%", e.Message), this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Reader4.Logger.WriteError(e.Message);
+                Logger.WriteError(e.Message);
             }
             // Closes the writer when an exception skipped the normal close.
             if (sw != null)
@@ -1541,7 +1542,7 @@ namespace Reader4.PrzegladanieDanych
             catch (Exception e)
             {
                 KryptonMessageBox.Show(this.FindForm(), _lang.ReadString("dataViewFromMeterControl", "exportToNoOK", "exportToNoOK").Replace("%1%", e.Message), this.FindForm().Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Reader4.Logger.WriteError(e.Message);
+                Logger.WriteError(e.Message);
             }
             // Closes the connection when an exception skipped the normal close.
             if (conn != null)

@@ -8,7 +8,6 @@ using Reader4.OdczytZMiernika;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.Drawing;
-using Reader4.Properties;
 using Telbetor;
 
 namespace Reader4.SendStructure

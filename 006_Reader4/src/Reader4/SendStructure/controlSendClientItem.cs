@@ -2,6 +2,7 @@ namespace Reader4.SendStructure
 {
     using ComponentFactory.Krypton.Toolkit;
     using Reader4.OdczytZMiernika;
+    using Reader5.SendStructure;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using Reader4;
-using Reader4.Default;
+using Reader5.SendStructure;
 using Reader4.DostawcaDanych;
 using Reader4.OdczytZMiernika;
 
