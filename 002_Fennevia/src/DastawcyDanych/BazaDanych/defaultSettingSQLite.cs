@@ -1,10 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using System.IO;
 
 /// <summary>
-/// Key/value settings kept in the `Settings` table of one SQLite file. A new file gets the table
+/// Key/value settings kept in the `Settings` table of one SQLite file. A file without the table gets it
 /// and FillDefaultSetting; a getter returns its default when the key or the table is missing.
 /// </summary>
 public class defaultSettingSQLite : IDisposable
@@ -13,7 +12,6 @@ public class defaultSettingSQLite : IDisposable
     public static string polecenieStruktury = "CREATE TABLE `Settings`(SETk_1_ID INTEGER PRIMARY KEY,SET_Key TEXT UNIQUE,SET_Value TEXT);";
 
     protected SQLiteConnection _connection;
-    private string _plik;
     private bool transactionIsOn = false;
 
     public defaultSettingSQLite(bool readOnly, string plik) : this(readOnly, plik, false)
@@ -26,15 +24,15 @@ public class defaultSettingSQLite : IDisposable
     /// </summary>
     public defaultSettingSQLite(bool readOnly, string plik, bool deferLoad)
     {
-        _plik = plik;
         _connection = new SQLiteConnection("Data Source=" + plik + ";Version=3;" + (readOnly ? "Read Only=True;" : ""));
     }
 
     public void Load()
     {
-        bool nowy = !File.Exists(_plik);
         _connection.Open();
-        if (nowy)
+        SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM `sqlite_master` WHERE `type`='table' AND `name`=@name", _connection);
+        cmd.Parameters.Add("@name", DbType.String).Value = tableName;
+        if (Convert.ToInt64(cmd.ExecuteScalar()) == 0)
         {
             new SQLiteCommand(polecenieStruktury, _connection).ExecuteNonQuery();
             FillDefaultSetting();
