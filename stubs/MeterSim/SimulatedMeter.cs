@@ -14,7 +14,7 @@ namespace TelbetorFetcher
 {
     public class SimulatedMeter
     {
-        public string Port, Model, SerialNumber, SoftVersion, File;
+        public string Port, Model, SerialNumber, SoftVersion, Pin, File;
 
         public static string Folder
         {
@@ -34,7 +34,7 @@ namespace TelbetorFetcher
         public static SimulatedMeter Load(string file)
         {
             XmlElement root = Memory(file).DocumentElement;
-            return new SimulatedMeter { File = file, Port = root.GetAttribute("port"), Model = root.GetAttribute("model"), SerialNumber = root.GetAttribute("SN"), SoftVersion = root.GetAttribute("soft") };
+            return new SimulatedMeter { File = file, Port = root.GetAttribute("port"), Model = root.GetAttribute("model"), SerialNumber = root.GetAttribute("SN"), SoftVersion = root.GetAttribute("soft"), Pin = root.GetAttribute("pin") };
         }
 
         static XmlDocument Memory(string file)
@@ -50,12 +50,18 @@ namespace TelbetorFetcher
             return Memory(File).DocumentElement.ChildNodes.OfType<XmlElement>().Select(e => e.LocalName).Distinct().ToList();
         }
 
-        /// <summary>Connection test: answers with the soft version, throws when the meter is gone.</summary>
-        public string Test()
+        /// <summary>
+        /// Connection test: answers with the soft version; throws when the meter is gone or a
+        /// meter with a PIN gets another one.
+        /// </summary>
+        public string Test(string pin)
         {
             if (!System.IO.File.Exists(File))
                 throw new IOException("No meter on " + Port);
-            return Load(File).SoftVersion;
+            SimulatedMeter now = Load(File);
+            if (now.Pin != "" && now.Pin != pin)
+                throw new UnauthorizedAccessException("Wrong PIN for " + Port);
+            return now.SoftVersion;
         }
 
         /// <summary>Banks in memory as {number, first cell, last cell}.</summary>

@@ -42,7 +42,8 @@ namespace Reader4.OdczytZMiernika
             internal string softVersion;
             internal EnableState connectionTest = EnableState.NoOK;
             internal List<MemoryType> MemoryType = new List<MemoryType>();
-            internal SimulatedMeter device;
+            internal bool pinRequired;
+            internal string pin;
             internal MeterDevice(int model, ComPort port, string serial) { miernik = (MeterModel)model; comPort = port; serialNumber = serial; }
             internal string MeterName { get { return miernik.ToString(); } }
             internal bool softVersionIsSubbported { get { return !string.IsNullOrEmpty(softVersion); } }
@@ -149,7 +150,7 @@ namespace Reader4.OdczytZMiernika
         private static MeterDevice Device(SimulatedMeter m)
         {
             MeterDevice d = new MeterDevice((int)Model(m.Model), new ComPort(m.Port, Path.GetFileName(m.File)), m.SerialNumber);
-            d.device = m;
+            d.pinRequired = m.Pin != "";
             foreach (string area in m.Areas())
                 switch (area)
                 {
@@ -187,8 +188,9 @@ namespace Reader4.OdczytZMiernika
             Run(() =>
             {
                 TestConnectionResult result = new TestConnectionResult();
-                try { result.softVersion = Meter(meter).Test(); result.connectionIsOK = true; }
+                try { result.softVersion = Meter(meter).Test(meter.pin); result.connectionIsOK = true; }
                 catch (IOException) { }
+                catch (UnauthorizedAccessException) { }
                 return result;
             }, r => end(this, r));
         }
