@@ -123,7 +123,9 @@ namespace Reader4.PrzegladanieDanych
             // 
             // treeViewImageList
             // 
-            this.treeViewImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("treeViewImageList.ImageStream")));
+            // Mono cannot read a serialized image list, so three blank images hold the keys
+            // below until LoadImage fills the list from the meter icons.
+            this.treeViewImageList.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.treeViewImageList.TransparentColor = System.Drawing.Color.Transparent;
             this.treeViewImageList.Images.SetKeyName(0, "meter");
             this.treeViewImageList.Images.SetKeyName(1, "obiect");
