@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml;
+using Reader4.DostawcaDanych;
+using Reader4.Konfiguracja;
+using Reader4.OdczytZMiernika;
+using Reader4.SendStructure;
+using Reader5;
+using Reader5.SendStructure;
+using Telbetor;
+using Xunit;
+using Parser = Reader4.DostawcaDanych.xmlTelbetorFietcherParser;
+
+namespace Tests.Reader
+{
+    /// <summary>A folder of simulated meters holding one meter, for the tests of one class at a time.</summary>
+    public class MeterFolder : IDisposable
+    {
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "meters-" + Guid.NewGuid().ToString("N"));
+        public readonly string File;
+
+        public const string Meter =
+            "<meter xmlns='http://www.telbetor.pl/TelbetorFetcher.xsd' port='COM7' model='MPI_530' SN='A100' soft='1.10'>" +
+            "<bank number='1'>" +
+            "<cell number='1'><group><numericResult><resultID>1000</resultID><name>Zs</name><unit>Ohm</unit><value>0.52</value></numericResult>" +
+            "<logicalResult><resultID>1003</resultID><name>OK</name><value>1</value></logicalResult></group></cell>" +
+            "<cell number='2'><group><numericResult><resultID>1000</resultID><name>Zs</name><unit>Ohm</unit><value>0.61</value></numericResult></group></cell>" +
+            "</bank>" +
+            "<bank number='2'><cell number='1'><group><numericResult><resultID>1101</resultID><name>Riso</name><unit>MOhm</unit><value>&gt;500</value></numericResult></group></cell></bank>" +
+            "<registration number='0' recordsCount='2'><resultSet><timeResult><resultID>23256</resultID><value>3600</value></timeResult><timeResult><resultID>23257</resultID><value>3720</value></timeResult></resultSet>" +
+            "<record><group><numericResult><resultID>1300</resultID><unit>V</unit><value>230</value></numericResult></group></record>" +
+            "<record><group><numericResult><resultID>1300</resultID><unit>V</unit><value>231</value></numericResult></group></record></registration>" +
+            "<client number='1' name='Shop' description='' address='Main 1' city='Town' zipcode='00-001'><measurementObject path='Object_000' name='Room'>" +
+            "<measurementPoint path='point_000.arch' name='Socket'><group><numericResult><resultID>1000</resultID><unit>Ohm</unit><value>0.4</value></numericResult></group></measurementPoint></measurementObject></client>" +
+            "<settingSet><name>MeasurementObjectNames</name><textSetting><name>0</name><minLength>1</minLength><maxLength>20</maxLength><text>Kitchen</text><settingID>0</settingID></textSetting></settingSet>" +
+            "</meter>";
+
+        public MeterFolder()
+        {
+            Directory.CreateDirectory(Path);
+            File = System.IO.Path.Combine(Path, "mpi530.xml");
+            System.IO.File.WriteAllText(File, Meter);
+            Environment.SetEnvironmentVariable("READER_METERS", Path);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("READER_METERS", null);
+            try { Directory.Delete(Path, true); } catch (Exception) { }
+        }
+    }
+
+    [Collection("meters")]
+    public class ReaderTests
+    {
+        private static readonly Lang lang = new Lang((XmlDocument)null);
+
+        private static T Wait<T>(Action<Action<T>> start)
+        {
+            T result = default(T);
+            ManualResetEvent done = new ManualResetEvent(false);
+            start(r => { result = r; done.Set(); });
+            Assert.True(done.WaitOne(20000), "no answer");
+            return result;
+        }
+
+        private static ClassManagerFietchera.MeterDevice FindMeter(ClassManagerFietchera manager)
+        {
+            List<ClassManagerFietchera.MeterDevice> found = Wait<List<ClassManagerFietchera.MeterDevice>>(end => manager.FindStart((s, e) => end(e), MeterModel.UnKnown, new ClassManagerFietchera.ComPort("Auto", "")));
+            Assert.Single(found);
+            ClassManagerFietchera.TestConnectionResult test = Wait<ClassManagerFietchera.TestConnectionResult>(end => manager.TestMeterConnection(found[0], (s, e) => end(e)));
+            Assert.True(test.connectionIsOK);
+            return found[0];
+        }
+
+        /// <summary>Reads one memory area from the meter and parses it into a new .val5 file, as the read page does.</summary>
+        private static string ReadIntoVal5(ClassManagerFietchera manager, ClassManagerFietchera.MeterDevice meter, MemoryType area, string dir)
+        {
+            List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>> memory = Wait<List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>>>(end => manager.AnalisingMeterMemory(meter, (s, e) => end(e)));
+            string xml = Wait<string>(end => Assert.True(manager.readDataFromMeter(meter, memory.First(m => m.Key == area), null, (code, path) => end(code == -1 ? path : "error " + code))));
+            Parser.ReadDataInfo info = new Parser.ReadDataInfo();
+            info.analiseStoryedType = area;
+            Parser parser = new Parser(xml, null, info);
+            Assert.True(parser.OpenFileTestData());
+            string val5 = Path.Combine(dir, "read.val5");
+            DataMeterVAL5Class file = new DataMeterVAL5Class(val5, lang);
+            file.Open(true);
+            parser.Baza = file;
+            Parser.EndAnaliseResult result = Wait<Parser.EndAnaliseResult>(end => parser.StartParse(null, r => end(r)));
+            Assert.Equal(Parser.endResultEnum.Ok, result.endResult);
+            file.Close();
+            return val5;
+        }
+
+        [Fact]
+        public void BankMemoryOfAMeterIsReadIntoAVal5FileAndBack()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                string val5 = ReadIntoVal5(manager, FindMeter(manager), MemoryType.Bank, meters.Path);
+
+                DataMeterVAL5Class file = new DataMeterVAL5Class(val5, lang);
+                Assert.True(file.Open(false));
+                DataRow meter = file.GetTreeTable().Rows[0];
+                Assert.Equal("MPI_530", meter["MIE_Name"]);
+                Assert.Equal("A100", meter["MIE_Description"]);
+                long id = (long)meter["MIEk_1_ID"];
+                Assert.Equal(new[] { "RISO", "ZS" }, file.getFunctionList(id).OrderBy(f => f));
+                DataTable rows = file.GetData((string)meter["MIE_TableName"], id);
+                Assert.Equal(new[] { "1/1 0.52 Ohm 1", "1/2 0.61 Ohm ", "2/1  " }, rows.Rows.Cast<DataRow>().Select(r => r["MIE_Bank"] + "/" + r["MIE_Cell"] + " " + r["MIE_ZS_Zs"] + " " + r["MIE_ZS_Result"]));
+                Assert.Equal(">500 MOhm", rows.Rows[2]["MIE_RISO_RISO"]);
+                file.Close();
+            }
+        }
+
+        [Fact]
+        public void LoggerRecordsAreTimedEvenlyBetweenTheRegistrationStartAndEnd()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                string val5 = ReadIntoVal5(manager, FindMeter(manager), MemoryType.LoggerData, meters.Path);
+
+                DataMeterVAL5Class file = new DataMeterVAL5Class(val5, lang);
+                file.Open(false);
+                DataRow registration = file.GetTreeTable().Rows.Cast<DataRow>().Last();
+                DataTable rows = file.GetData((string)registration["MIE_TableName"], (long)registration["MIEk_1_ID"]);
+                DateTime start = new DateTime(1970, 1, 1).AddSeconds(3600);
+                Assert.Equal(new[] { start.AddSeconds(60), start.AddSeconds(120) }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToDateTime(r["MIE_ShowAlways_TimeSample"])));
+                Assert.Equal("230 V", rows.Rows[0]["MIE_LOGGER_U"]);
+                file.Close();
+            }
+        }
+
+        [Fact]
+        public void ParserRejectsAFileOfAnotherAreaOrAnUnknownModel()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                string bankFile = Path.Combine(meters.Path, "bank.out");
+                File.WriteAllText(bankFile, "<meter model='MPI_530' SN='1'><bank number='1'/></meter>");
+                Parser.ReadDataInfo info = new Parser.ReadDataInfo();
+                info.analiseStoryedType = MemoryType.LoggerStored;
+                Assert.False(new Parser(bankFile, null, info).OpenFileTestData());
+                info.analiseStoryedType = MemoryType.BankStored;
+                Assert.True(new Parser(bankFile, null, info).OpenFileTestData());
+                File.WriteAllText(bankFile, "<meter model='XYZ-1' SN='1'><bank number='1'/></meter>");
+                Assert.False(new Parser(bankFile, null, info).OpenFileTestData());
+            }
+        }
+
+        [Fact]
+        public void ConfigurationEditedAndSentIsWhatTheMeterGivesBack()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                ClassManagerFietchera.MeterDevice meter = FindMeter(manager);
+                Dictionary<string, object> config = Wait<Dictionary<string, object>>(end => manager.AnalisingMeterConfiguration(meter, (s, e) => end(e)));
+                List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList> objects = (List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList>)config[xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty];
+                Assert.Equal("Kitchen", objects.Single().Text);
+                objects.Add(new xmlTelbetorFietcherMPI530ConfigurationParser.NameList { Text = "Garage", MaxValue = 20 });
+
+                sendConfigurationXMLCreator xml = new sendConfigurationXMLCreator();
+                xml.CreateMeter(meter);
+                xml.SaveObiektList(objects);
+                xml.Close();
+                Assert.Equal(-1, Wait<int>(end => manager.StartSendConfigurationToMeter(meter, xml.XMLFilePath, null, code => end(code))));
+
+                config = Wait<Dictionary<string, object>>(end => manager.AnalisingMeterConfiguration(meter, (s, e) => end(e)));
+                Assert.Equal(new[] { "Kitchen", "Garage" }, ((List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList>)config[xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty]).Select(n => n.Text));
+            }
+        }
+
+        [Fact]
+        public void ClientStructureSentToASlotReplacesTheClientThere()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                ClassManagerFietchera.MeterDevice meter = FindMeter(manager);
+                Klient klient = new Klient("1", "Office", "", "High St 2", "City", "11-111");
+                StructureElement floor = new StructureElement(null, "f", "Floor 1");
+                floor.children.Add(new StructureElement(floor, "r", "Room 7"));
+                klient.elementy.Add(floor);
+
+                // The creator is driven the way controlSendClientItem walks the structure.
+                mpi530UploadXMLStructureCreator creator = new mpi530UploadXMLStructureCreator();
+                creator.CreateMeter(meter);
+                creator.CreateClient(klient);
+                creator.CreateContainer(floor.Text, floor.Level);
+                creator.CreateContainer(floor.children[0].Text, floor.children[0].Level);
+                creator.CreateTestPoint("Socket A");
+                creator.CloaseCurrentSection();
+                creator.CloaseCurrentSection();
+                creator.CloseAllContainer();
+                string path = creator.XMLFilePath;
+                creator.Dispose();
+                XmlDocument upload = new XmlDocument();
+                upload.Load(path);
+                Assert.Equal("Socket A", upload.SelectSingleNode("//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementSubObject'][@name='Room 7'][@level='0']/*[local-name()='measurementPoint']/@name").Value);
+
+                Assert.Equal(-1, Wait<int>(end => manager.StartSendStrucuture(meter, path, 1, null, code => end(code))));
+                List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>> memory = Wait<List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>>>(end => manager.AnalisingClientListForMPI530(meter, (s, e) => end(e)));
+                Assert.Equal("Office", memory.Single().Value.clients.Single()[ClassManagerFietchera.ClientsParameter.name]);
+            }
+        }
+
+        [Fact]
+        public void ReadsAndUploadsEndWithTheirErrorCodes()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                ClassManagerFietchera.MeterDevice meter = FindMeter(manager);
+
+                // An upload made for another meter is refused as a wrong file.
+                string upload = Path.Combine(meters.Path, "other.upload");
+                File.WriteAllText(upload, "<meter model='MPI_530' SN='B200'><settingSet><name>x</name></settingSet></meter>");
+                Assert.Equal(7, Wait<int>(end => manager.StartSendConfigurationToMeter(meter, upload, null, code => end(code))));
+
+                // A meter unplugged after the search is a lost connection.
+                File.Delete(meters.File);
+                ClassManagerFietchera.AnalisingMemoryMeterResult banks = new ClassManagerFietchera.AnalisingMemoryMeterResult { banks = new[] { 1 }, firstCell = new[] { 1 }, lastCell = new[] { 1 } };
+                Assert.Equal(2, Wait<int>(end => manager.readDataFromMeter(meter, new KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>(MemoryType.Bank, banks), null, (code, path) => end(code))));
+                Assert.False(Wait<ClassManagerFietchera.TestConnectionResult>(end => manager.TestMeterConnection(meter, (s, e) => end(e))).connectionIsOK);
+            }
+        }
+    }
+}
