@@ -46,14 +46,15 @@ namespace ComponentFactory.Krypton.Toolkit
 
         internal void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 
-        /// <summary>Where the spec's button is shown, relative to its form.</summary>
+        /// <summary>Where the spec's button is shown, relative to its form's window (the program adds the form's Location).</summary>
         public ButtonSpecView GetView()
         {
             ButtonSpecView v = new ButtonSpecView();
             if (View != null)
             {
                 Form form = View.FindForm();
-                v.ClientLocation = form != null ? form.PointToClient(View.PointToScreen(Point.Empty)) : View.Location;
+                Point screen = View.PointToScreen(Point.Empty);
+                v.ClientLocation = form != null ? new Point(screen.X - form.Location.X, screen.Y - form.Location.Y) : View.Location;
                 v.ClientHeight = View.Height;
             }
             return v;

@@ -157,7 +157,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         private readonly KryptonHeader primary = new KryptonHeader();
         private readonly KryptonHeader secondary = new KryptonHeader();
-        private bool collapsed;
+        private bool collapsed, visiblePrimary = true, visibleSecondary = true;
         private int expandedHeight;
 
         public KryptonHeaderGroup()
@@ -182,8 +182,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public HeaderValues ValuesPrimary { get { return primary.Values; } }
         public HeaderValues ValuesSecondary { get { return secondary.Values; } }
         public KryptonCollection<ButtonSpecHeaderGroup> ButtonSpecs { get; private set; }
-        public bool HeaderVisiblePrimary { get { return primary.Visible; } set { primary.Visible = value; } }
-        public bool HeaderVisibleSecondary { get { return secondary.Visible; } set { secondary.Visible = value; } }
+        public bool HeaderVisiblePrimary { get { return visiblePrimary; } set { visiblePrimary = primary.Visible = value; } }
+        public bool HeaderVisibleSecondary { get { return visibleSecondary; } set { visibleSecondary = secondary.Visible = value; } }
         public HeaderStyle HeaderStylePrimary { get { return primary.HeaderStyle; } set { primary.HeaderStyle = value; } }
         public VisualOrientation HeaderPositionPrimary { get; set; }
         public VisualOrientation HeaderPositionSecondary { get; set; }
@@ -202,7 +202,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 if (value)
                 {
                     expandedHeight = Height;
-                    Height = Padding.Vertical + (primary.Visible ? primary.Height : 0) + (secondary.Visible ? secondary.Height : 0);
+                    Height = Padding.Vertical + (visiblePrimary ? primary.Height : 0) + (visibleSecondary ? secondary.Height : 0);
                 }
                 else if (expandedHeight > 0) Height = expandedHeight;
             }

@@ -303,7 +303,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonLabel()
         {
-            AutoSize = true;
             Values = new LabelValues(this);
             Values.Changed += (s, e) =>
             {
@@ -315,6 +314,7 @@ namespace ComponentFactory.Krypton.Toolkit
             };
             StateCommon = new PaletteContent(this);
             StateCommon.Changed += (s, e) => { Look.Apply(this, StateCommon); if (StateCommon.Padding.All != -1) Padding = StateCommon.Padding; };
+            AutoSize = true;
         }
 
         public LabelValues Values { get; private set; }
@@ -334,7 +334,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public override Size GetPreferredSize(Size proposedSize)
         {
             Size s = base.GetPreferredSize(proposedSize);
-            if (!string.IsNullOrEmpty(Values.ExtraText)) s.Width += TextRenderer.MeasureText(" " + Values.ExtraText, Font).Width;
+            if (Values != null && !string.IsNullOrEmpty(Values.ExtraText)) s.Width += TextRenderer.MeasureText(" " + Values.ExtraText, Font).Width;
             return s;
         }
 

@@ -14,7 +14,7 @@ namespace ComponentFactory.Krypton.Ribbon
 {
     public class KryptonRibbon : Control, ISupportInitialize
     {
-        private const int TabRowHeight = 27, GroupsHeight = 98;
+        private const int TabRowHeight = 27, GroupsHeight = 112;
         private readonly Panel tabRow = new Panel();
         private readonly ToolStrip tabStrip = new ToolStrip();
         private readonly ToolStripButton appButton = new ToolStripButton();
@@ -344,22 +344,15 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public event EventHandler DialogBoxLauncherClick;
 
-        /// <summary>The group's items over its caption (with the dialog box launcher).</summary>
+        /// <summary>The group's items over its caption (with the dialog box launcher); the group is as wide as its items.</summary>
         internal Control CreateView()
         {
-            TableLayoutPanel t = new TableLayoutPanel();
-            t.AutoSize = true;
-            t.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            t.ColumnCount = 1;
-            t.RowCount = 2;
-            t.Margin = new Padding(2, 2, 4, 0);
-            t.Visible = visible;
-            t.Paint += (s, e) => e.Graphics.DrawLine(SystemPens.ControlDark, t.Width - 1, 2, t.Width - 1, t.Height - 4);
-            FlowLayoutPanel items = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, MinimumSize = new Size(0, 72) };
+            Panel group = new Panel { Height = 94, Margin = new Padding(2, 2, 4, 0), Visible = visible };
+            group.Paint += (s, e) => e.Graphics.DrawLine(SystemPens.ControlDark, group.Width - 1, 2, group.Width - 1, group.Height - 4);
+            FlowLayoutPanel items = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty, Location = Point.Empty };
             foreach (KryptonRibbonGroupContainer c in Items) items.Controls.Add(c.CreateView(GroupItemSize.Large));
-            t.Controls.Add(items, 0, 0);
-            Panel caption = new Panel { Dock = DockStyle.Fill, Height = 18, Margin = Padding.Empty };
             captionLabel = new Label { Text = textLine1, Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
+            Panel caption = new Panel { Dock = DockStyle.Bottom, Height = 18 };
             caption.Controls.Add(captionLabel);
             if (dialogBoxLauncher)
             {
@@ -368,9 +361,13 @@ namespace ComponentFactory.Krypton.Ribbon
                 launcher.Click += (s, e) => { if (DialogBoxLauncherClick != null) DialogBoxLauncherClick(this, EventArgs.Empty); };
                 caption.Controls.Add(launcher);
             }
-            t.Controls.Add(caption, 0, 1);
-            view = t;
-            return t;
+            group.Controls.Add(items);
+            group.Controls.Add(caption);
+            EventHandler fit = (s, e) => group.Width = Math.Max(items.Width, TextRenderer.MeasureText(textLine1, captionLabel.Font).Width + (dialogBoxLauncher ? 20 : 4)) + 2;
+            items.SizeChanged += fit;
+            fit(null, EventArgs.Empty);
+            view = group;
+            return group;
         }
     }
 
@@ -476,7 +473,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control CreateView(GroupItemSize size)
         {
-            FlowLayoutPanel p = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.TopDown, Margin = Padding.Empty, MaximumSize = new Size(0, 74) };
+            FlowLayoutPanel p = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlowDirection = FlowDirection.TopDown, Margin = Padding.Empty, MaximumSize = new Size(0, 72) };
             Shown(p);
             Refill();
             return p;
@@ -566,7 +563,10 @@ namespace ComponentFactory.Krypton.Ribbon
             if (ButtonType == GroupButtonType.Split)
             {
                 Button arrow = FlatButton(null, "\u25BE", false);
-                arrow.MinimumSize = large ? new Size(42, 14) : new Size(14, 22);
+                arrow.AutoSize = false;
+                arrow.MinimumSize = Size.Empty;
+                arrow.Size = large ? new Size(42, 14) : new Size(14, 22);
+                if (large) button.MinimumSize = new Size(42, 56);
                 arrow.Click += (s, e) => ShowMenu(arrow);
                 FlowLayoutPanel p = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = Padding.Empty };
                 p.FlowDirection = large ? FlowDirection.TopDown : FlowDirection.LeftToRight;
