@@ -414,7 +414,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.LangData
                 this.SetValue(cfgName + "print", opcje.print.ToString());
                 this.SetValue(cfgName + "print_legend", opcje.printLegend.ToString());
                 this.SetValue(cfgName + "lock", opcje.lockStatus.ToString());
-                if (opcje.unit == EnumUnit.WARTOSC)
+                if (opcje.unit == EnumUnit.NaN)
                 {
                     this.DeleteValue(cfgName + "unit");
                 }
@@ -422,7 +422,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.LangData
                 {
                     this.SetValue(cfgName + "unit", opcje.unit.ToString());
                 }
-                if (opcje.prefix == EnumPrefix.Brak)
+                if (opcje.prefix == EnumPrefix.NaN)
                 {
                     this.DeleteValue(cfgName + "prefix");
                 }
