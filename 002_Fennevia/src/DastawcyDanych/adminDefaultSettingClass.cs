@@ -19,11 +19,13 @@ namespace Fennevia.DastawcyDanych
         }
 
         /// <summary>
-        /// Folder of the user data files, ending in a separator.
+        /// Folder of the user data files, ending in a separator: the one chosen in the program
+        /// options, else the folder of this settings file. A new one takes effect at the next start.
         /// </summary>
         public string DataLocation
         {
-            get { return _katalog; }
+            get { return _ustawienia.ReadString("Admin", "DataLocation", _katalog, false); }
+            set { _ustawienia.WriteString("Admin", "DataLocation", value); }
         }
 
         public void Dispose()

@@ -54,7 +54,7 @@ namespace Fennevia.DastawcyDanych
             try
             {
                 userProgramSetting = new userProgramSettingClass(Fennevia.DastawcyDanych.defaultSetting.fileLocalisation(Fennevia.DastawcyDanych.defaultSetting.Directory.AllUser).Replace(".xml", ".db"), null);
-                katalogDanychNoLang = userProgramSetting.GetValue(userProgramSettingClass.settingElement.privateCustomDataPath, Program.adminProgramSetting.DataLocation);
+                katalogDanychNoLang = Program.adminProgramSetting.DataLocation;
                 Directory.CreateDirectory(katalogDanychNoLang);
                 string wzorce = Program.katalogEXE + @"Data\";
                 powiazania = new Napisy(wzorce + "powiazania.xml", "Settings", true, false);
