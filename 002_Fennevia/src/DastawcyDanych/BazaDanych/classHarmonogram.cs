@@ -35,18 +35,6 @@ namespace Fennevia.DastawcyDanych.BazaDanych
             wynik(Policz(DateTime.MinValue, teraz), Policz(teraz, teraz.AddDays(dniPrzypomnienia)));
         }
 
-        public void DodajZadanie(DateTime data, string firma, string obiekt, string tytul, string opis, string plik)
-        {
-            SQLiteCommand cmd = new SQLiteCommand("INSERT INTO `HARMONOGRAM` (`HAR_Date`,`HAR_Firma`,`HAR_Obiekt`,`HAR_Title`,`HAR_Opis`,`HAR_File`) VALUES (@data,@firma,@obiekt,@tytul,@opis,@plik)", _connection);
-            cmd.Parameters.Add("@data", DbType.DateTime).Value = data;
-            cmd.Parameters.Add("@firma", DbType.String).Value = firma;
-            cmd.Parameters.Add("@obiekt", DbType.String).Value = obiekt;
-            cmd.Parameters.Add("@tytul", DbType.String).Value = tytul;
-            cmd.Parameters.Add("@opis", DbType.String).Value = opis;
-            cmd.Parameters.Add("@plik", DbType.String).Value = plik;
-            cmd.ExecuteNonQuery();
-        }
-
         private long Policz(DateTime od, DateTime doDaty)
         {
             SQLiteCommand cmd = new SQLiteCommand("SELECT COUNT(*) FROM `HARMONOGRAM` WHERE `HAR_Done`=0 AND `HAR_Date`>=@od AND `HAR_Date`<@do", _connection);
