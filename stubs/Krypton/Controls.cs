@@ -190,7 +190,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateCommon { get; private set; }
         public ButtonStyle ButtonStyle { get; set; }
 
-        public new AutoSizeMode AutoSizeMode
+        public AutoSizeMode AutoSizeMode
         {
             get { return GetAutoSizeMode(); }
             set { SetAutoSizeMode(value); }
