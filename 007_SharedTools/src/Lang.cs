@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
 
 /// <summary>
 /// Plik językowy: dokument Napisy (&lt;Settings&gt;&lt;Sekcja&gt;&lt;klucz value=".."/&gt;&lt;/Sekcja&gt;&lt;/Settings&gt;),
@@ -10,6 +12,10 @@ using System.Xml;
 public class Lang : Napisy
 {
     private string fileName;
+    /// <summary>
+    /// Wstążki spotkane przez WczytajAutoDlaKontenera; ich elementy tłumaczy LoadGlobalString.
+    /// </summary>
+    private List<KryptonRibbon> wstazki = new List<KryptonRibbon>();
 
     public Lang(string fileName, string rootName)
         : base(fileName, rootName, true, false)
@@ -80,6 +86,10 @@ public class Lang : Napisy
             {
                 klucz = kontrolka.Tag.ToString();
             }
+            if (kontrolka is KryptonRibbon && !wstazki.Contains((KryptonRibbon)kontrolka))
+            {
+                wstazki.Add((KryptonRibbon)kontrolka);
+            }
             if (!string.IsNullOrEmpty(klucz))
             {
                 kontrolka.Text = ReadString(section, klucz, kontrolka.Text);
@@ -97,5 +107,74 @@ public class Lang : Napisy
     public virtual bool CzyPominacBoWczytaSieSama(Control kontrolka)
     {
         return false;
+    }
+
+    /// <summary>
+    /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji, tłumaczone po Tag z sekcji section.
+    /// </summary>
+    public void LoadGlobalString(KryptonManager manager, string section)
+    {
+        foreach (KryptonRibbon wstazka in wstazki)
+        {
+            ReadKryptonContextMenuItems(wstazka.RibbonAppButton.AppButtonMenuItems, section);
+            foreach (KryptonRibbonTab zakladka in wstazka.RibbonTabs)
+            {
+                zakladka.Text = ReadString(section, zakladka.Tag as string ?? "", zakladka.Text);
+                foreach (KryptonRibbonGroup grupa in zakladka.Groups)
+                {
+                    grupa.TextLine1 = ReadString(section, grupa.Tag as string ?? "", grupa.TextLine1);
+                    foreach (KryptonRibbonGroupItem element in grupa.Items)
+                    {
+                        ReadRibbonItem(element, section);
+                    }
+                }
+            }
+        }
+    }
+
+    private void ReadRibbonItem(KryptonRibbonGroupItem element, string section)
+    {
+        string klucz = element.Tag as string ?? "";
+        if (element is KryptonRibbonGroupButton)
+            ((KryptonRibbonGroupButton)element).TextLine1 = ReadString(section, klucz, ((KryptonRibbonGroupButton)element).TextLine1);
+        else if (element is KryptonRibbonGroupCheckBox)
+            ((KryptonRibbonGroupCheckBox)element).TextLine1 = ReadString(section, klucz, ((KryptonRibbonGroupCheckBox)element).TextLine1);
+        else if (element is KryptonRibbonGroupLabel)
+            ((KryptonRibbonGroupLabel)element).TextLine1 = ReadString(section, klucz, ((KryptonRibbonGroupLabel)element).TextLine1);
+        System.Collections.IEnumerable podelementy = element is KryptonRibbonGroupTriple ? ((KryptonRibbonGroupTriple)element).Items
+            : element is KryptonRibbonGroupLines ? ((KryptonRibbonGroupLines)element).Items
+            : element is KryptonRibbonGroupCluster ? (System.Collections.IEnumerable)((KryptonRibbonGroupCluster)element).Items : null;
+        if (podelementy != null)
+        {
+            foreach (KryptonRibbonGroupItem podelement in podelementy)
+            {
+                ReadRibbonItem(podelement, section);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Tłumaczy pozycje menu po ich Tag z sekcji nazwanej Tag-iem samego menu.
+    /// </summary>
+    public void ReadKryptonContextMenu(KryptonContextMenu menu)
+    {
+        ReadKryptonContextMenuItems(menu.Items, menu.Tag as string ?? "");
+    }
+
+    private void ReadKryptonContextMenuItems(KryptonContextMenuCollection pozycje, string section)
+    {
+        foreach (KryptonContextMenuItemBase pozycja in pozycje)
+        {
+            string klucz = pozycja.Tag as string ?? "";
+            if (pozycja is KryptonContextMenuItem)
+            {
+                ((KryptonContextMenuItem)pozycja).Text = ReadString(section, klucz, ((KryptonContextMenuItem)pozycja).Text);
+                ReadKryptonContextMenuItems(((KryptonContextMenuItem)pozycja).Items, section);
+            }
+            else if (pozycja is KryptonContextMenuHeading)
+                ((KryptonContextMenuHeading)pozycja).Text = ReadString(section, klucz, ((KryptonContextMenuHeading)pozycja).Text);
+            else if (pozycja is KryptonContextMenuItems)
+                ReadKryptonContextMenuItems(((KryptonContextMenuItems)pozycja).Items, section);
+        }
     }
 }

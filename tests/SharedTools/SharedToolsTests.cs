@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
 using SharedTools;
 using Xunit;
 
@@ -67,6 +70,33 @@ namespace Tests.SharedToolsTests
                 Assert.Equal(new[] { "I1", "B1" }, new[] { inner.Text, b.Text });
                 Assert.Equal("DE", lang.WczytajJezyk());
             }
+        }
+
+        [Fact]
+        public void RibbonAndContextMenuAreTranslatedByTag()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<Settings><Ribbon><tabMain value=\"Main\"/><buttonNew value=\"New\"/><menuOpen value=\"Open\"/></Ribbon><menuHeader><itemAll value=\"All\"/></menuHeader></Settings>");
+            Lang lang = new Lang(doc);
+            KryptonRibbon ribbon = new KryptonRibbon();
+            KryptonRibbonTab tab = new KryptonRibbonTab { Tag = "tabMain" };
+            KryptonRibbonGroup group = new KryptonRibbonGroup();
+            KryptonRibbonGroupTriple triple = new KryptonRibbonGroupTriple();
+            KryptonRibbonGroupButton button = new KryptonRibbonGroupButton { Tag = "buttonNew", TextLine1 = "x" };
+            triple.Items.Add(button); group.Items.Add(triple); tab.Groups.Add(group); ribbon.RibbonTabs.Add(tab);
+            KryptonContextMenuItem open = new KryptonContextMenuItem { Tag = "menuOpen" };
+            ribbon.RibbonAppButton.AppButtonMenuItems.Add(open);
+            Form form = new Form();
+            form.Controls.Add(ribbon);
+            lang.WczytajAutoDlaKontenera(form.Controls, true, "frm");
+            lang.LoadGlobalString(new KryptonManager(), "Ribbon");
+            Assert.Equal(new[] { "Main", "New", "Open" }, new[] { tab.Text, button.TextLine1, open.Text });
+
+            KryptonContextMenu menu = new KryptonContextMenu { Tag = "menuHeader" };
+            KryptonContextMenuItem all = new KryptonContextMenuItem { Tag = "itemAll", Text = "a" };
+            menu.Items.Add(all);
+            lang.ReadKryptonContextMenu(menu);
+            Assert.Equal("All", all.Text);
         }
 
         [Fact]
