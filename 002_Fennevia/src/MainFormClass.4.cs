@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Fennevia.DastawcyDanych.BazaDanych;
+using UniwersalData = Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 namespace Fennevia
 {
     public partial class MainFormClass : ComponentFactory.Krypton.Toolkit.KryptonForm

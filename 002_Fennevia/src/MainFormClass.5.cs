@@ -12,22 +12,15 @@ using System.Runtime.CompilerServices;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Ribbon;
 
-using Fennevia.KontrolkiGlowne.kontrolki.pomiarMocy;
 using Fennevia.Pomocnicze;
 
 using Fennevia;
 using Fennevia.KontrolkiGlowne;
 using Fennevia.KontrolkiGlowne.kontrolki;
 using Fennevia.DastawcyDanych;
-using Fennevia.DastawcyDanych.PakietDanych;
 using Fennevia.DastawcyDanych.BazaDanych;
-using Fennevia.DastawcyDanych.Protocoll;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
-using Fennevia.KontrolkiGlowne.kontrolki.pomiarCzasuPracy;
-using Fennevia.KontrolkiGlowne.kontrolki.GPSControl;
 using Fennevia.KontrolkiGlowne.FirstStart;
-using Fennevia.KontrolkiGlowne.esalx.esalN1.analyse;
-using Fennevia.KontrolkiGlowne.Schematic2;
 
 namespace Fennevia
 {

@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using Reg;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.language;
-using Fennevia.Windows;
-using BaseTypes;
 using Importer;
 
 namespace Fennevia

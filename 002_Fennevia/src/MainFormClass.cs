@@ -4,13 +4,11 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.KontrolkiAuto.Protocols;
 using Fennevia.KontrolkiGlowne;
 using Fennevia.Pomocnicze;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 using Fennevia.KontrolkiGlowne.badania;
 using Fennevia.KontrolkiGlowne.badania.tabele;
-using Action = Fennevia.KontrolkiAuto.Protocols.Action;
 
 namespace Fennevia
 {

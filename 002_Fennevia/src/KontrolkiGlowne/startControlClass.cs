@@ -2,24 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Fennevia.DastawcyDanych.DaneStrukturalne;
 using System.Diagnostics;
 using System.Threading;
 using System.IO;
-using Fennevia.Pomocnicze.PrzekazLang;
 using Fennevia.Pomocnicze;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Navigator;
 using Fennevia.KontrolkiGlowne.NormEditor;
-using MeterReaderLib.Miernik;
-using MeterReaderLib;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
-using Fennevia.Formularze.Formularze.Okna;
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.Formularze;
 using Fennevia.Properties;
 using Registration;
-using Fennevia.Obliczenia;
 using ZedGraph;
 namespace Fennevia.KontrolkiGlowne
 {
