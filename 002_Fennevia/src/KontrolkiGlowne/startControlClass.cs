@@ -12,7 +12,6 @@ using Fennevia.KontrolkiGlowne.NormEditor;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.Properties;
-using Registration;
 using ZedGraph;
 namespace Fennevia.KontrolkiGlowne
 {
@@ -32,7 +31,7 @@ namespace Fennevia.KontrolkiGlowne
             this.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.FormCustom1, PaletteState.Normal);
             this.tableLayoutPanel1.BackColor = this.BackColor;
 
-            if (!Registration.Registration.IsDemo)
+            if (!Registration.IsDemo)
             {
                 // The registration button exists only in demo mode. Disposing it also removes it
                 // from flowLayoutPanel3.
@@ -268,7 +267,7 @@ namespace Fennevia.KontrolkiGlowne
 
         private void buttonRegister_Click(object sender, EventArgs e)
         {
-            Registration.Registration.ShowRegistrationForm();
+            Registration.ShowRegistrationForm();
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)
