@@ -141,7 +141,7 @@ namespace Fennevia {
             if (KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(Name, "confirmClearProgramData", "confirmClearProgramData"), Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
             Program.bazaDanych.Zasoby.UsunOsoby();
             Program.bazaDanych.Zasoby.UsunMierniki();
-            Program.bazaDanych.Zasoby.UsunWlasciciele();
+            Program.bazaDanych.Zasoby.UsunWlasiciele();
             Program.bazaDanych.Zasoby.Defragmentacja();
         }
 
