@@ -174,7 +174,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             }
             catch (Exception ex)
             {
-                Importer.Logger.WriteError("classBazaFaktur.Defragmentacja:" + ex.Message);
+                Logger.WriteError("classBazaFaktur.Defragmentacja:" + ex.Message);
             }
         }
         /// <summary>
@@ -379,7 +379,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             }
             catch (Exception ex)
             {
-                Importer.Logger.WriteError("classBazaFaktur.DodanieFaktury:" + ex.Message);
+                Logger.WriteError("classBazaFaktur.DodanieFaktury:" + ex.Message);
                 this.RollBackTransaction();
             }
         }
