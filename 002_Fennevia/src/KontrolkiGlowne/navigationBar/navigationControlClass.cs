@@ -55,12 +55,13 @@ namespace Fennevia.KontrolkiGlowne.navigationBar
         }
 
         /// <summary>
-        /// An undo may have removed the object shown; its view is then closed.
+        /// An undo may have removed the object shown; its view is then closed, else reloaded.
         /// </summary>
         public void ReloadAfterUndo()
         {
             ShowPage();
             if (treeView.SelectedNode == null) drzewo.CurrentTREk_1_ID = null;
+            else if (Program.mainForm.kontrolkaChild.oknoDziecka != null) Program.mainForm.kontrolkaChild.oknoDziecka.RefreshAfterUndo();
         }
 
         public void RealodLang()
