@@ -201,7 +201,8 @@ namespace Fennevia
             // the task is built on the protocol as it now stands.
             AcceptChangeInChildrenControl();
 
-            Fennevia.KontrolkiGlowne.Harmonogram.frmEditTask.AddNewTaskProtocolTest(this, beginTime, firmName, obiektName, title, "", fname);
+            if (Fennevia.KontrolkiGlowne.Harmonogram.frmEditTask.AddNewTaskProtocolTest(this, beginTime, firmName, obiektName, title, "", fname))
+                UpdateHarmonogramNotification();
         }
 
         private void buttonGaleria_Click(object sender, EventArgs e)

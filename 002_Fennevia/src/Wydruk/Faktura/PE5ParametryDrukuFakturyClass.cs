@@ -3,6 +3,7 @@ using BraroRa.Wydruki;
 using System.Data;
 using System.Windows.Forms;
 using Fennevia.DastawcyDanych.BazaDanych;
+using UniwersalData = Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 
 namespace Fennevia.Wydruk.Faktura
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 using System.Drawing;
 using Fennevia.DastawcyDanych.BazaDanych;
+using UniwersalData = Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 using System.Windows.Forms;
 using BraroRa.Wydruki;
 using System.Globalization;
