@@ -12,7 +12,7 @@ namespace Fennevia.KontrolkiGlowne.Harmonogram
         public frmEditTask()
         {
             InitializeComponent();
-            Text = Program.interfaceLang.ReadString(Name, "Text", Text);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
         }
 

@@ -15,7 +15,7 @@ namespace Fennevia.KontrolkiGlowne.Harmonogram
         public frmHarmonogram()
         {
             InitializeComponent();
-            Text = Program.interfaceLang.ReadString(Name, "Text", Text);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             Zaladuj();
         }

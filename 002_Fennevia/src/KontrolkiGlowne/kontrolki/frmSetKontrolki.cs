@@ -19,7 +19,7 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
         public frmSetKontrolki()
         {
             InitializeComponent();
-            Text = Program.interfaceLang.ReadString(Name, "Text", Text);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             if (Program.protokol != null)
             {

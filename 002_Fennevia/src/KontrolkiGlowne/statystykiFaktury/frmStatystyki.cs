@@ -55,7 +55,7 @@ namespace Fennevia.KontrolkiGlowne.statystykiFaktury
 
         private void frmStatystyki_Load(object sender, EventArgs e)
         {
-            Text = Program.interfaceLang.ReadString(Name, "Text", Text);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             dataGridView.DataSource = Program.protokol == null ? new DataTable() : Dane();
             foreach (DataGridViewColumn kolumna in dataGridView.Columns)
