@@ -64,42 +64,36 @@ namespace Fennevia.KontrolkiGlowne.Harmonogram
             // 
             // labelDate
             // 
-            this.labelDate.AutoSize = true;
             this.labelDate.Name = "labelDate";
             this.labelDate.Tag = "labelDate";
             this.labelDate.Values.Text = "labelDate";
             // 
             // labelFirma
             // 
-            this.labelFirma.AutoSize = true;
             this.labelFirma.Name = "labelFirma";
             this.labelFirma.Tag = "labelFirma";
             this.labelFirma.Values.Text = "labelFirma";
             // 
             // labelObiekt
             // 
-            this.labelObiekt.AutoSize = true;
             this.labelObiekt.Name = "labelObiekt";
             this.labelObiekt.Tag = "labelObiekt";
             this.labelObiekt.Values.Text = "labelObiekt";
             // 
             // labelTitle
             // 
-            this.labelTitle.AutoSize = true;
             this.labelTitle.Name = "labelTitle";
             this.labelTitle.Tag = "labelTitle";
             this.labelTitle.Values.Text = "labelTitle";
             // 
             // labelOpis
             // 
-            this.labelOpis.AutoSize = true;
             this.labelOpis.Name = "labelOpis";
             this.labelOpis.Tag = "labelOpis";
             this.labelOpis.Values.Text = "labelOpis";
             // 
             // labelFile
             // 
-            this.labelFile.AutoSize = true;
             this.labelFile.Name = "labelFile";
             this.labelFile.Tag = "labelFile";
             this.labelFile.Values.Text = "labelFile";

@@ -45,6 +45,7 @@ namespace Fennevia.KontrolkiGlowne.Harmonogram
             this.dataGridView.Size = new System.Drawing.Size(784, 418);
             this.dataGridView.TabIndex = 0;
             this.dataGridView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.buttonEdit_Click);
+            this.dataGridView.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridView_DataBindingComplete);
             this.dataGridView.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             // 
             // kryptonPanel1

@@ -23,6 +23,10 @@ namespace Fennevia.KontrolkiGlowne.Harmonogram
         private void Zaladuj()
         {
             dataGridView.DataSource = Program.bazaDanych.Harmonogram.PobierzZadania();
+        }
+
+        private void dataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (DataGridViewColumn kolumna in dataGridView.Columns)
             {
                 kolumna.Visible = kolumna.Name != "HARk_1_ID";

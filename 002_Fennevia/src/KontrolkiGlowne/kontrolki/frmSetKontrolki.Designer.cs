@@ -86,7 +86,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelWykonano
             // 
-            this.labelWykonano.AutoSize = true;
             this.labelWykonano.Name = "labelWykonano";
             this.labelWykonano.Tag = "labelWykonano";
             this.labelWykonano.Values.Text = "labelWykonano";
@@ -99,7 +98,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelNr
             // 
-            this.labelNr.AutoSize = true;
             this.labelNr.Name = "labelNr";
             this.labelNr.Tag = "labelNr";
             this.labelNr.Values.Text = "labelNr";
@@ -112,7 +110,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelWykonal
             // 
-            this.labelWykonal.AutoSize = true;
             this.labelWykonal.Name = "labelWykonal";
             this.labelWykonal.Tag = "labelWykonal";
             this.labelWykonal.Values.Text = "labelWykonal";
@@ -125,7 +122,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelDataPomiarow
             // 
-            this.labelDataPomiarow.AutoSize = true;
             this.labelDataPomiarow.Name = "labelDataPomiarow";
             this.labelDataPomiarow.Tag = "labelDataPomiarow";
             this.labelDataPomiarow.Values.Text = "labelDataPomiarow";
@@ -138,7 +134,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelDataNexTest
             // 
-            this.labelDataNexTest.AutoSize = true;
             this.labelDataNexTest.Name = "labelDataNexTest";
             this.labelDataNexTest.Tag = "labelDataNexTest";
             this.labelDataNexTest.Values.Text = "labelDataNexTest";
@@ -151,7 +146,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelIlosc
             // 
-            this.labelIlosc.AutoSize = true;
             this.labelIlosc.Name = "labelIlosc";
             this.labelIlosc.Tag = "labelIlosc";
             this.labelIlosc.Values.Text = "labelIlosc";
@@ -179,7 +173,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelStartCell
             // 
-            this.labelStartCell.AutoSize = true;
             this.labelStartCell.Name = "labelStartCell";
             this.labelStartCell.Tag = "labelStartCell";
             this.labelStartCell.Values.Text = "labelStartCell";
@@ -202,7 +195,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelKolorTla
             // 
-            this.labelKolorTla.AutoSize = true;
             this.labelKolorTla.Name = "labelKolorTla";
             this.labelKolorTla.Tag = "labelKolorTla";
             this.labelKolorTla.Values.Text = "labelKolorTla";
@@ -217,7 +209,6 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             // 
             // labelObwody
             // 
-            this.labelObwody.AutoSize = true;
             this.labelObwody.Name = "labelObwody";
             this.labelObwody.Tag = "labelObwody";
             this.labelObwody.Values.Text = "labelObwody";

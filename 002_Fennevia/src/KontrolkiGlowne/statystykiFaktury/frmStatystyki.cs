@@ -58,6 +58,10 @@ namespace Fennevia.KontrolkiGlowne.statystykiFaktury
             Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
             dataGridView.DataSource = Program.protokol == null ? new DataTable() : Dane();
+        }
+
+        private void dataGridView_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (DataGridViewColumn kolumna in dataGridView.Columns)
             {
                 kolumna.Visible = Array.IndexOf(kolumny, kolumna.Name) >= 0;
