@@ -33,7 +33,10 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             }
         }
 
-        private void Podglad(ParametryDrukuClass parametry)
+        /// <summary>
+        /// Shows the print preview of a label sheet or an invoice, from which it can be printed.
+        /// </summary>
+        internal static void Podglad(IWin32Window owner, ParametryDrukuClass parametry)
         {
             parametry.ustawieniaDrukarki = new PrinterSettings();
             parametry.ustawieniaStrony = new PageSettings(parametry.ustawieniaDrukarki);
@@ -41,7 +44,7 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             using (PrintPreviewDialog podglad = new PrintPreviewDialog())
             {
                 podglad.Document = parametry.GenerateDocumentRenderer();
-                podglad.ShowDialog(this);
+                podglad.ShowDialog(owner);
             }
         }
 
@@ -56,7 +59,7 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             parametry.ilosc = (int)numericIlosc.Value;
             parametry.startCell = (int)numericStartCell.Value;
             parametry.kolorTla = buttonKolorTla.SelectedColor;
-            Podglad(parametry);
+            Podglad(this, parametry);
         }
 
         /// <summary>
@@ -77,7 +80,7 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             }
             parametry.startCell = (int)numericStartCell.Value;
             parametry.kolorTla = buttonKolorTla.SelectedColor;
-            Podglad(parametry);
+            Podglad(this, parametry);
         }
 
         private void buttonClose_Click(object sender, EventArgs e)
