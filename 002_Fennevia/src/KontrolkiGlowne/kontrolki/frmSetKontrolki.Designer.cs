@@ -67,11 +67,14 @@ namespace Fennevia.KontrolkiGlowne.kontrolki
             this.tableLayoutPanel1.Controls.Add(this.labelKolorTla, 0, 7);
             this.tableLayoutPanel1.Controls.Add(this.buttonKolorTla, 1, 7);
             this.tableLayoutPanel1.Controls.Add(this.labelObwody, 0, 8);
-            this.tableLayoutPanel1.Controls.Add(this.textBoxObwody, 1, 8);
+            this.tableLayoutPanel1.Controls.Add(this.textBoxObwody, 0, 9);
+            this.tableLayoutPanel1.SetColumnSpan(this.labelObwody, 2);
+            this.tableLayoutPanel1.SetColumnSpan(this.textBoxObwody, 2);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.RowCount = 9;
+            this.tableLayoutPanel1.RowCount = 10;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle());
