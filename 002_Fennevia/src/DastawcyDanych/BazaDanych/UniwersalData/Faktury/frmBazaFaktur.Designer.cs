@@ -25,6 +25,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
             this.dateDo = new System.Windows.Forms.DateTimePicker();
             this.dataGridFaktury = new ComponentFactory.Krypton.Toolkit.KryptonDataGridView();
             this.buttonUsun = new ComponentFactory.Krypton.Toolkit.KryptonButton();
+            this.buttonDrukuj = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.buttonZamknij = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridFaktury)).BeginInit();
             this.SuspendLayout();
@@ -119,6 +120,16 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
             this.buttonUsun.Click += new System.EventHandler(this.buttonUsun_Click);
             this.buttonUsun.TabIndex = 5;
             // 
+            // buttonDrukuj
+            // 
+            this.buttonDrukuj.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.buttonDrukuj.Location = new System.Drawing.Point(128, 423);
+            this.buttonDrukuj.Name = "buttonDrukuj";
+            this.buttonDrukuj.Size = new System.Drawing.Size(110, 25);
+            this.buttonDrukuj.TabIndex = 6;
+            this.buttonDrukuj.Values.Text = "buttonDrukuj";
+            this.buttonDrukuj.Click += new System.EventHandler(this.buttonDrukuj_Click);
+            // 
             // buttonZamknij
             // 
             this.buttonZamknij.Location = new System.Drawing.Point(578, 423);
@@ -138,6 +149,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
             this.ClientSize = new System.Drawing.Size(700, 460);
             this.Controls.Add(this.buttonZamknij);
             this.Controls.Add(this.buttonUsun);
+            this.Controls.Add(this.buttonDrukuj);
             this.Controls.Add(this.dataGridFaktury);
             this.Controls.Add(this.dateDo);
             this.Controls.Add(this.labelDo);
@@ -167,6 +179,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
         private System.Windows.Forms.DateTimePicker dateDo;
         private ComponentFactory.Krypton.Toolkit.KryptonDataGridView dataGridFaktury;
         private ComponentFactory.Krypton.Toolkit.KryptonButton buttonUsun;
+        private ComponentFactory.Krypton.Toolkit.KryptonButton buttonDrukuj;
         private ComponentFactory.Krypton.Toolkit.KryptonButton buttonZamknij;
     }
 }

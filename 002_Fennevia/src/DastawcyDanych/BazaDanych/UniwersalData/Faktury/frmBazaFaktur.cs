@@ -39,5 +39,14 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
                 Odswiez(sender, e);
             }
         }
+
+        /// <summary>
+        /// Print preview of the selected invoice, original and copy.
+        /// </summary>
+        private void buttonDrukuj_Click(object sender, EventArgs e)
+        {
+            if (dataGridFaktury.CurrentRow != null)
+                KontrolkiGlowne.kontrolki.frmSetKontrolki.Podglad(this, new Wydruk.Faktura.PE5ParametryDrukuFakturyClass(Program.bazaDanych.bazaFaktur.GetFaktura(Convert.ToInt64(dataGridFaktury.CurrentRow.Cells["FAKk_1_ID"].Value))));
+        }
     }
 }
