@@ -41,7 +41,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
             this.katalog = katalog;
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, Name);
             foreach (ClassImporter.enumImportElements element in ClassImporter.DetectDataFileInPath(katalog))
-                if (element != ClassImporter.enumImportElements.Dictionary && element != ClassImporter.enumImportElements.Harmonogram)
+                if (element != ClassImporter.enumImportElements.Dictionary)
                     listaElementow.Items.Add(element, true);
         }
 
@@ -113,6 +113,14 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                             long grupa = baza.PunktyPomiarowe.PunktyPomiarowe_DodajGrupe(classPunktyPomiarowe.enumFiltryPunktowPomirowych.All, T(g, "GRU_Nazwa"), false);
                             foreach (DataRow r in mdb.GetGropItems(int.Parse(T(g, "GRUk_1_ID"))).Rows)
                                 baza.PunktyPomiarowe.PunktyPomiarowe_DodajElementDoGrupy(grupa, T(r, "ITE_Nazwa"));
+                        }
+                        break;
+                    case ClassImporter.enumImportElements.Harmonogram:
+                        foreach (DataRow r in mdb.GetHarmonogram().Rows)
+                        {
+                            DateTime data;
+                            if (DateTime.TryParse(T(r, "HAR_Date"), out data))
+                                baza.Harmonogram.ZapiszZadanie(-1, data, T(r, "HAR_Firma"), T(r, "HAR_Obiekt"), T(r, "HAR_Title"), T(r, "HAR_Opis"), T(r, "HAR_File"), T(r, "HAR_Done") == bool.TrueString);
                         }
                         break;
                 }
