@@ -138,6 +138,25 @@ namespace Tests.Reader
         }
 
         [Fact]
+        public void ClientTreeIsReadIntoObjectsAndPoints()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
+                string val5 = ReadIntoVal5(manager, FindMeter(manager), MemoryType.DataTree, meters.Path);
+
+                DataMeterVAL5Class file = new DataMeterVAL5Class(val5, lang);
+                file.Open(false);
+                DataTable tree = file.GetTreeTable();
+                Assert.Equal(new[] { "MPI_530", "Client_1", "Object_000" }, tree.Rows.Cast<DataRow>().Select(r => r["MIE_Name"].ToString()));
+                DataRow room = tree.Rows[2];
+                DataTable points = file.GetData((string)room["MIE_TableName"], (long)room["MIEk_1_ID"]);
+                Assert.Equal("0.4 Ohm", points.Rows.Cast<DataRow>().Single()["MIE_ZS_Zs"]);
+                file.Close();
+            }
+        }
+
+        [Fact]
         public void ParserRejectsAFileOfAnotherAreaOrAnUnknownModel()
         {
             using (MeterFolder meters = new MeterFolder())
