@@ -2,24 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Fennevia.DastawcyDanych.DaneStrukturalne;
 using System.Diagnostics;
 using System.Threading;
 using System.IO;
-using Fennevia.Pomocnicze.PrzekazLang;
 using Fennevia.Pomocnicze;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Navigator;
 using Fennevia.KontrolkiGlowne.NormEditor;
-using MeterReaderLib.Miernik;
-using MeterReaderLib;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
-using Fennevia.Formularze.Formularze.Okna;
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.Formularze;
 using Fennevia.Properties;
-using Registration;
-using Fennevia.Obliczenia;
 using ZedGraph;
 namespace Fennevia.KontrolkiGlowne
 {
@@ -39,7 +31,7 @@ namespace Fennevia.KontrolkiGlowne
             this.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.FormCustom1, PaletteState.Normal);
             this.tableLayoutPanel1.BackColor = this.BackColor;
 
-            if (!Registration.Registration.IsDemo)
+            if (!Registration.IsDemo)
             {
                 // The registration button exists only in demo mode. Disposing it also removes it
                 // from flowLayoutPanel3.
@@ -275,7 +267,7 @@ namespace Fennevia.KontrolkiGlowne
 
         private void buttonRegister_Click(object sender, EventArgs e)
         {
-            Registration.Registration.ShowRegistrationForm();
+            Registration.ShowRegistrationForm();
         }
 
         private void buttonHelp_Click(object sender, EventArgs e)
