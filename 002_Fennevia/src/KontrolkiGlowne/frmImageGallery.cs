@@ -9,8 +9,8 @@ using Fennevia.DastawcyDanych.Protocol;
 namespace Fennevia.KontrolkiGlowne
 {
     /// <summary>
-    /// Galeria załączników (obrazów) jednego obiektu protokołu, zapisanych w ProtocolZasoby.
-    /// Obiekt -1 to załączniki ogólne protokołu.
+    /// The attached images of one object of the protocol, kept in ProtocolZasoby. Object -1 holds
+    /// the protocol's general attachments.
     /// </summary>
     public partial class frmImageGallery : KryptonForm
     {
@@ -39,7 +39,7 @@ namespace Fennevia.KontrolkiGlowne
         }
 
         /// <summary>
-        /// Miniatury w kolejności listy zalaczniki; projekty SS2 pokazują zapisany podgląd.
+        /// Thumbnails in the order of zalaczniki; SS2 projects show their stored preview.
         /// </summary>
         private void Odswiez()
         {
@@ -79,7 +79,7 @@ namespace Fennevia.KontrolkiGlowne
             {
                 using (Image obraz = Image.FromFile(plik))
                 {
-                    // Nazwa pliku jest nazwą załącznika; ta sama nazwa zastępuje wcześniejszy obraz.
+                    // The file name is the attachment's name; the same name replaces the earlier image.
                     Program.protokol.Zasoby.ZalacznikAdd(obiektID, obraz, Path.GetFileName(plik), "", checkFullScreen.Checked, Program.interfaceLang.ReadString("Undo", "AddImage", "AddImage"));
                 }
             }

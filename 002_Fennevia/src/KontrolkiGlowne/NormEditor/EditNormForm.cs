@@ -7,8 +7,8 @@ using Fennevia.DastawcyDanych.BazaDanych.NormsData;
 namespace Fennevia.KontrolkiGlowne.NormEditor
 {
     /// <summary>
-    /// Edycja jednej normy z bazy programu albo z protokołu: nazwa, typy, podtypy (nowy podtyp
-    /// dostaje wymagane wartości z wzorca programu) oraz warunek i wartość każdej wymaganej wartości.
+    /// Edits one norm of the program or of the protocol: its name, types, subtypes (a new subtype gets
+    /// the required values of the program's template) and the sign and value of each required value.
     /// </summary>
     public partial class EditNormForm : KryptonForm
     {
@@ -107,8 +107,8 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
         }
 
         /// <summary>
-        /// Nowa nazwa zapisuje się przez podmianę normy jej kopią (UpdateDatabaseWithDataSet), bo
-        /// baza norm nie ma osobnej zmiany nazwy.
+        /// A new name is saved by replacing the norm with a renamed copy (UpdateDatabaseWithDataSet): the
+        /// norms store has no rename of its own.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {

@@ -6,8 +6,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.KontrolkiGlowne.NormEditor
 {
     /// <summary>
-    /// Podgląd norm programu: lista norm i wymagane wartości wybranej normy (typ, podtyp, opis,
-    /// warunek, wartość), bez edycji.
+    /// Read-only view of the program's norms: the list of norms and the required values of the
+    /// selected one (type, subtype, description, sign, value).
     /// </summary>
     public partial class PreviewNormForm : KryptonForm
     {
@@ -15,7 +15,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
-            // Normy typu 5 są ukryte tak jak w NormSelectionForm.
+            // Norms of type 5 are hidden, as in NormSelectionForm.
             DataView normy = new DataView(Program.bazaDanych.normsDatabase.NormsData_GetNormsList(), "NOR_Type <> '5'", "NOR_Name", DataViewRowState.CurrentRows);
             listBoxNormy.DisplayMember = "NOR_Name";
             listBoxNormy.ValueMember = "NORk_1_ID";

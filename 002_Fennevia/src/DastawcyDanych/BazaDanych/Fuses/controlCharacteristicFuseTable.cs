@@ -6,8 +6,8 @@ using System.Windows.Forms;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {
     /// <summary>
-    /// Wartości jednej charakterystyki z bazy bazaFuses: wiersz na każdy prąd In z prądami zadziałania
-    /// dla czasów 100…5000 ms. Komórki zapisują się do bazy od razu po zmianie.
+    /// The values of one characteristic in bazaFuses: a row per rated current In with the tripping
+    /// currents for 100…5000 ms. A changed cell is written to the database at once.
     /// </summary>
     public partial class controlCharacteristicFuseTable : UserControl
     {
@@ -19,7 +19,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Ujemne id czyści tabelę (brak wybranej charakterystyki).
+        /// A negative id clears the table (no characteristic selected).
         /// </summary>
         public void LoadCharacteristic(long charID, FuseType typ)
         {
@@ -47,7 +47,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Dodaje wiersz o prądzie In większym o 1 od największego i otwiera go do edycji.
+        /// Adds a row whose In is the largest one plus 1 and opens it for editing.
         /// </summary>
         public void AddNewRow()
         {

@@ -7,9 +7,9 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {
     /// <summary>
-    /// Wybór zabezpieczenia jednego typu z bazy bazaFuses: bezpiecznik, jedna z jego charakterystyk
-    /// i prąd In (dla RCD I∆n). Dodawanie i edycja bezpiecznika (nazwa i powiązane charakterystyki)
-    /// odbywa się w panelu pod listami.
+    /// Picks a protective device of one type from bazaFuses: the fuse, one of its characteristics and
+    /// the current In (I∆n for an RCD). A fuse is added or edited (name and linked characteristics)
+    /// in the panel under the lists.
     /// </summary>
     public partial class controlFusesTable : UserControl
     {
@@ -18,7 +18,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 
         private FuseType typ = FuseType.Przetezeniowy;
         /// <summary>
-        /// Id edytowanego bezpiecznika; -1 przy dodawaniu nowego.
+        /// Id of the fuse being edited; -1 while adding a new one.
         /// </summary>
         private long edytowanyID = -1;
 
@@ -67,7 +67,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Prąd różnicowy I∆n: dla RCD wybrany prąd, dla zabezpieczeń nadprądowych zero.
+        /// Residual current I∆n: the selected current for an RCD, zero for overcurrent devices.
         /// </summary>
         public decimal selectedIdn { get { return typ == FuseType.RCD ? selectedIn : decimal.Zero; } }
 
@@ -96,7 +96,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Ponowny odczyt listy bezpieczników z zachowaniem zaznaczenia (po nazwie).
+        /// Reloads the fuse list and keeps the selection (by name).
         /// </summary>
         public void UpdateFuseView()
         {
@@ -138,7 +138,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Panel edycji: nazwa i zaznaczone charakterystyki tego typu, które ma mieć bezpiecznik.
+        /// Edit panel: the name and the ticked characteristics of this type that the fuse is to have.
         /// </summary>
         private void PokazEdycje(long id, string nazwa, List<long> powiazane)
         {
@@ -156,7 +156,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         private void buttonZapisz_Click(object sender, EventArgs e)
         {
             string nazwa = textNazwa.Text.Trim();
-            // Nazwa musi być niepusta i jedyna w obrębie typu (zmiana nazwy na tę samą jest dozwolona).
+            // The name must be non-empty and unique within the type (keeping the same name is allowed).
             if (nazwa.Length == 0 || ((edytowanyID < 0 || nazwa != listBoxFuses.Text) && Program.bazaDanych.Bezpieczniki.checkFuseExist(nazwa, typ)))
             {
                 KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, "fuseNameExist", "fuseNameExist"), labelTyp.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -209,7 +209,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Zgłasza pełny wybór (bezpiecznik, charakterystyka, In) albo FuseType.NaN, gdy czegoś brak.
+        /// Reports a full selection (fuse, characteristic, In), or FuseType.NaN when a part is missing.
         /// </summary>
         private void listBoxIn_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -228,7 +228,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Dwuklik na prądzie zamyka okno wyboru z tym zabezpieczeniem.
+        /// A double click on a current closes the picker with that device.
         /// </summary>
         private void listBoxIn_DoubleClick(object sender, EventArgs e)
         {

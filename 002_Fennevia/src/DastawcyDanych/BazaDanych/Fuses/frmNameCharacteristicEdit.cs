@@ -5,8 +5,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {
     /// <summary>
-    /// Nazwa i typ charakterystyki zabezpieczenia: dodanie nowej do bazy bazaFuses albo zmiana nazwy
-    /// istniejącej (typ wtedy zostaje).
+    /// Name and type of a fuse characteristic: adds a new one to bazaFuses, or renames an existing one
+    /// (its type then stays).
     /// </summary>
     public partial class frmNameCharacteristicEdit : KryptonForm
     {
@@ -21,7 +21,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         private FuseType Typ { get { return radioRCD.Checked ? FuseType.RCD : FuseType.Przetezeniowy; } }
 
         /// <summary>
-        /// Zapisuje nową charakterystykę; false, gdy anulowano.
+        /// Saves a new characteristic; false when cancelled.
         /// </summary>
         public static bool AddNewCharacteristic(IWin32Window owner, out long id, out FuseType typ)
         {
@@ -39,7 +39,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Zwraca nową nazwę w name; zapis robi wołający. False, gdy anulowano.
+        /// Returns the new name in name; the caller saves it. False when cancelled.
         /// </summary>
         public static bool EditCharacteristic(IWin32Window owner, ref string name, FuseType typ)
         {
@@ -59,7 +59,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         }
 
         /// <summary>
-        /// Nazwa musi być niepusta i nie może należeć do innej charakterystyki; wtedy okno zostaje otwarte.
+        /// The name must be non-empty and not belong to another characteristic; otherwise the dialog stays open.
         /// </summary>
         private void buttonOK_Click(object sender, EventArgs e)
         {

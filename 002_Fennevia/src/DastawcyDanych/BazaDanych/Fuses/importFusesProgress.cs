@@ -5,8 +5,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
 {
     /// <summary>
-    /// Okno postępu importu bezpieczników (niemodalne). Przycisk ustawia buttonPressed, które
-    /// import sprawdza między kolejnymi charakterystykami.
+    /// Modeless progress window of the fuse import. Its button sets buttonPressed, which the import
+    /// checks between characteristics.
     /// </summary>
     public partial class importFusesProgress : KryptonForm
     {

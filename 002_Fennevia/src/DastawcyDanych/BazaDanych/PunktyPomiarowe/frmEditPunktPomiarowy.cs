@@ -5,12 +5,12 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.LangData.PunktyPomiarowe
 {
     /// <summary>
-    /// Zmiana nazwy jednego punktu pomiarowego w bazie punktów (classPunktyPomiarowe).
+    /// Renames one measurement point in the points database (classPunktyPomiarowe).
     /// </summary>
     public partial class frmEditPunktPomiarowy : KryptonForm
     {
         /// <summary>
-        /// Zwraca nową, zapisaną nazwę albo null, gdy edycję anulowano lub zapis się nie udał.
+        /// Returns the new, saved name, or null when cancelled or when the save failed.
         /// </summary>
         public static string EditPunkt(IWin32Window owner, long id, string name)
         {

@@ -6,8 +6,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Dane jednego miernika do dodania lub edycji. Wołający ustawia pola przed ShowDialog i czyta
-    /// je po DialogResult.OK; sam zapis do bazy robi wołający.
+    /// One meter's data to add or edit. The caller sets the fields before ShowDialog, reads them after
+    /// DialogResult.OK and saves them itself.
     /// </summary>
     public partial class frmDodajMiernik : KryptonForm
     {
@@ -29,7 +29,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         public byte[] swiadectwo { get { return _swiadectwo; } set { _swiadectwo = value; pictureSwiadectwo.Image = frmDodajPomiarowca.ToImage(value); } }
 
         /// <summary>
-        /// Data kolejnego wzorcowania; DateTime.MinValue oznacza jej brak (pole odznaczone), tak jak w bazie.
+        /// Next calibration date; DateTime.MinValue means none (box unticked), as in the database.
         /// </summary>
         public void SetDataWzorcowania(DateTime data)
         {
@@ -43,7 +43,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Tekst i obrazek przycisku OK oraz tytuł okna (dodawanie albo edycja).
+        /// Text and image of the OK button and the window title (adding or editing).
         /// </summary>
         public void SetButton(string text, Image image, string title)
         {
@@ -59,7 +59,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Po każdej zmianie OK jest dostępne, o ile podano nazwę miernika.
+        /// After any change OK is enabled, provided the meter has a name.
         /// </summary>
         private void dane_Changed(object sender, EventArgs e)
         {

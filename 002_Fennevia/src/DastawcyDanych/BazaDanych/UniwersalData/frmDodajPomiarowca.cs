@@ -7,8 +7,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Dane jednego pomiarowca do dodania lub edycji. Wołający ustawia pola przed ShowDialog i czyta
-    /// je po DialogResult.OK; sam zapis do bazy robi wołający.
+    /// One inspector's data to add or edit. The caller sets the fields before ShowDialog, reads them
+    /// after DialogResult.OK and saves them itself.
     /// </summary>
     public partial class frmDodajPomiarowca : KryptonForm
     {
@@ -30,7 +30,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         public string stanowisko { get { return textStanowisko.Text; } set { textStanowisko.Text = value; } }
 
         /// <summary>
-        /// DateTime.MinValue oznacza brak daty (pole odznaczone), tak jak w bazie.
+        /// DateTime.MinValue means no date (box unticked), as in the database.
         /// </summary>
         public DateTime dataWaznosciUprawnien
         {
@@ -46,7 +46,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         public byte[] skanUprawnien { get { return _skanUprawnien; } set { _skanUprawnien = value; pictureSkan.Image = ToImage(value); } }
 
         /// <summary>
-        /// Tekst i obrazek przycisku OK oraz tytuł okna (dodawanie albo edycja).
+        /// Text and image of the OK button and the window title (adding or editing).
         /// </summary>
         public void SetButton(string text, Image image, string title)
         {
@@ -61,7 +61,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Zawartość wybranego pliku graficznego albo dotychczasowa wartość, gdy wybór anulowano.
+        /// The bytes of the chosen image file, or the current value when the choice is cancelled.
         /// </summary>
         internal static byte[] LoadImageFile(OpenFileDialog dialog, byte[] current)
         {
@@ -81,7 +81,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Po każdej zmianie OK jest dostępne, o ile podano nazwisko.
+        /// After any change OK is enabled, provided a surname is given.
         /// </summary>
         private void dane_Changed(object sender, EventArgs e)
         {

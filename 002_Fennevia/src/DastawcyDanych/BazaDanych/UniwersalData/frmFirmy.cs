@@ -6,9 +6,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Baza firm (właścicieli) i ich miejsc pomiarowych. Obie tabele edytuje się wprost w siatkach:
-    /// nowy wiersz na końcu dodaje, zmiana wiersza zapisuje, Delete usuwa (właściciela razem z jego
-    /// miejscami).
+    /// Firms (owners) and their measuring places. Both tables are edited in the grids: the new row at
+    /// the end adds, a changed row is saved, Delete removes (an owner together with its places).
     /// </summary>
     public partial class frmFirmy : KryptonForm
     {
@@ -28,7 +27,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Id zaznaczonej firmy albo -1, gdy żadna zapisana firma nie jest zaznaczona.
+        /// Id of the selected firm, or -1 when no saved firm is selected.
         /// </summary>
         private int IdFirmy
         {
@@ -54,7 +53,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             miejsca.RowChanged += new DataRowChangeEventHandler(miejsca_RowChanged);
             dataGridMiejsca.DataSource = miejsca;
             UstawKolumny(dataGridMiejsca, "MIEk_1_ID", "WLA_ID");
-            // Miejsca dopisuje się tylko do firmy, która jest już w bazie.
+            // Places are added only to a firm that is already in the database.
             dataGridMiejsca.ReadOnly = IdFirmy < 0;
             dataGridMiejsca.AllowUserToAddRows = IdFirmy >= 0;
         }
@@ -69,8 +68,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Wartości kolumn Nazwa, ShortNazwa, Adres, MiastoIKod, Telefon, FAX, Email, WWW, Opis
-        /// (z prefiksem WLA_ albo MIE_); puste komórki dają "".
+        /// Values of the columns Nazwa, ShortNazwa, Adres, MiastoIKod, Telefon, FAX, Email, WWW, Opis
+        /// (prefixed WLA_ or MIE_); empty cells give "".
         /// </summary>
         private static string[] Pola(DataRow wiersz, string prefiks)
         {
@@ -89,7 +88,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             if (e.Action == DataRowAction.Add)
             {
                 Program.bazaDanych.Zasoby.DodajWlasciciel(p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], e.Row["WLA_NIP"].ToString());
-                // Nowy wiersz dostaje swoje id dopiero po ponownym odczycie, już poza tym zdarzeniem.
+                // The new row gets its id only from a reload, run after this event.
                 BeginInvoke(new MethodInvoker(OdswiezFirmy));
             }
             else if (e.Action == DataRowAction.Change)

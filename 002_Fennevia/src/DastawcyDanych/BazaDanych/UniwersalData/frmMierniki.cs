@@ -6,8 +6,8 @@ using Fennevia.Properties;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Baza mierników (tabela MIERNIKI w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
-    /// usuwanie przez frmDodajMiernik.
+    /// The meters (table MIERNIKI of classUniwersalDataBase): search, add, edit through
+    /// frmDodajMiernik, delete.
     /// </summary>
     public partial class frmMierniki : KryptonForm
     {

@@ -7,8 +7,8 @@ using Fennevia.Properties;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Baza pomiarowców (tabela OSOBY w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
-    /// usuwanie przez frmDodajPomiarowca.
+    /// The inspectors (table OSOBY of classUniwersalDataBase): search, add, edit through
+    /// frmDodajPomiarowca, delete.
     /// </summary>
     public partial class frmPomiarowcy : KryptonForm
     {

@@ -7,13 +7,13 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {
     /// <summary>
-    /// Rozwijana lista wyboru pod komórką: pokazuje kolumnę Value tabeli, zwraca Key wybranego wiersza.
+    /// Drop-down list under a cell: shows the table's Value column and returns the Key of the chosen row.
     /// </summary>
     public partial class comboBoxForm : KryptonForm
     {
         /// <summary>
-        /// Zwraca Key wybranego wiersza albo null, gdy wybór anulowano (Esc, kliknięcie poza listą).
-        /// Pusty prostokąt otwiera listę na środku okna właściciela.
+        /// Returns the Key of the chosen row, or null when cancelled (Esc, a click outside the list).
+        /// An empty rectangle centres the list on the owner.
         /// </summary>
         public static string ShowComboBoxForm(IWin32Window owner, Rectangle rect, DataTable table, string current)
         {

@@ -5,8 +5,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
 {
     /// <summary>
-    /// Lista faktur z bazy classBazaFaktur z filtrem po nabywcy, numerze i zakresie dat; usuwanie
-    /// zaznaczonej faktury.
+    /// The invoices of classBazaFaktur, filtered by buyer, number and date range; deletes the selected
+    /// invoice.
     /// </summary>
     public partial class frmBazaFaktur : KryptonForm
     {
@@ -18,7 +18,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
         }
 
         /// <summary>
-        /// Odznaczona data nie ogranicza listy (DateTime.MinValue dla GetListaFaktur).
+        /// An unticked date does not limit the list (DateTime.MinValue for GetListaFaktur).
         /// </summary>
         private void Odswiez(object sender, EventArgs e)
         {
