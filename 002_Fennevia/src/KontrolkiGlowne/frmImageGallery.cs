@@ -30,6 +30,7 @@ namespace Fennevia.KontrolkiGlowne
             this.obiektID = obiektID;
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             Odswiez();
         }
 

@@ -26,6 +26,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             this.normId = normId;
             if (source == NormSource.Program)
             {

@@ -15,6 +15,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             // Norms of type 5 are hidden, as in NormSelectionForm.
             DataView normy = new DataView(Program.bazaDanych.normsDatabase.NormsData_GetNormsList(), "NOR_Type <> '5'", "NOR_Name", DataViewRowState.CurrentRows);
             listBoxNormy.DisplayMember = "NOR_Name";

@@ -16,6 +16,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
         }
 
         private FuseType Typ { get { return radioRCD.Checked ? FuseType.RCD : FuseType.Przetezeniowy; } }

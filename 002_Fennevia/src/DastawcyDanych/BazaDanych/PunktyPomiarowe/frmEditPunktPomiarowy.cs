@@ -29,6 +29,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.LangData.PunktyPomiarowe
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
         }
 
         private void textNazwa_TextChanged(object sender, EventArgs e)

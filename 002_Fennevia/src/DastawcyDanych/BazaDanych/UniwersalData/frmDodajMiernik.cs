@@ -20,6 +20,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
             this.ribbonButtonCancel.TextLine1 = Program.interfaceLang.ReadString(this.Name, "ribbonButtonCancel", "ribbonButtonCancel");
+            this.tabMiernik.Text = Program.interfaceLang.ReadString(this.Name, "tabMiernik", "tabMiernik");
+            this.groupMiernik.TextLine1 = Program.interfaceLang.ReadString(this.Name, "groupMiernik", "groupMiernik");
         }
 
         public string producent { get { return textProducent.Text; } set { textProducent.Text = value; } }

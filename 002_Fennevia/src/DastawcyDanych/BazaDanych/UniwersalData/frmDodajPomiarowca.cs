@@ -21,6 +21,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
             this.ribbonButtonCancel.TextLine1 = Program.interfaceLang.ReadString(this.Name, "ribbonButtonCancel", "ribbonButtonCancel");
+            this.tabPomiarowiec.Text = Program.interfaceLang.ReadString(this.Name, "tabPomiarowiec", "tabPomiarowiec");
+            this.groupPomiarowiec.TextLine1 = Program.interfaceLang.ReadString(this.Name, "groupPomiarowiec", "groupPomiarowiec");
         }
 
         public string imie { get { return textImie.Text; } set { textImie.Text = value; } }

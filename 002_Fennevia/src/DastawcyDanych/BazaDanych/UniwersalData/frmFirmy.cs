@@ -23,6 +23,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             OdswiezFirmy();
         }
 

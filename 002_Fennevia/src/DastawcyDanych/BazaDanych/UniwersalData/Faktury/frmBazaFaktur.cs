@@ -14,6 +14,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Faktury
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             Odswiez(null, null);
         }
 
