@@ -3,7 +3,7 @@ using ZenvoRia.CommunicationHandlers.ProcedureSettings;
 using ZenvoRia.CommunicationHandlers.EventArgsHandlers;
 using ZenvoRia.MessageFrames;
 using ZenvoRia.MessageFrames.SendFrames;
-using ZenvoRia.MessageFrames.ReceiveFrames;
+using ZenvoRia.MessageFrames.ReceivedFrames;
 
 namespace ZenvoRia.CommunicationHandlers.Procedures
 {

@@ -7,7 +7,6 @@ using ZenvoRia.CommunicationHandlers.ProcedureSettings;
 using ZenvoRia.MessageFrames;
 using ZenvoRia.MessageFrames.SendFrames;
 using ZenvoRia.CommunicationHandlers.Parsers;
-using ZenvoRia.CommunicationHandlers.ProcedureChecks;
 using System.Reflection;
 
 

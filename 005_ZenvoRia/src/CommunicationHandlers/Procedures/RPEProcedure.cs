@@ -1,8 +1,7 @@
 using System;
 using ZenvoRia.MessageFrames;
-using ZenvoRia.Logger;
 using ZenvoRia.MessageFrames.ReceivedFrames;
-using ZenvoRia.CommunicationHandlers.ProcedureEventArgs;
+using ZenvoRia.CommunicationHandlers.EventArgsHandlers;
 using ZenvoRia.CommunicationHandlers.ProcedureSettings;
 
 namespace ZenvoRia.CommunicationHandlers.Procedures

@@ -1,6 +1,5 @@
 using System;
 using System.IO.Ports;
-using ZenvoRia.Exceptions;
 using ZenvoRia.CommunicationHandlers.EventArgsHandlers;
 using ZenvoRia.MessageFrames;
 using ZenvoRia.MessageFrames.SendFrames;
