@@ -11,8 +11,8 @@ public class ApplicationDataAndAccesInSystem
         {
             if (!File.Exists(plik)) { return; }
             // Major version 6 and above is where the added rule is applied; older systems get no
-            // change. Unix has no file ACLs to add a rule to.
-            if (Environment.OSVersion.Version.Major < 6 || Environment.OSVersion.Platform == PlatformID.Unix) { return; }
+            // change.
+            if (Environment.OSVersion.Version.Major < 6) { return; }
 
             string UserIdentity = Environment.UserDomainName + "\\" + Environment.UserName;
             FileSecurity fileSecurity = File.GetAccessControl(plik);
