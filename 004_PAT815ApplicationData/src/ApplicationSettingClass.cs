@@ -67,9 +67,9 @@ namespace PAT815.ApplicationData
             set
             {
                 filePath = value;
-                // A trailing backslash is added only when it is missing, so "C:\cfg" and "C:\cfg\"
+                // A trailing separator is added only when it is missing, so "C:\cfg" and "C:\cfg\"
                 // both give "C:\cfg\settings.sqlite".
-                if (!filePath.EndsWith("\\")) { filePath += @"\"; }
+                if (!filePath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) { filePath += System.IO.Path.DirectorySeparatorChar; }
                 // The setter always appends the file name, so callers must pass a folder and never
                 // a full file path.
                 filePath = filePath + filename; //nazwa sama się nie doda
@@ -167,11 +167,10 @@ namespace PAT815.ApplicationData
             if (!string.IsNullOrEmpty(customPathToSettingFile))
             { filePath = customPathToSettingFile; }
             else if (filePath == null)
-            { filePath = Pomocnicze.frameworkWinCE_Extends.GetApplicationPath() + @"DATA\" + filename; }
+            { filePath = Pomocnicze.frameworkWinCE_Extends.GetApplicationPath() + "DATA" + System.IO.Path.DirectorySeparatorChar + filename; }
 
             string ret = "Data Source=" + filePath + ";Version=3;PRAGMA count_changes=OFF;PRAGMA temp_store=MEMORY;PRAGMA synchronous = ON;PRAGMA journal_mode = MEMORY;PRAGMA encoding = \"UTF-8\";PRAGMA locking_mode = EXCLUSIVE;"; //synchronous ON/OFF //jednkanał//fast 
-            if (password)
-            { ret += "Password=DB_PASSWORD_PLACEHOLDER;"; }
+            // The SQLite build used has no encryption codec, so no Password= is added.
             return ret;
         }
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using Xunit;
 using ZenvoRia.CommunicationHandlers;
@@ -10,8 +11,16 @@ using ErrorType = ZenvoRia.CommunicationHandlers.EventArgsHandlers.ProcedureErro
 namespace ZenvoRiaTests
 {
     /// <summary>
+    /// Test classes whose code logs through Logger: they run after the parallel tests, alone, so their
+    /// log lines do not land in another test's log, and they log to the temporary folder.
+    /// </summary>
+    [CollectionDefinition("Logs through Logger", DisableParallelization = true)]
+    public class LoggingCollection { }
+
+    /// <summary>
     /// Each procedure through CommunicationHandler against the simulated meter, then the error paths.
     /// </summary>
+    [Collection("Logs through Logger")]
     public class CommunicationHandlerTests : IDisposable
     {
         private readonly SimulatedMeter _meter = new SimulatedMeter();
@@ -21,6 +30,7 @@ namespace ZenvoRiaTests
 
         public CommunicationHandlerTests()
         {
+            Logger.CHANGELOGPATH(Path.GetTempPath());
             _link = new CommunicationHandler(_meter);
         }
 

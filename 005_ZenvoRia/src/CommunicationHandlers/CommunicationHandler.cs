@@ -118,7 +118,9 @@ namespace ZenvoRia.CommunicationHandlers
         /// </summary>
         public enum MeasurementType
         {
-            Unknown = 0, RPE = 1, RISO = 2, RLN = 3, ISUB = 4, IT = 5, RCD = 10, RCDIEC = 11
+            Unknown = 0, RPE = 1, RISO = 2, RLN = 3, ISUB = 4, IT = 5, RCD = 10, RCDIEC = 11,
+            // the test types of the tester application's default settings
+            VisualityTest, Idelta, IEC, IPE, Isub, It, RAE, Wat, IClamp, HV
         }
 
         public enum MeterMode

@@ -69,7 +69,8 @@ namespace ZenvoRia.CommunicationHandlers.ProcedureSettings
             None = 0,
             U100V = 0x01,
             U250V = 0x02,
-            U500V = 0x03
+            U500V = 0x03,
+            T100V = U100V, T250V = U250V, T500V = U500V, NAN = None
         }
 
         /// <summary>

@@ -15,7 +15,8 @@ namespace ZenvoRia.CommunicationHandlers.ProcedureSettings
             None,
             I200mA,
             I10A,
-            I25A
+            I25A,
+            RPE_02A = I200mA, RPE_10A = I10A, RPE_25A = I25A, NAN = None
         }
 
         /// <summary>
