@@ -968,11 +968,9 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
             try
             {
                 string meterNameAlign = miernikTyp.Replace(" ", "_");
-                // The connection opens without a password. ChangePassword then sets the password
-                // that later opens of this file must supply.
+                // The file stays without a password, so the reader window can open it.
                 SQLiteConnection cnn = new SQLiteConnection("Data Source=" + basePath);
                 cnn.Open();
-                cnn.ChangePassword("<db-password>");
                 string query = "";
                 SQLiteCommand cmd = cnn.CreateCommand();
                 cmd.CommandText = "BEGIN TRANSACTION";
