@@ -18,6 +18,16 @@ namespace Reader5
         [Flags]
         public enum MeterTyp { PAT = 1, PQM = 2 }
 
+        /// <summary>
+        /// Where the rows the window sends go: the host program fills these slots; the sending
+        /// buttons ask funckcja_CzyMoznaWyslacDane first.
+        /// </summary>
+        public Func<bool> funckcja_CzyMoznaWyslacDane;
+        public OnDataFromMeterSendEventDelegate funckja_DodajPomiarClick;
+        public OnDataFromMeterSendEventDelegate funckja_WstawPomiarClick;
+        public OnDataFromMeterSendEventDelegate funckja_NadpiszPomiarClick;
+        public OnDataFromMeterSendEventDelegate funckja_KopiujKomorkeClick;
+
         internal DataMeterVAL5Class plikDanych;
         internal ReaderSettings setting = new ReaderSettings();
         internal KryptonButton buttonExportToProtocol;

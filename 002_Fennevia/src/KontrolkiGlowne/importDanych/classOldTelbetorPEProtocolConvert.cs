@@ -1,5 +1,4 @@
 using Fennevia.DastawcyDanych.Protocol;
-using Fennevia.DastawcyDanych.Protocol.Other;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using SharedTools;
 using System;
@@ -361,7 +360,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                                 // Text is normalised with the column's rounding. A value that then
                                 // parses is stored as a decimal, and anything else is stored as
                                 // text.
-                                val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.n, opcja.round, val.ToString());
+                                val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.NaN, opcja.round, val.ToString());
                                 decimal valF; EnumUnit unit; EnumPrefix pefix;
                                 if (LocalBraroraUnit.TryParse(val.ToString(), out valF, out unit, out pefix))
                                 {
@@ -399,7 +398,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                             if (val != null && val.ToString().Length > 0)
                             {
                                 ColumnSetup opcja = protokolPE5.ustawienia.GetColumnSetup(tableName, powiazanie.Key, 0);
-                                val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.n, opcja.round, val.ToString());
+                                val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.NaN, opcja.round, val.ToString());
                                 decimal valF; EnumUnit unit; EnumPrefix pefix;
                                 if (LocalBraroraUnit.TryParse(val.ToString(), out valF, out unit, out pefix))
                                 {
@@ -651,7 +650,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                     if (val != null && val.ToString().Length > 0)
                     {
                         ColumnSetup opcja = protokolPE5.ustawienia.GetColumnSetup(tableName, powiazanie.Key, 0);
-                        val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.n, opcja.round, val.ToString());
+                        val = LocalBraroraUnit.ConvertString(val.ToString(), SharedTools.EnumPrefix.NaN, opcja.round, val.ToString());
                         decimal valF; EnumUnit unit; EnumPrefix pefix;
                         if (LocalBraroraUnit.TryParse(val.ToString(), out valF, out unit, out pefix))
                         {

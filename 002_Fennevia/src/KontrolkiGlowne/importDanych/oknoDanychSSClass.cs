@@ -1,4 +1,5 @@
 using System.Data;
+using System.IO;
 using Fennevia.DastawcyDanych.ClassDaneZTelbetorSchematic;
 
 namespace Fennevia.KontrolkiGlowne.importDanych
@@ -30,6 +31,16 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                 okno.SetKolumnyDoceloweDlaValue(value);
                 okno.UstawAktywnosciPrzyciskow();
             }
+        }
+
+        /// <summary>
+        /// Reads a schematic data file (.edd): one entry a line, with the symbol, the measurement
+        /// point and the value separated by tabs.
+        /// </summary>
+        public DataTable LoadFile(string sciezka)
+        {
+            using (StreamReader plik = new StreamReader(sciezka))
+                return ImporterSS1.Wczytaj(plik, "symbol", "measurementPoint", "value");
         }
 
         public void Show()
