@@ -22,6 +22,7 @@ namespace Fennevia.KontrolkiGlowne
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
             listaMiernikow.Items.Add(Program.interfaceLang.ReadString(Name, "Reader", "Reader"));
             foreach (Type typ in typeof(IMeterName).Assembly.GetTypes())
                 if (typ.IsPublic && typ.IsClass && typeof(IMeterName).IsAssignableFrom(typ))
