@@ -65,8 +65,8 @@ namespace Fennevia.KontrolkiGlowne.importDanych
             kolumna.Name = "symbol";
             kolumna.DataPropertyName = "symbol";
             kolumna.HeaderText = Program.interfaceLang.ReadString("TableDaneZSS", kolumna.Name, kolumna.Name);
-            kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
             kolumna.Width = 100;
+            kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
             // HeaderCell.Tag holds the checkbox state for the column, and true means the column is
             // sent. ZbierzDaneDoWysylki casts this Tag to bool, so every column named in those
             // checks must set it here. The widths add the checkbox size so the box never covers
@@ -80,8 +80,8 @@ namespace Fennevia.KontrolkiGlowne.importDanych
             kolumna.DataPropertyName = "measurementPoint";
             kolumna.HeaderText = Program.interfaceLang.ReadString("TableDaneZSS", kolumna.Name, kolumna.Name);
             kolumna.SortMode = DataGridViewColumnSortMode.Programmatic;
-            kolumna.MinimumWidth = 250 + rozmiarCheckbox.Width;
             kolumna.Width = 250;
+            kolumna.MinimumWidth = 250 + rozmiarCheckbox.Width;
             kolumna.HeaderCell.Tag = true;
             dataGridView.Columns.Add(kolumna);
 
@@ -91,8 +91,8 @@ namespace Fennevia.KontrolkiGlowne.importDanych
             kolumna.HeaderText = Program.interfaceLang.ReadString("TableDaneZSS", kolumna.Name, kolumna.Name);
             kolumna.SortMode = DataGridViewColumnSortMode.Programmatic;
             kolumna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
             kolumna.Width = 100;
+            kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
             kolumna.HeaderCell.Tag = true;
             dataGridView.Columns.Add(kolumna);
 
@@ -107,8 +107,8 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                 kolumna.HeaderText = Program.interfaceLang.ReadString("TableDaneZSS", kolumna.Name, kolumna.Name);
                 kolumna.SortMode = DataGridViewColumnSortMode.Programmatic;
                 kolumna.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
                 kolumna.Width = 100;
+                kolumna.MinimumWidth = 100 + rozmiarCheckbox.Width;
                 kolumna.HeaderCell.Tag = true;
                 dataGridView.Columns.Add(kolumna);
             }
