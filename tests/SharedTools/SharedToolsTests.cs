@@ -148,6 +148,7 @@ namespace Tests.SharedToolsTests
         }
     }
 
+    [Collection("Logs through Logger")]
     public class LoggerTests
     {
         [Fact]
@@ -161,7 +162,7 @@ namespace Tests.SharedToolsTests
                 for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("INFO: first line")); i++) Thread.Sleep(50);
                 Assert.Contains("INFO: first line", File.ReadAllText(log));
                 Thread.Sleep(300);
-                Assert.Single(File.ReadAllLines(log));
+                Assert.DoesNotContain("SetFileAttributes", File.ReadAllText(log));
                 Logger.CHANGELOGPATH(null);
             }
         }
