@@ -133,7 +133,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
             // The stored tripping time is converted from the plain unit to the milli prefix for
             // use inside the dialog. Line 149 converts it back the other way, so a caller gets the
             // value in the same unit it passed in.
-            this.currentTa = LocalBraroraUnit.ConvertFromTo(oldFuse.ta, EnumPrefix.none, EnumPrefix.m);
+            this.currentTa = LocalBraroraUnit.ConvertFromTo(oldFuse.ta, EnumPrefix.NaN, EnumPrefix.Milli);
             this.acceptRCD = _acceptRCD;
             this.acceptPrzetezeniowe = _acceptPrzetezeniowe;
             if (this.acceptPrzetezeniowe && oldFuse.Typ == FuseType.Przetezeniowy)
@@ -160,7 +160,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
                     resultFuse.Characteristic = this.kontrolkaChild.selectedCharName;
                     resultFuse.In = this.kontrolkaChild.selectedIn;
                     resultFuse.Idn = this.kontrolkaChild.selectedIdn;
-                    resultFuse.ta = LocalBraroraUnit.ConvertFromTo(this._ta, EnumPrefix.m, EnumPrefix.none);
+                    resultFuse.ta = LocalBraroraUnit.ConvertFromTo(this._ta, EnumPrefix.Milli, EnumPrefix.NaN);
                     resultFuse.Typ = this.kontrolkaChild.TypeFuse;
                     // The result is remembered so that the next call with an empty fuse starts
                     // from this selection.
