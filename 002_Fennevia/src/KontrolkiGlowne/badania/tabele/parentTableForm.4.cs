@@ -16,16 +16,6 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
     public partial class parentTableForm:childUserControl
     {
         #region Copy / Cut
-            /// <summary>
-            /// Payload put on the clipboard: the source protocol type, the copied rows and the
-            /// selection mode they came from. The paste code branches on that mode.
-            /// </summary>
-            class ClibboardData
-            {
-                public ProtocolTable.ProtocolTypes typProtokolu;
-                public DataTable tabela;
-                public DataGridViewSelectionMode sposobZaznaczenia;
-            }
 
             /// <summary>
             /// Builds the clipboard table from the current grid selection. In full-row mode it

@@ -14,8 +14,7 @@ using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using Fennevia.DastawcyDanych.BazaDanych;
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using Fennevia.DastawcyDanych.BazaDanych.wartosciReferencyjne;
-using Fennevia.DastawcyDanych.Protocol.ProtocolClassTableAndElements;
+using static Fennevia.DastawcyDanych.Protocol.ProtocolClassTableAndElements;
 #endregion
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
@@ -301,7 +300,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         addWsp = false;
       }
 
-      PunktyPomiarowe.classPunktyPomiarowe.CallbackPunktyPomiarowe nazwaPunktu = Program.bazaDanych.PunktyPomiarowe.PunktyPomiarowe_ShowSelectPunkty(filtrPunktowPomiarowych,
+      classPunktyPomiarowe.CallbackPunktyPomiarowe nazwaPunktu = Program.bazaDanych.PunktyPomiarowe.PunktyPomiarowe_ShowSelectPunkty(filtrPunktowPomiarowych,
         dataGridView.CurrentCell.FormattedValue.ToString(), funkcjaAnimacji, GetCellRectangleOnScreen(), addWsp);
       funkcjaAnimacji(1, false);
       if (nazwaPunktu == null)

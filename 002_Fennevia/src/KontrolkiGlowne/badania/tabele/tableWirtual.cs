@@ -43,7 +43,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             Rodzic = protokolRodzic;
             ((ProtocolTableVirtual)protocolTable).onGetFuseFromGroup += protokolRodzic.GetFuseFromGroup;
             ((ProtocolTableVirtual)protocolTable).onInsertFuseInfoField += protokolRodzic.InsertFuseIntoField;
-            SetStyl();
+            SetStylDataGridView();
             UpdateColumnListAndConfig();
             // Header height and styles are copied from the pattern grid after columns are loaded.
             dataGridView.ColumnHeadersHeight = wzorzec.ColumnHeadersHeight;
