@@ -75,25 +75,25 @@ namespace Fennevia.Pomocnicze
 
             switch (Condition)
             {
-                case Conditions.MORE:
+                case ConditionType.Greater:
                     {
                         if (value > areaValue)
                             return true;
                         break;
                     }
-                case Conditions.MORE_OR_EQUAL:
+                case ConditionType.GreaterOrEqual:
                     {
                         if (value >= areaValue)
                             return true;
                         break;
                     }
-                case Conditions.LESS:
+                case ConditionType.Lesser:
                     {
                         if (value < areaValue)
                             return true;
                         break;
                     }
-                case Conditions.LESS_OR_EQUAL:
+                case ConditionType.LesserOrEqual:
                     {
                         if (value <= areaValue)
                             return true;

@@ -4,11 +4,11 @@ namespace Fennevia.Pomocnicze
 {
     public class RequiredValueCondition
     {
-        public enum Conditions { MORE, MORE_OR_EQUAL, LESS, LESS_OR_EQUAL, EQUAL };
+        public enum ConditionType { Greater, GreaterOrEqual, Lesser, LesserOrEqual, Equal };
 
         public String TagName;
         protected double _conditionValue;
-        public Conditions Condition;
+        public ConditionType Condition;
 
 
 
@@ -33,19 +33,19 @@ namespace Fennevia.Pomocnicze
             {
                 switch (Condition)
                 {
-                    case Conditions.MORE:
+                    case ConditionType.Greater:
                         {
                             return ">";
                         }
-                    case Conditions.MORE_OR_EQUAL:
+                    case ConditionType.GreaterOrEqual:
                         {
                             return ">=";
                         }
-                    case Conditions.LESS:
+                    case ConditionType.Lesser:
                         {
                             return "<";
                         }
-                    case Conditions.LESS_OR_EQUAL:
+                    case ConditionType.LesserOrEqual:
                         {
                             return "<=";
                         }
@@ -63,29 +63,46 @@ namespace Fennevia.Pomocnicze
                 {
                     case ">":
                         {
-                            Condition = Conditions.MORE;
+                            Condition = ConditionType.Greater;
                             break;
                         }
                     case ">=":
                         {
-                            Condition = Conditions.MORE_OR_EQUAL;
+                            Condition = ConditionType.GreaterOrEqual;
                             break;
                         }
                     case "<":
                         {
-                            Condition = Conditions.LESS;
+                            Condition = ConditionType.Lesser;
                             break;
                         }
                     case "<=":
                         {
-                            Condition = Conditions.LESS_OR_EQUAL;
+                            Condition = ConditionType.LesserOrEqual;
                             break;
                         }
                     default:
                         {
-                            Condition = Conditions.EQUAL;
+                            Condition = ConditionType.Equal;
                             break;
                         }
+                }
+            }
+        }
+
+        public string ConditionString
+        {
+            get
+            {
+                // Equal and any undefined enum value show as "=", matching the default branch of
+                // IsCorrect.
+                switch (Condition)
+                {
+                    case ConditionType.Greater: return ">";
+                    case ConditionType.GreaterOrEqual: return "≥";
+                    case ConditionType.Lesser: return "<";
+                    case ConditionType.LesserOrEqual: return "≤";
+                    default: return "=";
                 }
             }
         }
@@ -103,25 +120,25 @@ namespace Fennevia.Pomocnicze
         {
             switch (Condition)
             {
-                case Conditions.MORE:
+                case ConditionType.Greater:
                     {
                         if (value > ConditionValue)
                             return true;
                         break;
                     }
-                case Conditions.MORE_OR_EQUAL:
+                case ConditionType.GreaterOrEqual:
                     {
                         if (value >= ConditionValue)
                             return true;
                         break;
                     }
-                case Conditions.LESS:
+                case ConditionType.Lesser:
                     {
                         if (value < ConditionValue)
                             return true;
                         break;
                     }
-                case Conditions.LESS_OR_EQUAL:
+                case ConditionType.LesserOrEqual:
                     {
                         if (value <= ConditionValue)
                             return true;
