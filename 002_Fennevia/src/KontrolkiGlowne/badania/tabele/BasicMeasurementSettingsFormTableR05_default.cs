@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-using Fennevia.BazyDanych.Protocol;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
-using Fennevia.KontrolkiGlowne.mapa;
-using Fennevia.Tools;
-using Fennevia.Tools.Helpers;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {
