@@ -29,7 +29,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             {
                 if ((elemen != TableAndElements.DEFINITION) &&
                     (elemen != TableAndElements.MainInfo) &&
-                    (elemen != TableAndElements.None) &&
+                    (elemen != TableAndElements.NoTableTyp) &&
                     (elemen != TableAndElements.ZalacznikA) &&
                     (elemen != TableAndElements.ZalacznikB) &&
                     (elemen != TableAndElements.ZalacznikC) &&
@@ -716,12 +716,12 @@ namespace Fennevia.DastawcyDanych.Protocol
         {
             string prefix = "";
             kolumna.HeaderText = LoadTableConfigValue(tableName, kolumna.DataPropertyName, "text", kolumna.DataPropertyName);
-            if (((ColumnSetup)kolumna.Tag).unit != SharedTools.EnumUnit.EMPTY)
+            if (((ColumnSetup)kolumna.Tag).unit != SharedTools.EnumUnit.NaN)
             {
                 // The header gets a suffix " [prefix unit]" only when a unit is set. Example:
                 // prefix k and unit Ω give " [kΩ]". The hint gets the same suffix.
                 prefix += " [";
-                if (((ColumnSetup)kolumna.Tag).prefix != SharedTools.EnumPrefix.empty)
+                if (((ColumnSetup)kolumna.Tag).prefix != SharedTools.EnumPrefix.NaN)
                     prefix += ((ColumnSetup)kolumna.Tag).prefix.ToString();
                 prefix += ((ColumnSetup)kolumna.Tag).unit.ToString() + "]";
                 kolumna.HeaderText += prefix;
@@ -737,10 +737,10 @@ namespace Fennevia.DastawcyDanych.Protocol
             kolumna.text = LoadTableConfigValue(tableName, kolumna.columnName, "text", kolumna.columnName);
 
             kolumna.headerText = kolumna.text;
-            if (kolumna.unit != SharedTools.EnumUnit.EMPTY)
+            if (kolumna.unit != SharedTools.EnumUnit.NaN)
             {
                 prefix += " [";
-                if (kolumna.prefix != SharedTools.EnumPrefix.empty)
+                if (kolumna.prefix != SharedTools.EnumPrefix.NaN)
                     prefix += kolumna.prefix.ToString();
                 prefix += kolumna.unit.ToString() + "]";
                 kolumna.headerText += prefix;

@@ -724,7 +724,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             {
                 if (item != TableAndElements.DEFINITION
                     && item != TableAndElements.MainInfo
-                    && item != TableAndElements.NONE
+                    && item != TableAndElements.NoTableTyp
                     && item != TableAndElements.ZalacznikA
                     && item != TableAndElements.ZalacznikB
                     && item != TableAndElements.ZalacznikC)

@@ -1,5 +1,4 @@
 namespace Fennevia.DastawcyDanych.Protocol {
-    using Fennevia.KontrolkiGlowne.zalaczniki;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -7,11 +7,8 @@ using System.Data.SQLite;
 using System.Data.Common;
 using System.IO;
 using System.Drawing;
-using Fennevia.Widgets;
-using ZedGraph;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Drawing.Imaging;
-using Fennevia.PomiaryCyfrowe;
 using Fennevia.DastawcyDanych;
 
 namespace Fennevia.DastawcyDanych.Protocol
@@ -554,7 +551,7 @@ namespace Fennevia.DastawcyDanych.Protocol
 
         #endregion 
         #region Akty Prawne
-        public void AktyPrawneInsert(string path, string undoString)
+        public void AktyPrawneInsert(string path, string undoString = null)
         {
             string fileName = Path.GetFileName(path);
 
@@ -571,7 +568,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             
         }
 
-        public string AktyPrawneExtract(string specificPath)
+        public string AktyPrawneExtract(string specificPath = null)
         {
             return ExtractFile(elementyZasobow.AktyPrawne.ToString(), specificPath);
         }
@@ -615,7 +612,7 @@ namespace Fennevia.DastawcyDanych.Protocol
         /// Wyciaga z bazy teorie pomiaru i tworzy plik na dysku
         /// </summary>
         /// <param name="path">nazwa pliku do stworzenia (puste to plik tymczasowy)</param>
-        public string TeoriaPomiarowaExtract(TableAndElements typPomiaru, string path)
+        public string TeoriaPomiarowaExtract(TableAndElements typPomiaru, string path = null)
         {
             return ExtractFile(elementyZasobow.TeoriaPomiarowa.ToString() +"." + typPomiaru.ToString(), path);
         }
@@ -1213,7 +1210,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             return list;
         }
 
-        public bool SwiadectwoDelete(typSwiadectwa typ, long ownerID, string undoString)
+        public bool SwiadectwoDelete(typSwiadectwa typ, long ownerID, string undoString = null)
         {
             string key = typ.ToString();
             return DeleteElement(key, ownerID.ToString(), undoString);

@@ -64,7 +64,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             }
             catch (Exception e)
             {
-                Fennevia.Lib.Logger.WriteError("UndoEngine.CreateNewUndoPoint:" + e.Message);
+                Logger.WriteError("UndoEngine.CreateNewUndoPoint:" + e.Message);
                 result = false;
             }
             if (cmd != null)
@@ -94,7 +94,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             }
             catch (Exception e)
             {
-                Fennevia.Lib.Logger.WriteError("UndoEngine.CommitAll:" + e.Message);
+                Logger.WriteError("UndoEngine.CommitAll:" + e.Message);
                 
             }
             if (cmd != null)
@@ -136,7 +136,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             }
             catch (Exception e)
             {
-                Fennevia.Lib.Logger.WriteError("UndoEngine.Undo:"+e.Message);
+                Logger.WriteError("UndoEngine.Undo:"+e.Message);
                 returnedVal = false;
             }
             if (cmd != null)

@@ -357,7 +357,7 @@ namespace Fennevia.DastawcyDanych.Protocol
         /// <param name="key">Klucz</param>
         /// <param name="defaultValue">Wartosc domyslna jeśli odczyt nie powiedzie się.</param>
         /// <returns>Odpowiedz z bazy.</returns>
-        public string SettingShortStringGet(string key, string defaultValue)
+        public string SettingShortStringGet(string key, string defaultValue = null)
         {
             string odp = defaultValue;
             try
@@ -1278,7 +1278,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             }
         }
 
-        public bool WykonajPolecenie(SQLiteCommand cmd, String transacrionLabel)
+        public bool WykonajPolecenie(SQLiteCommand cmd, String transacrionLabel = null)
         {
             object odp;
 

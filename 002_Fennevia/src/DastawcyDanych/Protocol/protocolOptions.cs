@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 using Fennevia.DastawcyDanych.BazaDanych;
-using Fennevia.DastawcyDanych.BazaDanych.Table;
 using Importer;
 using SharedTools;
 using System.Windows.Forms;
@@ -655,7 +654,7 @@ namespace Fennevia.DastawcyDanych.Protocol
 			odp.headerText = odp.text;
 			// The header gets the unit in brackets, with the prefix in front when one is set.
 			// Luminance is written as cd/m².
-			if (odp.unit == SharedTools.EnumUnit.Luminance)
+			if (odp.unit == SharedTools.EnumUnit.CandelaPerSquareMetre)
 			{
 				unit += " [";
 				if (odp.prefix != SharedTools.EnumPrefix.NaN) { unit += odp.prefix.ToString(); }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
 using System.Drawing;
-using metr;
 using System.Windows;
 using System.Drawing.Text;
 using Fennevia.DastawcyDanych.Protocol;
@@ -11,7 +10,6 @@ using ComponentFactory.Krypton.Toolkit;
 using fennevia.resource;
 using BraroRa.Controls;
 using TreeObject = Fennevia.DastawcyDanych.Protocol.ProtocolClassTree.TreeObject;
-using Fennevia.KontrolkiGlowne.badania.zalaczniki;
 using Fennevia.KontrolkiGlowne.badania.tabele;
 
 namespace Fennevia.KontrolkiGlowne.badania

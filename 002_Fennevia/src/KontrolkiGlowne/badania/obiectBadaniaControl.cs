@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.Otwieranie;
 using Fennevia.Properties;
-using RibbonAbout;
 
 namespace Fennevia.KontrolkiGlowne.badania
 {

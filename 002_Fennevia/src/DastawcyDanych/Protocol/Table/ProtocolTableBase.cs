@@ -526,7 +526,7 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
         /// <param name="columnName"></param>
         /// <param name="value"></param>
         /// <returns></returns>
-        public virtual void ValuePush(int rows, string columnName, object value,string undoString)
+        public virtual void ValuePush(int rows, string columnName, object value,string undoString = null)
         {
             try
             {
@@ -1038,7 +1038,7 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
         /// </summary>
         /// <param name="listaWierszyDanych">generuj z GenerateDefaultDataToNewRowOnEnd()</param>
         /// <param name="undoString">uwagi do przywracania</param>
-        public void AddDataRowToEnd(List<Dictionary<string, object>> listaWierszyDanych, string undoString)
+        public void AddDataRowToEnd(List<Dictionary<string, object>> listaWierszyDanych, string undoString = null)
         {
             CalculateField(-1, listaWierszyDanych);
             Program.protokol.TableAndProtocolElements.AddRow(TREk_1_ID, TypProtokolu, listaWierszyDanych, undoString);
@@ -1057,7 +1057,7 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
         /// dodaje dane wiersza do końca protokolu
         /// </summary>
         /// <param name="wierszDanych">obiekt dane</param>
-        public void AddDataRowToEnd(Dictionary<string, object> wierszDanych, string undoString)
+        public void AddDataRowToEnd(Dictionary<string, object> wierszDanych, string undoString = null)
         {
             List<Dictionary<string, object>> tmp = new List<Dictionary<string, object>>();
             tmp.Add(wierszDanych);

@@ -47,7 +47,7 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
                         decimal valueNow;
                         if (decimal.TryParse(returnValue.ToString(), out valueNow))
                         {
-                            valueNow = Math.Round(LocalBraroraUnit.ConvertFromTo(valueNow, EnumPrefix.Base, opcjeKolumn.prefix),2);
+                            valueNow = Math.Round(LocalBraroraUnit.ConvertFromTo(valueNow, EnumPrefix.NaN, opcjeKolumn.prefix),2);
                             return valueNow; ;
                         }
                     }

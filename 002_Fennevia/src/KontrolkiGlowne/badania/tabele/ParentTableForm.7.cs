@@ -5,7 +5,6 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
-using Fennevia.KontrolkiGlowne.badania.kontrolki;
 using SharedTools;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele

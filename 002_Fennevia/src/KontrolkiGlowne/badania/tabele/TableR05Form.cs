@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using Fennevia.Pomocnicze;
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using Fennevia.Pomocnicze.Blokady.ListaBlokad.BadaniaPrzewody.Formularze.Tabele;
 using System.Drawing;
 
 

@@ -10,10 +10,8 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using ComponentFactory.Krypton.Navigator;
 using SharedTools;
-using SharedTools.resource;
 using Fennevia.Properties;
 using Fennevia.DastawcyDanych.Protocol;
-using Fennevia.Push;
 using Fennevia.DastawcyDanych.Protocol.Table;
 
 
@@ -621,7 +619,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                     {
                                         if (LocalBraroraUnit.ParseToDefaultUnit(wartosc.Substring(1), out d))
                                         {
-                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(d, EnumPrefix.bez, protocolTable.columnOptions[porownanie.Key].prefix, protocolTable.columnOptions[porownanie.Key].round);
+                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(d, EnumPrefix.NaN, protocolTable.columnOptions[porownanie.Key].prefix, protocolTable.columnOptions[porownanie.Key].round);
                                         }
                                     }
 

@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using SharedTools;
 using Fennevia.DastawcyDanych.ClassDaneZTelbetorSchematic;
-using ZedGraph;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {
@@ -109,7 +108,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                     // is.
                                     if (wartosc.StartsWith(">") && LocalBraroraUnit.ParseToDefaultUnit(wartosc.Substring(1), out tmp))
                                     {
-                                        wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.none, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
+                                        wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.NaN, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
                                     }
                                     nowe[i].Add(m.Key, wartosc);
                                 }
@@ -271,7 +270,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                         wartosc = wartosc.Trim();
                                         if (wartosc.StartsWith(">") && LocalBraroraUnit.ParseToDefaultUnit(wartosc.Substring(1), out tmp))
                                         {
-                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.none, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
+                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.NaN, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
                                         }
                                         dict_add[i - dict_edit.Count].Add(m.Key, wartosc);
                                     }
@@ -291,7 +290,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                         wartosc = wartosc.Trim();
                                         if (wartosc.StartsWith(">") && LocalBraroraUnit.ParseToDefaultUnit(wartosc.Substring(1), out tmp))
                                         {
-                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.none, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
+                                            wartosc = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.NaN, protocolTable.columnOptions[m.Key].prefix, protocolTable.columnOptions[m.Key].round);
                                         }
                                         dict_edit[i].Add(m.Key, wartosc);
                                     }
@@ -426,7 +425,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                             vall = vall.Trim();
                             if (vall.StartsWith(">") && LocalBraroraUnit.ParseToDefaultUnit(vall.Substring(1), out tmp))
                             {
-                                vall = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.none, columnSetup.prefix, columnSetup.round);
+                                vall = ">" + LocalBraroraUnit.ConvertFromTo(tmp, EnumPrefix.NaN, columnSetup.prefix, columnSetup.round);
                             }
                             protocolTable.ValuePush(currentPoint.Y, columnSetup.columnName, vall, undoMessage);
                             undoMessage = null;
@@ -522,7 +521,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     // converted to the base unit. decimal.TryParse uses the current culture.
                     if (decimal.TryParse(dane.dane[i][EventArgDaneZSS.EnumValueType.Value], out tmp))
                     {
-                        nowe[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.none));
+                        nowe[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.NaN));
                     }
                     else
                     {
@@ -580,7 +579,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     decimal tmp;
                     if (decimal.TryParse(dane.dane[i][EventArgDaneZSS.EnumValueType.Value], out tmp))
                     {
-                        nowe[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.none));
+                        nowe[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.NaN));
                     }
                     else
                     {
@@ -646,7 +645,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         decimal tmp;
                         if (decimal.TryParse(dane.dane[i][EventArgDaneZSS.EnumValueType.Value], out tmp))
                         {
-                            dict_edit[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.none));
+                            dict_edit[i].Add(dane.valueToColumn, LocalBraroraUnit.ConvertFromTo(tmp, ((ColumnSetup)dataGridView.Columns[dane.valueToColumn].Tag).prefix, EnumPrefix.NaN));
                         }
                         else
                         {

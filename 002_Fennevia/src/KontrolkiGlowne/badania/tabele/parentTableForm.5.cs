@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
-using reg;
 using ComponentFactory.Krypton.Toolkit;
 using BraroRa.Controls.MessageBoxEx;
 
@@ -503,7 +502,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                             }
                                             // The value is converted from the column's prefix to
                                             // no prefix before it is stored.
-                                            valueData = SharedTools.LocalBraroraUnit.ConvertFromTo(valueData, col.prefix, SharedTools.EnumPrefix.noPrefix);
+                                            valueData = SharedTools.LocalBraroraUnit.ConvertFromTo(valueData, col.prefix, SharedTools.EnumPrefix.NaN);
                                             daneDoWiersza.Add(col.columnName, valueData);
                                         }
                                         else if (col.typ == ColumnSetup.EnumTypKolumny.Value)

@@ -1,4 +1,3 @@
-using Fennevia.KontrolkiGlowne.Harmonogram;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using Fennevia.DastawcyDanych.Bazy_SQLite;
-using Fennevia.DastawcyDanych.BazaDanych.Konfiguracje;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {

@@ -5,14 +5,10 @@ using System.Windows.Forms;
 
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using Fennevia.DastawcyDanych.Protocol.Table;
-using Fennevia.DastawcyDanych.Xml;
-using Fennevia.DastawcyKontrolek.Widoki;
-using Fennevia.KontrolkiDodatkowe.RKom;
 using Fennevia.KontrolkiGlowne.sumUp;
 using Fennevia.Pomocnicze;
 
 using BraroRa.Controls;
-using VistaStyleProgressBar;
 using System.Runtime.Remoting.Messaging;
 
 

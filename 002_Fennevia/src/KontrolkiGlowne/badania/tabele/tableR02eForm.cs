@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 
-using Fennevia.DastawcyDanych.Sesja;
 using Fennevia.DastawcyDanych.Protocol;
-using Fennevia.DastawcyDanych.Protocol.Fabrics;
 using Fennevia.DastawcyDanych.Protocol.Table;
-using Fennevia.DastawcyDanych.BazaDanych.SQLite;
 using Fennevia.KontrolkiGlowne.sumUp;
 using Fennevia.Pomocnicze;
 

@@ -1,14 +1,9 @@
 using ComponentFactory.Krypton.Toolkit;
-using Fennevia.DastawcyDanych.BazaDanych.Cyfrowe;
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using Fennevia.DastawcyDanych.BazaDanych.SerializedObjects;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using Fennevia.KontrolkiGlowne.sumUp;
 using Fennevia.Pomocnicze;
-using Fennevia.Pomocnicze.Ostrzeganie;
-using Fennevia.Pomocnicze.PlikBform;
-using Fennevia.Pomocnicze.Zajete_makronazwy;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

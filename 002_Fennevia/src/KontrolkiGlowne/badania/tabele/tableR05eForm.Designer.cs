@@ -1,15 +1,10 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
-using Fennevia.DastawcyDanych.BazaDanych.Cyfrowe;
 using Fennevia.DastawcyDanych.Protocol;
-using Fennevia.DastawcyDanych.BazaDanych.SerializedObjects;
 using Fennevia.Pomocnicze;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using Fennevia.KontrolkiGlowne.sumUp;
-using Fennevia.Pomocnicze.PlikBform;
-using Fennevia.Pomocnicze.Ostrzeganie;
-using Fennevia.Pomocnicze.Zajete_makronazwy;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {

@@ -81,13 +81,13 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 decimal ret;
                 if (wartosc is decimal)
                 {
-                    ret = LocalBraroraUnit.ConvertFromTo((decimal) wartosc, EnumPrefix.none, sampleColumn.prefix);
+                    ret = LocalBraroraUnit.ConvertFromTo((decimal) wartosc, EnumPrefix.NaN, sampleColumn.prefix);
                     e.Value = ret.ToString(sampleColumn.round);
                     return;
                 }
                 else if (decimal.TryParse(wartosc.ToString(), out ret))
                 {
-                    ret = LocalBraroraUnit.ConvertFromTo(ret, EnumPrefix.none, sampleColumn.prefix);
+                    ret = LocalBraroraUnit.ConvertFromTo(ret, EnumPrefix.NaN, sampleColumn.prefix);
                     e.Value=ret.ToString(sampleColumn.round);
                     return;
                 }
@@ -110,7 +110,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 {
                     ColumnSetup sampleColumn;
                     sampleColumn = (ColumnSetup)dataGridView.Columns[e.ColumnIndex].Tag;
-                    walpush = LocalBraroraUnit.ConvertFromTo(walpush, sampleColumn.prefix, EnumPrefix.none);
+                    walpush = LocalBraroraUnit.ConvertFromTo(walpush, sampleColumn.prefix, EnumPrefix.NaN);
                     ((ProtocolTableVirtual)protocolTable).ValuePush(e.RowIndex, dataGridView.Columns[e.ColumnIndex].Name, (object)walpush, null);
                 }
                 else
