@@ -1,4 +1,5 @@
 namespace Fennevia.DastawcyDanych.Protocol {
+    using Fennevia.KontrolkiGlowne.zalaczniki;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -277,7 +277,7 @@ namespace Fennevia.KontrolkiGlowne.badania
 				{
 					// "%%%1%%%" becomes the attachment label. Answering No returns before the
 					// current child is closed.
-					if (MessageBoxEx.MessageBoxEx.ShowMessage(Program.mainForm,Program.interfaceLang.ReadString(this.Name, "ConfirmAddNewAttachment","ConfirmAddNewAttachment").Replace("%%%1%%%", ProtocolZalaczniki.ZalacznikLabel(typZalacznika)), _currentObject.name,
+					if (BraroRa.Controls.MessageBoxEx.MessageBoxEx.ShowMessage(Program.mainForm,Program.interfaceLang.ReadString(this.Name, "ConfirmAddNewAttachment","ConfirmAddNewAttachment").Replace("%%%1%%%", ProtocolZalaczniki.ZalacznikLabel(typZalacznika)), _currentObject.name,
 						MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 						return false;
 				}

@@ -1,3 +1,4 @@
+using Fennevia.KontrolkiGlowne.Harmonogram;
 using System;
 using System.ComponentModel;
 using System.Drawing;
