@@ -78,12 +78,11 @@ namespace Fennevia
                 PdfSharp.Drawing.XGraphics pdfGraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
 
                 pdfGraphics.SmoothingMode = PdfSharp.Drawing.XSmoothingMode.HighQuality;
-                pdfGraphics.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                pdfGraphics.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                pdfGraphics.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                pdfGraphics.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-                pdfGraphics.Graphics.Flush();
-                PdfSharp.Drawing.XImage pdfImage = PdfSharp.Drawing.XImage.FromGdiPlusImage(obrazek);
+                // PDFsharp's core build takes the page bitmap as a PNG stream.
+                System.IO.MemoryStream png = new System.IO.MemoryStream();
+                obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                png.Position = 0;
+                PdfSharp.Drawing.XImage pdfImage = PdfSharp.Drawing.XImage.FromStream(png);
                 pdfGraphics.DrawImage(pdfImage, pdfGraphics.PageOrigin);
                 pdfDocument.AddPage(pdfPage);
             }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using BraroRa.Wydruki;
 using System.Drawing;
-using MeterReader;
 using SharedTools;
 
 namespace Fennevia.Wydruk

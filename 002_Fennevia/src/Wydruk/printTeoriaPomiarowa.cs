@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.Wydruk.WzorceTabel;
-using Fennevia.DastawcyDanych.Data;
 
 namespace Fennevia.Wydruk
 {

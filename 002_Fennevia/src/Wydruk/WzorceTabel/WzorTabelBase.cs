@@ -527,7 +527,7 @@ namespace Fennevia.Wydruk.WzorceTabel
             }
             catch (Exception ex)
             {
-                Fennevia.Logger.WriteError("typTabeli: " + typTabeli + "\n TREE_ID:" + _TREk_1_ID + "\nError\n" + ex.Message + "\n" + ex.Source);
+                Logger.WriteError("typTabeli: " + typTabeli + "\n TREE_ID:" + _TREk_1_ID + "\nError\n" + ex.Message + "\n" + ex.Source);
                 throw ex;
             }
         }
@@ -1083,7 +1083,7 @@ namespace Fennevia.Wydruk.WzorceTabel
             }
             catch (Exception ex)
             {
-                Fennevia.Logger.WriteError("typTabeli: " + typTabeli + "\n TREE_ID:" + _TREk_1_ID + "\nError\n" + ex.Message + "\n" + ex.Source);
+                Logger.WriteError("typTabeli: " + typTabeli + "\n TREE_ID:" + _TREk_1_ID + "\nError\n" + ex.Message + "\n" + ex.Source);
                 return false;
             }
         }
@@ -1175,7 +1175,7 @@ namespace Fennevia.Wydruk.WzorceTabel
                 decimal number;
                 if (decimal.TryParse(val.ToString(), out number))
                 {
-                    number = LocalBraroraUnit.ConvertFromTo(number, EnumPrefix.not, kolumna.prefix);
+                    number = LocalBraroraUnit.ConvertFromTo(number, EnumPrefix.NaN, kolumna.prefix);
                     tekst = number.ToString(kolumna.round);
                     format.Alignment = StringAlignment.Far;
                 }

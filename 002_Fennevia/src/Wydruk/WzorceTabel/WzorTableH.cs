@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using BraroRa.Wydruki;
-using Fennevia.FormSegmenty;
 using BraroRa;
 
 namespace Fennevia.Wydruk.WzorceTabel

@@ -17,7 +17,7 @@ namespace BraroRa.Wydruki
 
         internal int PageCount => pageCount;
 
-        internal BraroRaPrintDocument(ParametryDrukuClass _parametry)
+        public BraroRaPrintDocument(ParametryDrukuClass _parametry)
         {
             parametry = _parametry;
             DefaultPageSettings = parametry.ustawieniaStrony;
@@ -25,7 +25,7 @@ namespace BraroRa.Wydruki
             PrinterSettings = parametry.ustawieniaDrukarki;
         }
 
-        internal bool isPreview = true;
+        public bool isPreview = true;
 
         protected int previusIndexElement = -1;
 

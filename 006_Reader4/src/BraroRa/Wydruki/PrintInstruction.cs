@@ -8,9 +8,9 @@ using System.Drawing.Drawing2D;
 
 namespace BraroRa.Wydruki
 {
-    class PrintInstruction
+    public class PrintInstruction
     {
-        internal enum BorderTyp
+        public enum BorderTyp
         {
             Empty,
             Soft,
@@ -18,19 +18,19 @@ namespace BraroRa.Wydruki
             Telbetor3D
         }
 
-        internal static PrintPageEventArgs kartka;
-        internal static ParametryDrukuClass parametry;
-        internal static RectangleF obszarZadruku = new RectangleF();
-        internal static float CursorY;
-        internal static int pageNumber;
-        internal static Lang printLang;
+        public static PrintPageEventArgs kartka;
+        public static ParametryDrukuClass parametry;
+        public static RectangleF obszarZadruku = new RectangleF();
+        public static float CursorY;
+        public static int pageNumber;
+        public static Lang printLang;
         internal static classTableStyle staticTableStyle = new classTableStyle();
 
         static int FootHeight = 10;         //w mm
         static Font FooterFont = new Font("Arial", 8F);
 
-        internal static string trueChar = "☑";
-        internal static string falseChar = "☐";
+        public static string trueChar = "☑";
+        public static string falseChar = "☐";
 
         /// <summary>
         /// Before major version 6 (older Windows) the ballot box glyphs are replaced with square
@@ -46,20 +46,20 @@ namespace BraroRa.Wydruki
             }
         }
 
-        internal class PrintTextParameter
+        public class PrintTextParameter
         {
-            internal string text = "";
-            internal Font czcionka = new Font("Arial", 8F);
-            internal Color kolor = Color.Black;
+            public string text = "";
+            public Font czcionka = new Font("Arial", 8F);
+            public Color kolor = Color.Black;
             /// <summary>
             /// The default width is read from obszarZadruku when the parameter object is created,
             /// so objects made before PrintFoot sets the page area keep the earlier width.
             /// </summary>
-            internal float width_pix = obszarZadruku.Width;
-            internal StringFormat format = new StringFormat();
+            public float width_pix = obszarZadruku.Width;
+            public StringFormat format = new StringFormat();
         }
 
-        internal static float PercentObszarZadrukuWidth(float procent)
+        public static float PercentObszarZadrukuWidth(float procent)
         {
             // The percentage is clamped: 0 or less gives 0 and 100 or more gives the full width.
             // For example, 25 percent of a 600 pixel width gives 150.
@@ -69,7 +69,7 @@ namespace BraroRa.Wydruki
             
         }
 
-        internal static SizeF TextSize(string text, Font czcionak, SizeF boxSize, StringFormat format)
+        public static SizeF TextSize(string text, Font czcionak, SizeF boxSize, StringFormat format)
         {
             // Text is measured on a scratch 100 dpi bitmap instead of the page graphics, so the
             // sizes are in 1/100 inch units, the same unit the page uses for printing.
@@ -86,7 +86,7 @@ namespace BraroRa.Wydruki
             return siz;
         }
 
-        internal static void PrintFoot(bool preview, string pageNumber)
+        public static void PrintFoot(bool preview, string pageNumber)
         {
             if (kartka.PageSettings.Landscape)
             {
@@ -137,7 +137,7 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static void PrintBorder(RectangleF obszar, BorderTyp typ)
+        public static void PrintBorder(RectangleF obszar, BorderTyp typ)
         {
             Color kolor = Color.Black;
 
@@ -171,15 +171,15 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static void PrintLineH(float x, float y, float height, BorderTyp typ)
+        public static void PrintLineH(float x, float y, float height, BorderTyp typ)
         {
             PrintLine(new RectangleF(x, y, 0, height), typ);
         }
-        internal static void PrintLineW(float x, float y, float width, BorderTyp typ)
+        public static void PrintLineW(float x, float y, float width, BorderTyp typ)
         {
             PrintLine(new RectangleF(x, y, width, 0), typ);
         }
-        internal static void PrintLine(RectangleF obszar, BorderTyp typ)
+        public static void PrintLine(RectangleF obszar, BorderTyp typ)
         {
             Color kolor = Color.Black;
 
@@ -200,7 +200,7 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static void RoundRectangle(Pen pen, float x, float y, float width, float height, float radius)
+        public static void RoundRectangle(Pen pen, float x, float y, float width, float height, float radius)
         {
             GraphicsPath rr = new GraphicsPath();
 
@@ -225,7 +225,7 @@ namespace BraroRa.Wydruki
         /// tells how many characters of the text fit in the box, so the caller can print the rest
         /// elsewhere.
         /// </summary>
-        internal static void PrintTextCharacterCount(float maximumHeight, PrintTextParameter parametry, BorderTyp border, float customPadding, out int characterCount)
+        public static void PrintTextCharacterCount(float maximumHeight, PrintTextParameter parametry, BorderTyp border, float customPadding, out int characterCount)
         {
             float PADING_LEFT = customPadding;
             if (border == BorderTyp.Telbetor3D) PADING_LEFT += 10;
@@ -240,7 +240,7 @@ namespace BraroRa.Wydruki
             kartka.Graphics.MeasureString(parametry.text, parametry.czcionka, textSize, parametry.format, out characterCount, out linesFilled);
         }
 
-        internal static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, Color backgroundColor, float minimumHeight, float customPadding)
+        public static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, Color backgroundColor, float minimumHeight, float customPadding)
         {
             float PADING_LEFT = customPadding;
             if (border == BorderTyp.Telbetor3D) PADING_LEFT += 10;
@@ -286,20 +286,20 @@ namespace BraroRa.Wydruki
             return startY + Height;
 
         }
-        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, Color backgroundColor, float minimumHeight, float customPadding)
+        public static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, Color backgroundColor, float minimumHeight = 0, float customPadding = 0)
         {
             List<PrintTextParameter> lista = new List<PrintTextParameter>();
             lista.Add(parametry);
 
             return PrintText(startX, startY, lista, border, backgroundColor, minimumHeight, customPadding);
         }
-        internal static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight, float customPadding)
+        public static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight, float customPadding)
         {
             return PrintText(startX, startY, parametry, border, Color.Empty, minimumHeight, customPadding);
         }
 
         //wyznacz wysokosc pola w jakim zmieści się podana w parametrze czcionka
-        internal static float PrintTextHeight(float startx, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding)
+        public static float PrintTextHeight(float startx, PrintTextParameter parametry, BorderTyp border, float minimumHeight = 0, float customPadding = 0)
         {
             float PADING_LEFT = customPadding;
             if (border == BorderTyp.Telbetor3D) PADING_LEFT += 10;
@@ -320,7 +320,7 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding)
+        public static float PrintText(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight = 0, float customPadding = 0)
         {
             List<PrintTextParameter> lista = new List<PrintTextParameter>();
             lista.Add(parametry);
@@ -329,7 +329,7 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static float PrintTextInBox(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding)
+        public static float PrintTextInBox(float startX, float startY, PrintTextParameter parametry, BorderTyp border, float minimumHeight, float customPadding)
         {
             List<PrintTextParameter> lista = new List<PrintTextParameter>();
             lista.Add(parametry);
@@ -337,7 +337,7 @@ namespace BraroRa.Wydruki
             return PrintText(startX, startY, lista, border, minimumHeight, customPadding);
         }
 
-        internal static float PrintTextInBox( RectangleF obszar, PrintTextParameter parametry, BorderTyp border, int padding)
+        public static float PrintTextInBox( RectangleF obszar, PrintTextParameter parametry, BorderTyp border, int padding)
         {
             // The 3D border frame is not drawn here; only its extra 10 unit padding is applied.
             // The returned bottom does not include the lower padding.
@@ -352,7 +352,7 @@ namespace BraroRa.Wydruki
 
         }
 
-        internal static float PrintLabelAndText(float startX, float startY, PrintTextParameter label, PrintTextParameter text, float maxWidth, BorderTyp border, float minimumHeight)
+        public static float PrintLabelAndText(float startX, float startY, PrintTextParameter label, PrintTextParameter text, float maxWidth, BorderTyp border, float minimumHeight = 0)
         {
 
             SizeF labelSize = TextSize(label.text, label.czcionka, new SizeF(label.width_pix, 0), label.format);
@@ -377,12 +377,12 @@ namespace BraroRa.Wydruki
             return startY + dimensions.Height;
         }
 
-        internal static float PrintLabel(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight)
+        public static float PrintLabel(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight = 0)
         {
             return PrintLabel(startX, startY, label, border, minimumHeight, Color.White);
         }
 
-        internal static float PrintLabel(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight, Color backColor)
+        public static float PrintLabel(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight, Color backColor)
         {
             SizeF labelSize = new SizeF(TextSize(label.text, label.czcionka, new SizeF(label.width_pix, 0), label.format));
             // The label keeps its full configured width even when the text is narrower, so labels
@@ -403,7 +403,7 @@ namespace BraroRa.Wydruki
             return startY + labelSize.Height;
         }
 
-        internal static SizeF PrintTextWithFormatingCalculateSize(PrintTextParameter label)
+        public static SizeF PrintTextWithFormatingCalculateSize(PrintTextParameter label)
         {
             //ustawienia obliczeniowe dla tekstu
             System.Drawing.StringFormat format = new StringFormat();
@@ -471,7 +471,7 @@ namespace BraroRa.Wydruki
             return wymiar;
         }
 
-        internal static float PrintTextWithFormating(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight, Color backColor)
+        public static float PrintTextWithFormating(float startX, float startY, PrintTextParameter label, BorderTyp border, float minimumHeight, Color backColor)
         {
             string reszta = label.text;
             List<KeyValuePair<byte, string>> czescText = new List<KeyValuePair<byte, string>>();
@@ -551,7 +551,7 @@ namespace BraroRa.Wydruki
             return startY + wymiar.Height;
         }
 
-        internal static float PrintCheckBox(float startX, float startY, PrintTextParameter text, bool BoxChecked, float maxWidth, BorderTyp border, float minimumHeight, bool firstBox, bool secendElementToRight, float secendElementOffset)
+        public static float PrintCheckBox(float startX, float startY, PrintTextParameter text, bool BoxChecked, float maxWidth, BorderTyp border, float minimumHeight = 0, bool firstBox = true, bool secendElementToRight = false, float secendElementOffset = 0)
         {
 
             // The checkbox glyph is measured with no size limit; both cells then take the common
@@ -899,17 +899,17 @@ namespace BraroRa.Wydruki
             return YPosition + pionowaSzerokoscLinii;
         }
 
-        internal static float PrintStaticTable(List<DataGridViewColumn> columnsList, DataTable tabela, string sekcjaPodpowiedzi, float startX, float startY, float Width)
+        public static float PrintStaticTable(List<DataGridViewColumn> columnsList, DataTable tabela, string sekcjaPodpowiedzi, float startX, float startY, float Width)
         {
             // sekcjaPodpowiedzi is not passed on; these overloads always print without a hint
             // dictionary.
             return PrintStaticTable2(columnsList, tabela, null, startX, startY, Width);
         }
-        internal static float PrintStaticTable(List<DataGridViewColumn> columnsList, DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight)
+        public static float PrintStaticTable(List<DataGridViewColumn> columnsList, DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight)
         {
             return PrintStaticTable2(columnsList, dataTable, null, startX, startY, Width, minimumRowHeight);
         }
-        internal static float PrintStaticTableMultiPage(DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight, int startWithRow, out int lastRow)
+        public static float PrintStaticTableMultiPage(DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight, int startWithRow, out int lastRow)
         {
             // New columns are visible by default and each gets the default MinimumWidth, so every
             // DataTable column receives an equal share of Width.
@@ -922,23 +922,23 @@ namespace BraroRa.Wydruki
             }
             return PrintStaticTableMultiPage(columnsList, dataTable, null, startX, startY, Width, minimumRowHeight, startWithRow, out lastRow);
         }
-        internal static float PrintStaticTableMultiPage(List<DataGridViewColumn> ColumnsList, DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight, int startWithRow, out int lastRow)
+        public static float PrintStaticTableMultiPage(List<DataGridViewColumn> ColumnsList, DataTable dataTable, string sekcjaPodpowiedzi, float startX, float startY, float Width, float minimumRowHeight, int startWithRow, out int lastRow)
         {
             return PrintStaticTable2(ColumnsList, dataTable, null, startX, startY, Width, minimumRowHeight, startWithRow, out lastRow);
         }
 
-        internal static float PrintStaticTable2(List<DataGridViewColumn> columnsList, DataTable dataTable, Dictionary<string, string[]> podpowiedziDoComboBox, float startX, float startY, float Width)
+        public static float PrintStaticTable2(List<DataGridViewColumn> columnsList, DataTable dataTable, Dictionary<string, string[]> podpowiedziDoComboBox, float startX, float startY, float Width)
         {
             return PrintStaticTable2(columnsList, dataTable, podpowiedziDoComboBox, startX, startY, Width, 0);
         }
 
-        internal static float PrintStaticTable2(List<DataGridViewColumn> listaKolumn, DataTable tabela, Dictionary<string, string[]> podpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight)
+        public static float PrintStaticTable2(List<DataGridViewColumn> listaKolumn, DataTable tabela, Dictionary<string, string[]> podpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight)
         {
             int lastRow;
             return PrintStaticTable2(listaKolumn, tabela, podpowiedziDoComboBox, startX, startY, Width, minimumRowHeight, -1, out lastRow);
         }
 
-        internal static float PrintStaticTable2(List<DataGridViewColumn> ColumnsList, DataTable dataTable, Dictionary<string, string[]> PodpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight, int startRow, out int lastRow)
+        public static float PrintStaticTable2(List<DataGridViewColumn> ColumnsList, DataTable dataTable, Dictionary<string, string[]> PodpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight, int startRow, out int lastRow)
         {
             // The hint dictionary is kept in a static field for PrintRows to read, and is cleared
             // and released after the table is drawn. Clear() empties the caller's own dictionary,
@@ -1018,7 +1018,7 @@ namespace BraroRa.Wydruki
             return YPosition + hight;
         }
 
-        internal static float PrintGridText(List<int> percentWidthColumn, PrintTextParameter[][] dane, BorderTyp stylRamki, float XPosition, float YPosition, float width)
+        public static float PrintGridText(List<int> percentWidthColumn, PrintTextParameter[][] dane, BorderTyp stylRamki, float XPosition, float YPosition, float width)
         {
             float hight = YPosition;
             for (int i = 0; i < dane.Length; i++)
@@ -1028,7 +1028,7 @@ namespace BraroRa.Wydruki
             return hight;
         }
 
-        internal static void PrintProporionalImage(Graphics gg, Image obrazek, RectangleF obszar)
+        public static void PrintProporionalImage(Graphics gg, Image obrazek, RectangleF obszar)
         {
             if (obrazek == null)
             {
