@@ -534,6 +534,8 @@ namespace Fennevia
         private void buttonPrint_Click(object sender, EventArgs e)
         {
             AcceptChangeInChildrenControl();
+            // The open tables store their evaluation, which the printout reads.
+            if (print != null) print(this, EventArgs.Empty);
             frmPrintOptions.ShowPrintDialog();
         }
 

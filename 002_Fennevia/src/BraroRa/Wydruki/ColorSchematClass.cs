@@ -17,6 +17,10 @@ namespace BraroRa.Wydruki
         public Styl Header2 = new Styl() { font = new Font("Arial", 12, FontStyle.Bold) };
         public Styl Header3 = new Styl() { font = new Font("Arial", 10, FontStyle.Bold) };
         public TableStylSetting TabelaPomiarowa = new TableStylSetting();
+        /// <summary>
+        /// The general conditions printed above a measurement table.
+        /// </summary>
+        public Styl WstepDoTabeli = new Styl() { font = new Font("Arial", 8) };
 
         /// <summary>
         /// With userStyle the stored user style replaces the defaults wherever a value is stored.
@@ -39,7 +43,15 @@ namespace BraroRa.Wydruki
 
         private System.Collections.Generic.Dictionary<string, object> Czesci()
         {
-            return new System.Collections.Generic.Dictionary<string, object>() { { "Header1", Header1 }, { "Header2", Header2 }, { "Header3", Header3 }, { "TabelaPomiarowa", TabelaPomiarowa } };
+            return new System.Collections.Generic.Dictionary<string, object>() { { "Header1", Header1 }, { "Header2", Header2 }, { "Header3", Header3 }, { "TabelaPomiarowa", TabelaPomiarowa }, { "WstepDoTabeli", WstepDoTabeli } };
+        }
+
+        /// <summary>
+        /// Every measurement table prints in the one table style.
+        /// </summary>
+        public TableStylSetting getStylTabel(Fennevia.DastawcyDanych.Protocol.TableAndElements typ)
+        {
+            return TabelaPomiarowa;
         }
 
         /// <summary>

@@ -86,7 +86,7 @@ namespace BraroRa.Wydruki
             return siz;
         }
 
-        public static void PrintFoot(bool preview, string pageNumber)
+        public static void PrintFoot(bool preview, string pageNumber = "")
         {
             if (kartka.PageSettings.Landscape)
             {
@@ -293,7 +293,7 @@ namespace BraroRa.Wydruki
 
             return PrintText(startX, startY, lista, border, backgroundColor, minimumHeight, customPadding);
         }
-        public static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight, float customPadding)
+        public static float PrintText(float startX, float startY, List<PrintTextParameter> parametry, BorderTyp border, float minimumHeight = 0, float customPadding = 0)
         {
             return PrintText(startX, startY, parametry, border, Color.Empty, minimumHeight, customPadding);
         }

@@ -5,7 +5,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace BraroRa.Wydruki
 {
-    internal partial class frmPrintPrewiew : KryptonForm
+    public partial class frmPrintPrewiew : KryptonForm
     {
         private ParametryDrukuClass parametry;
         private Lang lang;
@@ -37,7 +37,7 @@ namespace BraroRa.Wydruki
             this.tableLayoutPanel2.BackColor = this.kryptonManager.GlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.GroupPanelClient, ComponentFactory.Krypton.Toolkit.PaletteState.Normal);
         }
 
-        internal frmPrintPrewiew(ParametryDrukuClass _parametry, Lang _lang, KryptonManager _kryptonManager)
+        public frmPrintPrewiew(ParametryDrukuClass _parametry, Lang _lang, KryptonManager _kryptonManager)
             : this(_lang, _kryptonManager)
         {
             // Index 0 is always the localized "Auto" entry, and the zoom handlers depend on that.
@@ -218,17 +218,17 @@ namespace BraroRa.Wydruki
                 comboBoxZoomList.SelectedIndex++;
         }
 
-        internal bool SelectPrinterButtonVisible
+        public bool SelectPrinterButtonVisible
         {
             set { buttonSelectPrinter.Visible = value; }
         }
 
-        internal bool PageSettinButtonVisible
+        public bool PageSettinButtonVisible
         {
             set { buttonPageSetting.Visible = value; }
         }
 
-        internal bool ButtonBackAndChangePreferensVisible
+        public bool ButtonBackAndChangePreferensVisible
         {
             set { buttonChangeOptions.Visible = value; }
         }
