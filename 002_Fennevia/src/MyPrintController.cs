@@ -83,7 +83,7 @@ namespace Fennevia
                 obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
                 png.Position = 0;
                 PdfSharp.Drawing.XImage pdfImage = PdfSharp.Drawing.XImage.FromStream(png);
-                pdfGraphics.DrawImage(pdfImage, pdfGraphics.PageOrigin);
+                pdfGraphics.DrawImage(pdfImage, 0, 0, obrazek.Width * 0.72, obrazek.Height * 0.72);
                 pdfDocument.AddPage(pdfPage);
             }
             catch (Exception ex)

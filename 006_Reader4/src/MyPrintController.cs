@@ -88,7 +88,7 @@ class MyPrintController : PrintController
       obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
       png.Position = 0;
       XImage xImage = XImage.FromStream(png);
-      xGraphics.DrawImage(xImage, xGraphics.PageOrigin); // draw image with horizontal and vertical offset
+      xGraphics.DrawImage(xImage, 0, 0, obrazek.Width * 0.72, obrazek.Height * 0.72); // the 100 dpi page in points
       // A page that throws here is logged and never added, so it is missing from the PDF.
       pdfDocument.AddPage(page); // add page
     }

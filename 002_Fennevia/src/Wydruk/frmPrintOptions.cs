@@ -92,7 +92,8 @@ namespace Fennevia.Wydruk
             foreach (int i in listElementy.CheckedIndices)
             {
                 staleElementy element = (staleElementy)i;
-                if ((element == staleElementy.teoriaPomiarowa && !teoria) || (element == staleElementy.zalacznikiZNormy && !globalne) || (element == staleElementy.zalacznikiOgolne && !ogolne)) continue;
+                if ((element == staleElementy.teoriaPomiarowa && !teoria) || (element == staleElementy.zalacznikiZNormy && !globalne) || (element == staleElementy.zalacznikiOgolne && !ogolne)
+                    || (element == staleElementy.tabelePomiarowe && parametry.protokoly.Count == 0)) continue;
                 parametry.elementy.Add(element);
             }
             return parametry;

@@ -115,13 +115,13 @@ namespace BraroRa.Wydruki
         }
 
         /// <summary>
-        /// Rendering runs on the UI thread, so the ribbon and preview are locked until EndPrint
-        /// re-enables them.
+        /// Rendering runs on the UI thread, so the ribbon is locked until EndPrint re-enables it.
+        /// The preview stays enabled: under Mono a change of its Enabled repaints it at once, which
+        /// would start the rendering again from inside itself.
         /// </summary>
         void document_BeginPrint(object sender, PrintEventArgs e)
         {
             this.kryptonRibbon.Enabled = false;
-            this.printPreviewControl1.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
         }
 
