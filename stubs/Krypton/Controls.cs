@@ -458,6 +458,24 @@ namespace ComponentFactory.Krypton.Toolkit
         public DataGridViewStyles GridStyles { get; private set; }
         public PaletteGridStates StateCommon { get; private set; }
         public bool HideOuterBorders { get; set; }
+
+        /// <summary>
+        /// The top-left cell on screen. Mono's grid only keeps what was set here and never works
+        /// it out, so it is found from the first shown row and visible column.
+        /// </summary>
+        public new DataGridViewCell FirstDisplayedCell
+        {
+            get
+            {
+                DataGridViewColumn column = null;
+                foreach (DataGridViewColumn c in Columns)
+                    if (c.Visible && (column == null || c.DisplayIndex < column.DisplayIndex)) column = c;
+                if (base.FirstDisplayedCell != null || column == null || RowCount == 0)
+                    return base.FirstDisplayedCell;
+                return this[column.Index, Math.Max(0, FirstDisplayedScrollingRowIndex)];
+            }
+            set { base.FirstDisplayedCell = value; }
+        }
     }
 
     public class KryptonDataGridViewTextBoxColumn : DataGridViewTextBoxColumn { }

@@ -59,7 +59,7 @@ namespace Tests.Reader
     {
         private static readonly Lang lang = new Lang((XmlDocument)null);
 
-        private static T Wait<T>(Action<Action<T>> start)
+        internal static T Wait<T>(Action<Action<T>> start)
         {
             T result = default(T);
             ManualResetEvent done = new ManualResetEvent(false);
@@ -68,7 +68,7 @@ namespace Tests.Reader
             return result;
         }
 
-        private static ClassManagerFietchera.MeterDevice FindMeter(ClassManagerFietchera manager)
+        internal static ClassManagerFietchera.MeterDevice FindMeter(ClassManagerFietchera manager)
         {
             List<ClassManagerFietchera.MeterDevice> found = Wait<List<ClassManagerFietchera.MeterDevice>>(end => manager.FindStart((s, e) => end(e), MeterModel.UnKnown, new ClassManagerFietchera.ComPort("Auto", "")));
             Assert.Single(found);
@@ -78,7 +78,7 @@ namespace Tests.Reader
         }
 
         /// <summary>Reads one memory area from the meter and parses it into a new .val5 file, as the read page does.</summary>
-        private static string ReadIntoVal5(ClassManagerFietchera manager, ClassManagerFietchera.MeterDevice meter, MemoryType area, string dir)
+        internal static string ReadIntoVal5(ClassManagerFietchera manager, ClassManagerFietchera.MeterDevice meter, MemoryType area, string dir)
         {
             List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>> memory = Wait<List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>>>(end => manager.AnalisingMeterMemory(meter, (s, e) => end(e)));
             string xml = Wait<string>(end => Assert.True(manager.readDataFromMeter(meter, memory.First(m => m.Key == area), null, (code, path) => end(code == -1 ? path : "error " + code))));

@@ -400,7 +400,8 @@ namespace Reader4.PrzegladanieDanych
                     dataGridView1.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                     // Data columns get a fixed width equal to their displayed-cell width plus a 15
                     // px margin, so later paging does not resize them.
-                    dataGridView1.Columns[i].Width = dataGridView1.Columns[i].GetPreferredWidth(DataGridViewAutoSizeColumnMode.DisplayedCells, false) + 15;
+                    dataGridView1.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.DisplayedCells);
+                    dataGridView1.Columns[i].Width += 15;
                 }
                 dataGridView1.AutoResizeColumnHeadersHeight();
                 dataGridView1.ResumeLayout();
