@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Fennevia.DastawcyDanych.Protocol;
-using reg;
 using BraroRa.Controls.MessageBoxEx;
 
 
