@@ -33,6 +33,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         public BasicMeasurementSettingsForm(ProtocolTableBase protocolTable) : this()
         {
             _protocolTable = protocolTable;
+            // Its own binding context lets the lists bind before the panel is placed on a form.
+            BindingContext = new BindingContext();
             foreach (Control label in new Control[] { labelNorm, labelType, labelSubtype, btnDataPicker, checkBoxMaintenance, labelWarnings, labelRequirements })
                 label.Text = Program.interfaceLang.ReadString("BasicMeasurementSettingsForm", label.Name, label.Name);
             loading = true;
@@ -62,10 +64,15 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             Program.protokol.ustawienia.SetCustomControlValue(_protocolTable.TREk_1_ID, _protocolTable.TypProtokolu, key.ToString(), Convert.ToString(value));
         }
 
+        /// <summary>
+        /// Selects the stored value, else the first item.
+        /// </summary>
         private static void SelectValue(ComboBox comboBox, string value)
         {
             if (!string.IsNullOrEmpty(value) && comboBox.DataSource != null)
                 comboBox.SelectedValue = value;
+            if (comboBox.SelectedIndex < 0 && comboBox.Items.Count > 0)
+                comboBox.SelectedIndex = 0;
         }
 
         public virtual void PopulateTypes()
@@ -129,9 +136,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             get { return requiredValues; }
         }
 
+        /// <summary>
+        /// The chosen norm's name.
+        /// </summary>
         public string getNorm()
         {
-            return comboBox1.Text;
+            return comboBox1.SelectedItem == null ? "" : comboBox1.GetItemText(comboBox1.SelectedItem);
         }
 
         public bool isMaintenanceCoefficient
@@ -167,6 +177,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (loading)
                 return;
             PopulateTypes();
+            SelectValue(comboBox2, null);
             OnAnyValueChanged();
         }
 
@@ -175,6 +186,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (loading)
                 return;
             PopulateSubtypes();
+            SelectValue(comboBox5, null);
             OnAnyValueChanged();
         }
 
