@@ -313,7 +313,8 @@ namespace Fennevia
             // SetClipboardViewer returns the handle of the window that was next in the chain; it
             // is kept so this window can be taken out of the chain again without cutting off the
             // viewers after it.
-            nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle);
+            // Mono on Linux has no user32 clipboard chain (and never sends its messages).
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) nextClipboardViewer = (IntPtr)SetClipboardViewer((int)this.Handle);
 
             // tworzenie okna definicji
             kontrolkaChild = new classMdiChildUserControl(this);
@@ -347,7 +348,7 @@ namespace Fennevia
             // place. It must run before base.DestroyHandle while this.Handle is still valid; if
             // the call is skipped, the chain keeps pointing at a destroyed window and later
             // viewers stop getting clipboard notifications.
-            ChangeClipboardChain(this.Handle, nextClipboardViewer);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT) ChangeClipboardChain(this.Handle, nextClipboardViewer);
             base.DestroyHandle();
         }
 

@@ -40,7 +40,7 @@ namespace Fennevia.Pomocnicze
             {
                 case typJezyka.Interfejs:
                 // Both file kinds share the same per-language folder.
-                case typJezyka.Flag: return Program.katalogEXE + @"Data\";
+                case typJezyka.Flag: return (Program.katalogEXE + @"Data\").Replace('\\', Path.DirectorySeparatorChar);
             }
 
             return null;
@@ -77,9 +77,9 @@ namespace Fennevia.Pomocnicze
                 {
                     KryptonContextMenuItem menuItem = new KryptonContextMenuItem();
                     // The parent of the flag path is the language folder, e.g. Data\EN gives "EN".
-                    menuItem.Text = Directory.GetParent(katalogi[i] + @"\flag.png").Name;
+                    menuItem.Text = Directory.GetParent(katalogi[i] + Path.DirectorySeparatorChar + "flag.png").Name;
                     // Image.FromFile keeps the file locked while the image exists.
-                    menuItem.Image = Image.FromFile(katalogi[i] + @"\flag.png");
+                    menuItem.Image = Image.FromFile(katalogi[i] + Path.DirectorySeparatorChar + "flag.png");
                     if (onClick != null)
                         menuItem.Click += new EventHandler(onClick);
 
@@ -92,7 +92,7 @@ namespace Fennevia.Pomocnicze
         {
             // Returns null when the language has no flag.
             if (File.Exists(katalog(typJezyka.Flag) + lang + @"\" + plik(typJezyka.Flag)))
-                return Image.FromFile(katalog(typJezyka.Flag) + lang + @"\" + plik(typJezyka.Flag));
+                return Image.FromFile(Path.Combine(katalog(typJezyka.Flag) + lang, plik(typJezyka.Flag)));
 
             return null;
         }
