@@ -24,6 +24,7 @@ namespace Tests.FenneviaBazy
     /// The database windows over fresh stores in a temporary data folder, each driven as a user
     /// would: a timer answers the modal dialog the window opens.
     /// </summary>
+    [Collection("Fennevia.Program")]
     public class DatabaseWindowsTests
     {
         public DatabaseWindowsTests()

@@ -15,6 +15,7 @@ namespace Tests.Tables
     /// <summary>
     /// The measurement tables on a new protocol, started as Program.Main starts the program.
     /// </summary>
+    [Collection("Fennevia.Program")]
     public class TableTests
     {
         private static readonly Type program = typeof(MainFormClass).Assembly.GetType("Fennevia.Program");
