@@ -26,6 +26,8 @@ namespace Tests.Fennevia
         /// </summary>
         static bool Start()
         {
+            // A start has no protocol open (other tests in this process may leave theirs).
+            Program.protokol = null;
             Program.katalogEXE = Path.GetDirectoryName(typeof(Program).Assembly.Location) + "\\";
             bool first = !File.Exists(Settings);
             Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
