@@ -50,6 +50,15 @@ public class ApplicationDataAndAccesInSystem
         }
     }
 
+    /// <summary>
+    /// Application.CommonAppDataPath; on Linux that is /usr/share, which only root may write, so
+    /// there each user's own data folder stands for it.
+    /// </summary>
+    internal static string CommonAppDataPath
+    {
+        get { return Environment.OSVersion.Platform == PlatformID.Unix ? Application.LocalUserAppDataPath : Application.CommonAppDataPath; }
+    }
+
     public static string CurrentPublicDataDirectory
     {
         get
@@ -59,7 +68,7 @@ public class ApplicationDataAndAccesInSystem
             // Application.CommonAppDataPath ends in a version folder, so "\..\" climbs to its
             // parent; GetFullPath folds the "..", giving a root shared by every version of the
             // program.
-            CommonApplicationDataFolder = Path.GetFullPath(Application.CommonAppDataPath + @"\..\");
+            CommonApplicationDataFolder = Path.GetFullPath(CommonAppDataPath + @"\..\");
             // Callers append names straight onto this string with "+", so it must end in a
             // backslash or the name would merge into the last folder name.
             if (!CommonApplicationDataFolder.EndsWith(@"\")) { CommonApplicationDataFolder = CommonApplicationDataFolder + @"\"; }

@@ -21,7 +21,7 @@ public static class Logger
             // A path set through CHANGELOGPATH wins; it is joined to the file name with no
             // separator added, so it must end with a backslash.
             if (!string.IsNullOrEmpty(_path)) return _path;
-            else return Path.GetFullPath(Application.CommonAppDataPath + @"\..\");
+            else return Path.GetFullPath(ApplicationDataAndAccesInSystem.CommonAppDataPath + @"\..\");
         }
     }
 
