@@ -14,6 +14,8 @@ using Fennevia.KontrolkiGlowne;
 using Fennevia.KontrolkiGlowne.FirstStart;
 using System.Diagnostics;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace Fennevia
 {
     static class Program
