@@ -6,8 +6,8 @@ using Fennevia.Properties;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Baza mierników (tabela MIERNIKI w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
-    /// usuwanie przez frmDodajMiernik.
+    /// The meters (table MIERNIKI of classUniwersalDataBase): search, add, edit through
+    /// frmDodajMiernik, delete.
     /// </summary>
     public partial class frmMierniki : KryptonForm
     {
@@ -23,6 +23,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             Odswiez();
         }
 

@@ -7,8 +7,8 @@ using Fennevia.Properties;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Baza pomiarowców (tabela OSOBY w classUniwersalDataBase): wyszukiwanie, dodawanie, edycja i
-    /// usuwanie przez frmDodajPomiarowca.
+    /// The inspectors (table OSOBY of classUniwersalDataBase): search, add, edit through
+    /// frmDodajPomiarowca, delete.
     /// </summary>
     public partial class frmPomiarowcy : KryptonForm
     {
@@ -24,6 +24,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             Odswiez();
         }
 
