@@ -357,7 +357,7 @@ namespace Fennevia.DastawcyDanych.Protocol
         /// <param name="key">Klucz</param>
         /// <param name="defaultValue">Wartosc domyslna jeśli odczyt nie powiedzie się.</param>
         /// <returns>Odpowiedz z bazy.</returns>
-        public string SettingShortStringGet(string key, string defaultValue = null)
+        public string SettingShortStringGet(string key, string defaultValue = "")
         {
             string odp = defaultValue;
             try
