@@ -23,6 +23,7 @@ namespace Tests.GarveRia
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly Timer timer = new Timer { Interval = 100 };
         internal readonly List<string> Messages = new List<string>();
+        private readonly DateTime deadline = DateTime.Now.AddSeconds(30);
 
         internal Answers(params Func<Form, bool>[] steps)
         {
@@ -37,6 +38,13 @@ namespace Tests.GarveRia
 
         private void Answer()
         {
+            if (DateTime.Now > deadline)
+            {
+                // A window no step answers is cancelled, so the test fails instead of waiting.
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    modal.DialogResult = DialogResult.Cancel;
+                return;
+            }
             Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
             if (form == null)
                 return;
@@ -137,28 +145,101 @@ namespace Tests.GarveRia
             return (T)parent.Controls.Find(name, true).Single();
         }
 
-        private static void Wait(Answers answers)
-        {
-            for (int i = 0; i < 300 && answers.Left > 0; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         [Fact]
-        public void OpenedFileShowsItsMeterAndTheRowsOfTheFirstFunction()
+        public void OpenedFileListsTheFunctionsAndAChosenFunctionFillsTheGrid()
         {
             Open(sample);
             Assert.Equal("Meter reader - read.val5", window.Text);
-            Assert.Equal("MPI500", Find<TreeView>(window, "treeView").Nodes[0].Text);
+            Assert.Equal("MPI500 (SN: C5)", Find<TreeView>(window, "treeView").Nodes[0].Text);
             ListBox functions = Find<ListBox>(window, "listBoxFunctions");
-            Assert.Equal(new[] { "RISO", "RISOCHAR", "ZS" }, functions.Items.Cast<string>().OrderBy(f => f));
+            Assert.Equal(new[] { "RISO", "RISOCHAR", "ZS" }, functions.Items.Cast<string>());
             DataGridView grid = Find<DataGridView>(window, "dataGridView1");
-            Assert.Equal(functions.SelectedItem.ToString() == "ZS" ? 1 : 1, grid.Rows.Count);
+            Assert.Equal(new object[] { "310 MΩ" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MIE_RISO_RISO"].Value));
 
-            functions.SelectedIndex = functions.Items.IndexOf("ZS");
-            Assert.Equal("0.47 Ω", grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["MIE_Cell"].Value.ToString() == "2").Cells["MIE_ZS_Zs"].Value);
+            functions.ClearSelected();
+            functions.SelectedIndex = 2;
+            Assert.Equal(new[] { "2 0.47 Ω" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MIE_Cell"].Value + " " + r.Cells["MIE_ZS_Zs"].Value));
+        }
+
+        [Fact]
+        public void TxtExportWritesTheShownColumnsTabSeparated()
+        {
+            Open(sample);
+            string txt = Path.Combine(dir, "out.txt");
+            using (Answers answers = new Answers(Answers.FileName(txt)))
+            {
+                Answers.Press(window, "buttonExportTxt");
+                Assert.Equal(new[] { "Exported" }, answers.Messages);
+            }
+            string[] lines = File.ReadAllLines(txt);
+            Assert.Equal("MIE_Lp\tMIE_Bank\tMIE_Cell\tDate\tUiso\tRiso", lines[0]);
+            Assert.Equal("1\t1\t1\t2026-01-01 00:00:00\t500 V\t310 MΩ", lines[1]);
+        }
+
+        [Fact]
+        public void PrintGoesThroughTheTitleAndThePreviewIntoAPdf()
+        {
+            Open(sample);
+            string pdf = Path.Combine(dir, "out.pdf");
+            using (Answers answers = new Answers(Answers.Ok, form =>
+            {
+                // PDF is chosen once the preview shows the pages, as a user would.
+                BraroRa.Wydruki.BraroRaPrintDocument document = (BraroRa.Wydruki.BraroRaPrintDocument)Answers.Field(form, "document");
+                if (document == null || document.PageCount == 0)
+                    return false;
+                // The export opens its own file dialog, answered by the next step.
+                form.BeginInvoke((Action)(() =>
+                {
+                    try { Answers.Press(form, "buttonPDF"); }
+                    finally { Answers.Press(form, "buttonClose"); }
+                }));
+                return true;
+            }, Answers.FileName(pdf)))
+            {
+                Answers.Press(window, "buttonPrint");
+            }
+            string text = System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(pdf));
+            Assert.StartsWith("%PDF-", text);
+            Assert.Contains("/Count 1", text);
+        }
+
+        [Fact]
+        public void PlotDrawsTheInsulationCharacteristicAgainstTime()
+        {
+            Open(sample);
+            Find<ListBox>(window, "listBoxFunctions").ClearSelected();
+            Find<ListBox>(window, "listBoxFunctions").SelectedIndex = 1;
+            ZedGraph.CurveList curves = null;
+            using (Answers answers = new Answers(form =>
+            {
+                curves = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane.CurveList;
+                form.Close();
+                return true;
+            }))
+            {
+                Answers.Press(window, "buttonPlot");
+            }
+            Assert.Equal(new[] { 15.0, 30, 45, 60 }, ((ZedGraph.PointPairList)curves[0].Points).Select(p => p.X));
+            Assert.Equal(2, curves.Count);
+        }
+
+        [Fact]
+        public void MissingDamagedOrForeignFilesAreToldAndLeaveTheWindowEmpty()
+        {
+            string damaged = Path.Combine(dir, "damaged.val5");
+            File.WriteAllText(damaged, "not a database, just text that is long enough to be read as a header");
+            string foreign = Path.Combine(dir, "meter.xml");
+            File.WriteAllText(foreign, "<meter/>");
+            Open("");
+            using (Answers answers = new Answers())
+            {
+                foreach (string file in new[] { Path.Combine(dir, "none.val5"), damaged, foreign })
+                    Assert.False(window.OpenFile(file));
+                Assert.Equal(new[] { "The file " + Path.Combine(dir, "none.val5") + " does not exist", "The file cannot be opened: damaged.val5", "meter.xml is not a results file (.val5 or .dpe)" },
+                    answers.Messages.Select(m => m.Split('\n')[0]));
+            }
+            Assert.Null(window.plikDanych);
+            Assert.Equal("Meter reader", window.Text);
         }
     }
 }

@@ -109,19 +109,18 @@ namespace BraroRa.Wydruki
             printPreviewControl1_StartPageChanged(null, null);
 
             this.kryptonRibbon.Enabled = true;
-            this.printPreviewControl1.Enabled = true;
             this.Cursor = Cursors.Default;
             lastGenerateIsOK = e.Cancel;
         }
 
         /// <summary>
-        /// Rendering runs on the UI thread, so the ribbon and preview are locked until EndPrint
-        /// re-enables them.
+        /// Rendering runs on the UI thread, so the ribbon is locked until EndPrint re-enables it.
+        /// The preview itself is left enabled: under Mono, switching it repaints it at once, and
+        /// the repaint renders the document again.
         /// </summary>
         void document_BeginPrint(object sender, PrintEventArgs e)
         {
             this.kryptonRibbon.Enabled = false;
-            this.printPreviewControl1.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
         }
 
