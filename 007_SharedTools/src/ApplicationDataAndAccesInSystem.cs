@@ -181,11 +181,11 @@ public class ApplicationDataAndAccesInSystem
         string systemDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
         // StartsWith compares by character and culture without regard to case differences in drive
         // letters or slashes, so only paths written in the same form as the system path are
-        // refused.
-        if (userDirectory.StartsWith(systemDirectory)) { return false; }
+        // refused. A system folder the platform lacks ("" under Mono on Linux) refuses nothing.
+        if (systemDirectory.Length > 0 && userDirectory.StartsWith(systemDirectory)) { return false; }
 
         systemDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.System);
-        if (userDirectory.StartsWith(systemDirectory)) { return false; }
+        if (systemDirectory.Length > 0 && userDirectory.StartsWith(systemDirectory)) { return false; }
 
         return true;
     }

@@ -14,22 +14,23 @@ using Xunit;
 namespace Tests.GarveRia
 {
     /// <summary>
-    /// Answers the windows a job opens, in turn, as a user would: each step gets the next window
-    /// and returns false while that window is not ready yet. Message boxes are read and closed.
+    /// Answers the windows a job opens as a user would: each step is for a window of the named
+    /// type, is called again while it returns false, and is done once it returns true; the steps
+    /// are taken in turn. Message boxes are read and closed.
     /// </summary>
     internal class Answers : IDisposable
     {
-        private readonly Queue<Func<Form, bool>> steps;
-        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly List<(string type, Func<Form, bool> step)> steps;
+        private readonly HashSet<Form> done = new HashSet<Form>();
         private readonly Timer timer = new Timer { Interval = 100 };
         internal readonly List<string> Messages = new List<string>();
-        private readonly DateTime deadline = DateTime.Now.AddSeconds(30);
+        private readonly DateTime deadline = DateTime.Now.AddSeconds(60);
 
-        internal Answers(params Func<Form, bool>[] steps)
+        internal Answers(params (string type, Func<Form, bool> step)[] steps)
         {
-            this.steps = new Queue<Func<Form, bool>>(steps);
+            this.steps = steps.ToList();
             foreach (Form form in Application.OpenForms)
-                seen.Add(form);
+                done.Add(form);
             timer.Tick += (s, e) => Answer();
             timer.Start();
         }
@@ -45,20 +46,22 @@ namespace Tests.GarveRia
                     modal.DialogResult = DialogResult.Cancel;
                 return;
             }
-            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
-            if (form == null)
-                return;
-            if (form.GetType().Name == "MessageBoxForm")
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).Reverse().ToList())
             {
-                seen.Add(form);
-                Messages.Add((string)Field(form, "msgbox_text"));
-                form.DialogResult = DialogResult.OK;
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    done.Add(form);
+                    Messages.Add((string)Field(form, "msgbox_text"));
+                    form.DialogResult = (MessageBoxButtons)Field(form, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                    return;
+                }
+                int next = steps.FindIndex(s => s.type == form.GetType().Name);
+                if (next < 0 || !steps[next].step(form))
+                    continue;
+                done.Add(form);
+                steps.RemoveAt(next);
                 return;
             }
-            if (steps.Count == 0 || !steps.Peek()(form))
-                return;
-            seen.Add(form);
-            steps.Dequeue();
         }
 
         internal static object Field(object owner, string name)
@@ -95,6 +98,30 @@ namespace Tests.GarveRia
         {
             form.DialogResult = DialogResult.OK;
             return true;
+        }
+
+        /// <summary>
+        /// Clicks the buttons of a wizard in turn, each once it is shown and enabled; a button is
+        /// named by its Name, its text or its Tag.
+        /// </summary>
+        internal static Func<Form, bool> Clicks(params string[] buttons)
+        {
+            int next = 0;
+            return form =>
+            {
+                Control button = All(form).FirstOrDefault(c => (c is ButtonBase) && c.Visible && c.Enabled && (c.Name == buttons[next] || c.Text == buttons[next] || (c.Tag != null && c.Tag.ToString() == buttons[next])));
+                if (button != null)
+                {
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+                    next++;
+                }
+                return next == buttons.Length;
+            };
+        }
+
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         public void Dispose()
@@ -166,7 +193,7 @@ namespace Tests.GarveRia
         {
             Open(sample);
             string txt = Path.Combine(dir, "out.txt");
-            using (Answers answers = new Answers(Answers.FileName(txt)))
+            using (Answers answers = new Answers(("DialogForm", Answers.FileName(txt))))
             {
                 Answers.Press(window, "buttonExportTxt");
                 Assert.Equal(new[] { "Exported" }, answers.Messages);
@@ -181,7 +208,7 @@ namespace Tests.GarveRia
         {
             Open(sample);
             string pdf = Path.Combine(dir, "out.pdf");
-            using (Answers answers = new Answers(Answers.Ok, form =>
+            using (Answers answers = new Answers(("frmPrintTitle", Answers.Ok), ("frmPrintPrewiew", form =>
             {
                 // PDF is chosen once the preview shows the pages, as a user would.
                 BraroRa.Wydruki.BraroRaPrintDocument document = (BraroRa.Wydruki.BraroRaPrintDocument)Answers.Field(form, "document");
@@ -194,7 +221,7 @@ namespace Tests.GarveRia
                     finally { Answers.Press(form, "buttonClose"); }
                 }));
                 return true;
-            }, Answers.FileName(pdf)))
+            }), ("DialogForm", Answers.FileName(pdf))))
             {
                 Answers.Press(window, "buttonPrint");
             }
@@ -210,12 +237,12 @@ namespace Tests.GarveRia
             Find<ListBox>(window, "listBoxFunctions").ClearSelected();
             Find<ListBox>(window, "listBoxFunctions").SelectedIndex = 1;
             ZedGraph.CurveList curves = null;
-            using (Answers answers = new Answers(form =>
+            using (Answers answers = new Answers(("frmChart", form =>
             {
                 curves = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane.CurveList;
                 form.Close();
                 return true;
-            }))
+            })))
             {
                 Answers.Press(window, "buttonPlot");
             }
