@@ -109,7 +109,6 @@ namespace BraroRa.Wydruki
             printPreviewControl1_StartPageChanged(null, null);
 
             this.kryptonRibbon.Enabled = true;
-            this.printPreviewControl1.Enabled = true;
             this.Cursor = Cursors.Default;
             lastGenerateIsOK = e.Cancel;
         }
