@@ -70,6 +70,7 @@ namespace Tests.FenneviaWydruk
             Assert.Equal(4, tabele.node[0].page);
             Assert.Equal(6, PrintSpisTresci.DrzewoSpisuTresci.node[2].page);
             Program.protokol.Close(false);
+            Program.protokol = null;
         }
 
         [Fact]
