@@ -109,10 +109,11 @@ namespace Tests.GarveRia
             int next = 0;
             return form =>
             {
-                Control button = All(form).FirstOrDefault(c => (c is ButtonBase) && c.Visible && c.Enabled && (c.Name == buttons[next] || c.Text == buttons[next] || (c.Tag != null && c.Tag.ToString() == buttons[next])));
+                Control button = next == buttons.Length ? null : All(form).FirstOrDefault(c => (c is ButtonBase) && c.Visible && c.Enabled && (c.Name == buttons[next] || c.Text == buttons[next] || (c.Tag != null && c.Tag.ToString() == buttons[next])));
                 if (button != null)
                 {
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+                    // Posted, so a window the click opens is answered while it is shown.
+                    form.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty })));
                     next++;
                 }
                 return next == buttons.Length;

@@ -97,6 +97,8 @@ namespace Reader4.OdczytZMiernika
         }
 
         private ReaderForm.MeterTyp _meterTyp;
+        /// <summary>The UI thread the manager was made on; the pages may call it from their workers.</summary>
+        private readonly SynchronizationContext ui = SynchronizationContext.Current;
         private volatile bool breakFlag;
         private int busy;
         internal event EventHandler<List<MeterDevice>> onEndFind;
@@ -127,7 +129,10 @@ namespace Reader4.OdczytZMiernika
                 .Select(m => new ModelMiernika { id = m, nazwa = GetMeterText(m) }).ToList();
         }
 
-        /// <summary>Searches the given port, or every port for "Auto"; UnKnown finds any model.</summary>
+        /// <summary>
+        /// Searches the given port, or every port for "Auto"; UnKnown finds any model, and so do the
+        /// TELBETOR_* kinds that the configuration window offers in place of models.
+        /// </summary>
         internal bool FindStart(EventHandler<List<MeterDevice>> end, MeterModel model, ComPort port)
         {
             if (!onEndFindHas(end))
@@ -138,7 +143,7 @@ namespace Reader4.OdczytZMiernika
                 foreach (SimulatedMeter m in SimulatedMeter.Connected())
                 {
                     MeterDevice d = Device(m);
-                    if ((port == null || port.PortName == "Auto" || port.PortName == m.Port) && (model == MeterModel.UnKnown || model == d.miernik))
+                    if ((port == null || port.PortName == "Auto" || port.PortName == m.Port) && (model == MeterModel.UnKnown || model.ToString().StartsWith("TELBETOR_") || model == d.miernik))
                         found.Add(d);
                 }
                 return found;
@@ -294,7 +299,10 @@ namespace Reader4.OdczytZMiernika
             return File.Exists(xmlPath) && Work(code => end(code), () => { Meter(meter).WriteClient(xmlPath); if (progress != null) progress(100); });
         }
 
-        /// <summary>Runs a read or send on a worker and ends it with its code.</summary>
+        /// <summary>
+        /// Runs a read or send on a worker and ends it with its code on the UI thread, where the
+        /// send pages start their closing timers, even when a page's own worker started it.
+        /// </summary>
         private bool Work(Action<int> finish, Action work)
         {
             breakFlag = false;
@@ -309,7 +317,10 @@ namespace Reader4.OdczytZMiernika
                 catch (System.Xml.XmlException ex) { Logger.WriteError(ex); code = 7; }
                 catch (Exception ex) { Logger.WriteError(ex); code = 9; }
                 Interlocked.Decrement(ref busy);
-                finish(code);
+                if (ui != null)
+                    ui.Post(_ => finish(code), null);
+                else
+                    finish(code);
             }) { IsBackground = true }.Start();
             return true;
         }
@@ -317,7 +328,6 @@ namespace Reader4.OdczytZMiernika
         /// <summary>Runs a query on a worker and hands its result (null on failure) to the UI thread.</summary>
         private bool Run<T>(Func<T> work, Action<T> end) where T : class
         {
-            SynchronizationContext ui = SynchronizationContext.Current;
             breakFlag = false;
             Interlocked.Increment(ref busy);
             new Thread(() =>

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
+using ComponentFactory.Krypton.Toolkit;
+using Reader4.SendStructure;
+using Reader5;
+using Reader5.SendStructure;
+using Xunit;
+
+namespace Tests.GarveRia
+{
+    /// <summary>
+    /// The meter jobs of the reader window, on the simulated meters: the sample MPI-500 (here
+    /// with a PIN) and the sample MPI-530 with a client tree, a logger and name lists.
+    /// </summary>
+    [Collection("meters")]
+    public class MeterJobsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "garveria-" + Guid.NewGuid().ToString("N"));
+        private readonly string meters;
+        private ReaderForm window;
+
+        public MeterJobsTests()
+        {
+            meters = Path.Combine(dir, "meters");
+            Directory.CreateDirectory(meters);
+            File.WriteAllText(Path.Combine(meters, "MPI500-C5.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GarveRia", "MPI500-C5.xml")).Replace("soft=\"3.00\"", "soft=\"3.00\" pin=\"1234\""));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meters", "MPI530-A100.xml"), Path.Combine(meters, "MPI530-A100.xml"));
+            Environment.SetEnvironmentVariable("READER_METERS", meters);
+            window = new ReaderForm(null, new KryptonManager(), "en", null, new ReaderSettings(), "");
+            window.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            window.Dispose();
+            Environment.SetEnvironmentVariable("READER_METERS", null);
+            try { Directory.Delete(dir, true); } catch (Exception) { }
+        }
+
+        private XmlDocument Meter(string file)
+        {
+            XmlDocument memory = new XmlDocument();
+            memory.Load(Path.Combine(meters, file));
+            return memory;
+        }
+
+        private static Func<Form, bool> Pin(string pin)
+        {
+            return form =>
+            {
+                Answers.All(form).OfType<TextBox>().Single().Text = pin;
+                return Answers.Ok(form);
+            };
+        }
+
+        [Fact]
+        public void ReadingAMeterAsksItsPinAndTheSavedFileOpensInTheWindow()
+        {
+            string saved = Path.Combine(dir, "read.val5");
+            using (Answers answers = new Answers(("frmReadFromMeter", Answers.Clicks("buttonStartSearch", "MPI500")), ("frmPinCode", Pin("1234")), ("DialogForm", Answers.FileName(saved))))
+            {
+                Answers.Press(window, "buttonReadFromMeter");
+                Assert.Equal(0, answers.Left);
+            }
+            Assert.Equal("Meter reader - read.val5", window.Text);
+            Assert.Equal(new[] { "RISO", "RISOCHAR", "ZS" }, Answers.All(window).OfType<ListBox>().Single().Items.Cast<string>());
+        }
+
+        [Fact]
+        public void ConfiguringAnMpi530SendsTheEditedNameListsToIt()
+        {
+            File.Delete(Path.Combine(meters, "MPI500-C5.xml"));
+            Func<Form, bool> search = Answers.Clicks("buttonStartSearch", "MPI_530"), send = Answers.Clicks("buttonSend");
+            using (Answers answers = new Answers(("frmKonfiguracja", form =>
+            {
+                DataGridView objects = Answers.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Name == "dataGridViewObiects");
+                if (objects == null)
+                    return search(form) && false;
+                if (objects.Rows[1].Cells[0].Value.ToString() != "Garage")
+                    objects.Rows[1].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "Text").Value = "Garage";
+                return send(form);
+            })))
+            {
+                Answers.Press(window, "buttonConfiguration");
+                Assert.Equal(0, answers.Left);
+            }
+            Assert.Equal(new[] { "Kitchen", "Garage" }, Meter("MPI530-A100.xml").SelectNodes("//*[local-name()='settingSet'][*[local-name()='name']='MeasurementObjectNames']//*[local-name()='text']").Cast<XmlNode>().Select(n => n.InnerText));
+        }
+
+        [Fact]
+        public void AClientStructureSentToASlotIsWhatTheMeterHoldsThere()
+        {
+            Klient klient = new Klient("", "Office", "2", "", "High St 2", "City");
+            StructureElement floor = new StructureElement(null, "f", "Floor 1");
+            klient.elementy.Add(floor);
+            Func<Form, bool> send = Answers.Clicks("buttonStartSearch", "MPI_530", "1");
+            // The window is closed once the meter holds the new client.
+            using (Answers answers = new Answers(("SenderForm", form => send(form) && Meter("MPI530-A100.xml").OuterXml.Contains("Office") && Answers.Ok(form))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", klient, key => new List<string> { "Socket " + key }, new ReaderSettings()))
+            {
+                sender.ShowDialog();
+            }
+            XmlNode client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']");
+            Assert.Equal("Office", client.Attributes["name"].Value);
+            Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
+        }
+    }
+}
