@@ -10,6 +10,10 @@ using Reader5;
 using Reader5.SendStructure;
 using Xunit;
 
+// Windows shown by tests on several threads at once stall Mono's modal dialogs and can crash its
+// text drawing, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.GarveRia
 {
     /// <summary>
@@ -30,6 +34,8 @@ namespace Tests.GarveRia
             File.WriteAllText(Path.Combine(meters, "MPI500-C5.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GarveRia", "MPI500-C5.xml")).Replace("soft=\"3.00\"", "soft=\"3.00\" pin=\"1234\""));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meters", "MPI530-A100.xml"), Path.Combine(meters, "MPI530-A100.xml"));
             Environment.SetEnvironmentVariable("READER_METERS", meters);
+            // The window's thread is the UI thread of a program, as Application.Run makes it.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             window = new ReaderForm(null, new KryptonManager(), "en", null, new ReaderSettings(), "");
             window.Show();
             Application.DoEvents();
@@ -37,7 +43,9 @@ namespace Tests.GarveRia
 
         public void Dispose()
         {
-            window.Dispose();
+            // The window and what Mono's printing leaves open go, so no later test finds them.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             Environment.SetEnvironmentVariable("READER_METERS", null);
             try { Directory.Delete(dir, true); } catch (Exception) { }
         }

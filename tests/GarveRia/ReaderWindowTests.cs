@@ -154,8 +154,9 @@ namespace Tests.GarveRia
 
         public void Dispose()
         {
-            if (window != null)
-                window.Dispose();
+            // The window and what Mono's printing leaves open go, so no later test finds them.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             Environment.SetEnvironmentVariable("READER_METERS", null);
             try { Directory.Delete(dir, true); } catch (Exception) { }
         }
