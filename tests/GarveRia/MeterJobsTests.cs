@@ -117,5 +117,38 @@ namespace Tests.GarveRia
             Assert.Equal("Office", client.Attributes["name"].Value);
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
         }
+
+        /// <summary>Clicks through the wizard until a label tells the text, then closes it.</summary>
+        private static Func<Form, bool> CancelOn(string text, params string[] buttons)
+        {
+            Func<Form, bool> clicks = Answers.Clicks(buttons);
+            return form => clicks(form) && Answers.All(form).Any(c => c.Visible && c.Text.Contains(text)) && Answers.Ok(form) && (form.DialogResult = DialogResult.Cancel) == DialogResult.Cancel;
+        }
+
+        [Fact]
+        public void AWrongPinNoMeterOrACancelledReadLeaveTheWindowWithoutAFile()
+        {
+            foreach ((string meter, string pin, string text, string[] buttons) run in new[]
+            // A wrong PIN fails the connection test, a meter with two areas is left on the area
+            // page, and with no meter connected the search finds none.
+            {
+                ("MPI500-C5.xml", "9999", "No connection", new[] { "buttonStartSearch", "MPI500" }),
+                ("MPI530-A100.xml", "", "Read", new[] { "buttonStartSearch", "MPI_530" }),
+                ("*", "", "Not found", new[] { "buttonStartSearch" }),
+            })
+            {
+                if (run.meter == "*")
+                    foreach (string file in Directory.GetFiles(meters))
+                        File.Delete(file);
+                using (Answers answers = new Answers(("frmReadFromMeter", CancelOn(run.text, run.buttons)), ("frmPinCode", Pin(run.pin))))
+                {
+                    Answers.Press(window, "buttonReadFromMeter");
+                    Assert.Equal(run.pin == "" ? 1 : 0, answers.Left);
+                    Assert.Empty(answers.Messages);
+                }
+                Assert.Equal("Meter reader", window.Text);
+            }
+            Assert.Empty(Directory.GetFiles(dir, "*.val5"));
+        }
     }
 }
