@@ -78,13 +78,12 @@ namespace Fennevia
                 PdfSharp.Drawing.XGraphics pdfGraphics = PdfSharp.Drawing.XGraphics.FromPdfPage(pdfPage);
 
                 pdfGraphics.SmoothingMode = PdfSharp.Drawing.XSmoothingMode.HighQuality;
-                pdfGraphics.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                pdfGraphics.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-                pdfGraphics.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                pdfGraphics.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-                pdfGraphics.Graphics.Flush();
-                PdfSharp.Drawing.XImage pdfImage = PdfSharp.Drawing.XImage.FromGdiPlusImage(obrazek);
-                pdfGraphics.DrawImage(pdfImage, pdfGraphics.PageOrigin);
+                // PDFsharp's core build takes the page bitmap as a PNG stream.
+                System.IO.MemoryStream png = new System.IO.MemoryStream();
+                obrazek.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                png.Position = 0;
+                PdfSharp.Drawing.XImage pdfImage = PdfSharp.Drawing.XImage.FromStream(png);
+                pdfGraphics.DrawImage(pdfImage, 0, 0, obrazek.Width * 0.72, obrazek.Height * 0.72);
                 pdfDocument.AddPage(pdfPage);
             }
             catch (Exception ex)

@@ -5,7 +5,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace BraroRa.Wydruki
 {
-    internal partial class frmPrintPrewiew : KryptonForm
+    public partial class frmPrintPrewiew : KryptonForm
     {
         private ParametryDrukuClass parametry;
         private Lang lang;
@@ -37,7 +37,7 @@ namespace BraroRa.Wydruki
             this.tableLayoutPanel2.BackColor = this.kryptonManager.GlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.GroupPanelClient, ComponentFactory.Krypton.Toolkit.PaletteState.Normal);
         }
 
-        internal frmPrintPrewiew(ParametryDrukuClass _parametry, Lang _lang, KryptonManager _kryptonManager)
+        public frmPrintPrewiew(ParametryDrukuClass _parametry, Lang _lang, KryptonManager _kryptonManager)
             : this(_lang, _kryptonManager)
         {
             // Index 0 is always the localized "Auto" entry, and the zoom handlers depend on that.
@@ -115,8 +115,8 @@ namespace BraroRa.Wydruki
 
         /// <summary>
         /// Rendering runs on the UI thread, so the ribbon is locked until EndPrint re-enables it.
-        /// The preview itself is left enabled: under Mono, switching it repaints it at once, and
-        /// the repaint renders the document again.
+        /// The preview stays enabled: under Mono a change of its Enabled repaints it at once, which
+        /// would start the rendering again from inside itself.
         /// </summary>
         void document_BeginPrint(object sender, PrintEventArgs e)
         {
@@ -217,17 +217,17 @@ namespace BraroRa.Wydruki
                 comboBoxZoomList.SelectedIndex++;
         }
 
-        internal bool SelectPrinterButtonVisible
+        public bool SelectPrinterButtonVisible
         {
             set { buttonSelectPrinter.Visible = value; }
         }
 
-        internal bool PageSettinButtonVisible
+        public bool PageSettinButtonVisible
         {
             set { buttonPageSetting.Visible = value; }
         }
 
-        internal bool ButtonBackAndChangePreferensVisible
+        public bool ButtonBackAndChangePreferensVisible
         {
             set { buttonChangeOptions.Visible = value; }
         }
