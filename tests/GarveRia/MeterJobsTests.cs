@@ -10,6 +10,10 @@ using Reader5;
 using Reader5.SendStructure;
 using Xunit;
 
+// Windows shown by tests on several threads at once stall Mono's modal dialogs and can crash its
+// text drawing, so the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests.GarveRia
 {
     /// <summary>
@@ -30,6 +34,8 @@ namespace Tests.GarveRia
             File.WriteAllText(Path.Combine(meters, "MPI500-C5.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GarveRia", "MPI500-C5.xml")).Replace("soft=\"3.00\"", "soft=\"3.00\" pin=\"1234\""));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meters", "MPI530-A100.xml"), Path.Combine(meters, "MPI530-A100.xml"));
             Environment.SetEnvironmentVariable("READER_METERS", meters);
+            // The window's thread is the UI thread of a program, as Application.Run makes it.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             window = new ReaderForm(null, new KryptonManager(), "en", null, new ReaderSettings(), "");
             window.Show();
             Application.DoEvents();
@@ -37,7 +43,9 @@ namespace Tests.GarveRia
 
         public void Dispose()
         {
-            window.Dispose();
+            // The window and what Mono's printing leaves open go, so no later test finds them.
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             Environment.SetEnvironmentVariable("READER_METERS", null);
             try { Directory.Delete(dir, true); } catch (Exception) { }
         }
@@ -108,6 +116,39 @@ namespace Tests.GarveRia
             XmlNode client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']");
             Assert.Equal("Office", client.Attributes["name"].Value);
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
+        }
+
+        /// <summary>Clicks through the wizard until a label tells the text, then closes it.</summary>
+        private static Func<Form, bool> CancelOn(string text, params string[] buttons)
+        {
+            Func<Form, bool> clicks = Answers.Clicks(buttons);
+            return form => clicks(form) && Answers.All(form).Any(c => c.Visible && c.Text.Contains(text)) && Answers.Ok(form) && (form.DialogResult = DialogResult.Cancel) == DialogResult.Cancel;
+        }
+
+        [Fact]
+        public void AWrongPinNoMeterOrACancelledReadLeaveTheWindowWithoutAFile()
+        {
+            foreach ((string meter, string pin, string text, string[] buttons) run in new[]
+            // A wrong PIN fails the connection test, a meter with two areas is left on the area
+            // page, and with no meter connected the search finds none.
+            {
+                ("MPI500-C5.xml", "9999", "No connection", new[] { "buttonStartSearch", "MPI500" }),
+                ("MPI530-A100.xml", "", "Read", new[] { "buttonStartSearch", "MPI_530" }),
+                ("*", "", "Not found", new[] { "buttonStartSearch" }),
+            })
+            {
+                if (run.meter == "*")
+                    foreach (string file in Directory.GetFiles(meters))
+                        File.Delete(file);
+                using (Answers answers = new Answers(("frmReadFromMeter", CancelOn(run.text, run.buttons)), ("frmPinCode", Pin(run.pin))))
+                {
+                    Answers.Press(window, "buttonReadFromMeter");
+                    Assert.Equal(run.pin == "" ? 1 : 0, answers.Left);
+                    Assert.Empty(answers.Messages);
+                }
+                Assert.Equal("Meter reader", window.Text);
+            }
+            Assert.Empty(Directory.GetFiles(dir, "*.val5"));
         }
     }
 }
