@@ -61,30 +61,11 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             {
                 return;
             }
-            long id = Convert.ToInt64(dataGridMierniki.CurrentRow.Cells["MIEk_1_ID"].Value);
-            string producent, nazwa, sn, pin;
-            DateTime dataWzorcowania;
-            byte[] swiadectwo;
-            if (!Program.bazaDanych.Zasoby.GetMeter(id, out producent, out nazwa, out sn, out pin, out dataWzorcowania, out swiadectwo))
+            DataGridViewRow wiersz = dataGridMierniki.CurrentRow;
+            // The store's own edit dialog finds the meter, shows it and saves the changes.
+            if (Program.bazaDanych.Zasoby.UpdateMeterInMainBase(this, wiersz.Cells["MIE_Producent"].Value.ToString(), wiersz.Cells["MIE_Nazwa"].Value.ToString(), wiersz.Cells["MIE_SN"].Value.ToString(), true) >= 0)
             {
-                return;
-            }
-            using (frmDodajMiernik okno = new frmDodajMiernik())
-            {
-                okno.ID = id.ToString();
-                okno.producent = producent;
-                okno.nazwa = nazwa;
-                okno.SN = sn;
-                okno.PIN = pin;
-                okno.SetDataWzorcowania(dataWzorcowania);
-                okno.swiadectwo = swiadectwo;
-                okno.trybEdit = true;
-                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "EdytujMiernik", "EdytujMiernik"), Resources.edit_32, Program.interfaceLang.ReadString(this.Name, "EdytujMiernikTytul", "EdytujMiernikTytul"));
-                if (okno.ShowDialog(this) == DialogResult.OK)
-                {
-                    Program.bazaDanych.Zasoby.EdytujMiernik(okno.ID, okno.producent, okno.nazwa, okno.SN, okno.PIN, okno.GetDataWzorcowania(), okno.swiadectwo);
-                    Odswiez();
-                }
+                Odswiez();
             }
         }
 

@@ -62,32 +62,11 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             {
                 return;
             }
-            long id = Convert.ToInt64(dataGridOsoby.CurrentRow.Cells["OSOk_1_ID"].Value);
-            string imie, nazwisko, adres, nrUprawnien, stanowisko;
-            DateTime dataUprawnien;
-            byte[] podpis, skanUprawnien;
-            if (!Program.bazaDanych.Zasoby.DajOsobe(id, out imie, out nazwisko, out adres, out nrUprawnien, out stanowisko, out dataUprawnien, out podpis, out skanUprawnien))
+            DataGridViewRow wiersz = dataGridOsoby.CurrentRow;
+            // The store's own edit dialog finds the person, shows it and saves the changes.
+            if (Program.bazaDanych.Zasoby.UpdateOsobaInMainBase(this, wiersz.Cells["OSO_Imie"].Value.ToString(), wiersz.Cells["OSO_Nazwisko"].Value.ToString(), wiersz.Cells["OSO_NrUprawnien"].Value.ToString(), true) >= 0)
             {
-                return;
-            }
-            using (frmDodajPomiarowca okno = new frmDodajPomiarowca())
-            {
-                okno.ID = id.ToString();
-                okno.imie = imie;
-                okno.nazwisko = nazwisko;
-                okno.adres = adres;
-                okno.nrUprawnien = nrUprawnien;
-                okno.stanowisko = stanowisko;
-                okno.dataWaznosciUprawnien = dataUprawnien;
-                okno.podpis = podpis;
-                okno.skanUprawnien = skanUprawnien;
-                okno.trybEdit = true;
-                okno.SetButton(Program.interfaceLang.ReadString(this.Name, "EdytujOsobe", "EdytujOsobe"), Resources.edit_32, Program.interfaceLang.ReadString(this.Name, "EdytujOsobeTytul", "EdytujOsobeTytul"));
-                if (okno.ShowDialog(this) == DialogResult.OK)
-                {
-                    Program.bazaDanych.Zasoby.EdytujOsobe(okno.ID, okno.nazwisko, okno.imie, okno.adres, okno.nrUprawnien, okno.stanowisko, okno.podpis, okno.dataWaznosciUprawnien, okno.skanUprawnien);
-                    Odswiez();
-                }
+                Odswiez();
             }
         }
 
