@@ -1,3 +1,5 @@
+// Stand-in for the portable appliance tester at the other end of ZenvoRia's serial line (the
+// device is not on these machines): a simulated meter that answers each request it is sent.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

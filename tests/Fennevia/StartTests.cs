@@ -13,6 +13,22 @@ using Xunit;
 namespace Tests.Fennevia
 {
     /// <summary>
+    /// The tests that set Program's fields run one after another, on a data folder of their own
+    /// (XDG_DATA_HOME, under which Mono keeps the program's settings), so the user's is left alone.
+    /// </summary>
+    [CollectionDefinition("Fennevia.Program")]
+    public class FenneviaProgramCollection : ICollectionFixture<FenneviaProgramCollection.OwnDataFolder>
+    {
+        public class OwnDataFolder
+        {
+            public OwnDataFolder()
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "fennevia-tests-" + Guid.NewGuid().ToString("N")));
+            }
+        }
+    }
+
+    /// <summary>
     /// The program started as Program.Main starts it, in the settings folder of the test host.
     /// </summary>
     [Collection("Fennevia.Program")]

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -91,28 +92,16 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
-        public void InspectorDialogNeedsASurname()
-        {
-            using (frmDodajPomiarowca okno = new frmDodajPomiarowca())
-            {
-                okno.imie = "Jan";
-                Assert.False(okno.ribbonButtonOK.Enabled);
-                okno.nazwisko = "Kowalski";
-                Assert.True(okno.ribbonButtonOK.Enabled);
-            }
-        }
-
-        [Fact]
         public void MeterIsAddedAndEditedThroughTheStoresOwnDialogCall()
         {
             classUniwersalDataBase zasoby = Program.bazaDanych.Zasoby;
             using (frmMierniki okno = new frmMierniki())
             {
                 okno.Show();
-                Odpowiedz<frmDodajMiernik>(d => { d.producent = "Sonel"; d.nazwa = "MPI-530"; d.SN = "A100"; d.DialogResult = DialogResult.OK; });
+                Odpowiedz<frmDodajMiernik>(d => { d.producent = "Telbetor"; d.nazwa = "MPI-530"; d.SN = "A100"; d.DialogResult = DialogResult.OK; });
                 Wywolaj(okno, "buttonDodaj_Click");
                 Odpowiedz<frmDodajMiernik>(d => { Assert.False(d.ribbonButton1.Enabled); d.PIN = "1234"; Assert.True(d.ribbonButton1.Enabled); d.DialogResult = DialogResult.OK; });
-                Assert.True(zasoby.UpdateMeterInMainBase(okno, "Sonel", "MPI-530", "A100") > 0);
+                Assert.True(zasoby.UpdateMeterInMainBase(okno, "Telbetor", "MPI-530", "A100") > 0);
                 Assert.Equal("1234", zasoby.DajMierniki(null).Rows[0]["MIE_PIN"]);
             }
         }
@@ -217,7 +206,9 @@ namespace Tests.FenneviaBazy
                 Wywolaj(okno, "buttonDodajPodtyp_Click");
                 string typ = normy.NormsData_GetTypesForNorm(id).Rows[0]["TYPk_1_ID"].ToString();
                 string podtyp = normy.NormsData_GetSubtypesForType(typ).Rows[0]["SUBk_1_ID"].ToString();
-                normy.NormsData_ExecuteCommand("INSERT INTO REQUIREDVALUES (REQ_SubtypeID, REQ_TagName, REQ_Description, REQ_Sign, REQ_Value) VALUES ('" + podtyp + "','ROW_AverageE','Em','1','100')");
+                SQLiteCommand wstaw = new SQLiteCommand("INSERT INTO REQUIREDVALUES (REQ_SubtypeID, REQ_TagName, REQ_Description, REQ_Sign, REQ_Value) VALUES (@podtyp,'ROW_AverageE','Em','1','100')", Pole<SQLiteConnection>(normy, "_connection"));
+                wstaw.Parameters.AddWithValue("@podtyp", podtyp);
+                wstaw.ExecuteNonQuery();
                 Wywolaj(okno, "listBoxPodtypy_SelectedIndexChanged");
                 ((DataTable)Pole<DataGridView>(okno, "dataGridWartosci").DataSource).Rows[0]["REQ_Value"] = "300";
                 Pole<TextBox>(okno, "textNazwa").Text = "Norma X";

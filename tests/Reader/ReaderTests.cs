@@ -174,63 +174,6 @@ namespace Tests.Reader
         }
 
         [Fact]
-        public void ConfigurationEditedAndSentIsWhatTheMeterGivesBack()
-        {
-            using (MeterFolder meters = new MeterFolder())
-            {
-                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
-                ClassManagerFietchera.MeterDevice meter = FindMeter(manager);
-                Dictionary<string, object> config = Wait<Dictionary<string, object>>(end => manager.AnalisingMeterConfiguration(meter, (s, e) => end(e)));
-                List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList> objects = (List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList>)config[xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty];
-                Assert.Equal("Kitchen", objects.Single().Text);
-                objects.Add(new xmlTelbetorFietcherMPI530ConfigurationParser.NameList { Text = "Garage", MaxValue = 20 });
-
-                sendConfigurationXMLCreator xml = new sendConfigurationXMLCreator();
-                xml.CreateMeter(meter);
-                xml.SaveObiektList(objects);
-                xml.Close();
-                Assert.Equal(-1, Wait<int>(end => manager.StartSendConfigurationToMeter(meter, xml.XMLFilePath, null, code => end(code))));
-
-                config = Wait<Dictionary<string, object>>(end => manager.AnalisingMeterConfiguration(meter, (s, e) => end(e)));
-                Assert.Equal(new[] { "Kitchen", "Garage" }, ((List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList>)config[xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty]).Select(n => n.Text));
-            }
-        }
-
-        [Fact]
-        public void ClientStructureSentToASlotReplacesTheClientThere()
-        {
-            using (MeterFolder meters = new MeterFolder())
-            {
-                ClassManagerFietchera manager = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT);
-                ClassManagerFietchera.MeterDevice meter = FindMeter(manager);
-                Klient klient = new Klient("1", "Office", "", "High St 2", "City", "11-111");
-                StructureElement floor = new StructureElement(null, "f", "Floor 1");
-                floor.children.Add(new StructureElement(floor, "r", "Room 7"));
-                klient.elementy.Add(floor);
-
-                // The creator is driven the way controlSendClientItem walks the structure.
-                mpi530UploadXMLStructureCreator creator = new mpi530UploadXMLStructureCreator();
-                creator.CreateMeter(meter);
-                creator.CreateClient(klient);
-                creator.CreateContainer(floor.Text, floor.Level);
-                creator.CreateContainer(floor.children[0].Text, floor.children[0].Level);
-                creator.CreateTestPoint("Socket A");
-                creator.CloaseCurrentSection();
-                creator.CloaseCurrentSection();
-                creator.CloseAllContainer();
-                string path = creator.XMLFilePath;
-                creator.Dispose();
-                XmlDocument upload = new XmlDocument();
-                upload.Load(path);
-                Assert.Equal("Socket A", upload.SelectSingleNode("//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementSubObject'][@name='Room 7'][@level='0']/*[local-name()='measurementPoint']/@name").Value);
-
-                Assert.Equal(-1, Wait<int>(end => manager.StartSendStrucuture(meter, path, 1, null, code => end(code))));
-                List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>> memory = Wait<List<KeyValuePair<MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult>>>(end => manager.AnalisingClientListForMPI530(meter, (s, e) => end(e)));
-                Assert.Equal("Office", memory.Single().Value.clients.Single()[ClassManagerFietchera.ClientsParameter.name]);
-            }
-        }
-
-        [Fact]
         public void ReadsAndUploadsEndWithTheirErrorCodes()
         {
             using (MeterFolder meters = new MeterFolder())

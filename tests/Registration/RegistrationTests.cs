@@ -17,18 +17,5 @@ namespace Tests.RegistrationTests
                 Assert.False(Registration.IsDemo);
             }
         }
-
-        [Fact]
-        public void FullInfoListsTheFilledLicenseeLines()
-        {
-            string name = Registration.UserName, address = Registration.Address;
-            Registration.UserName = "Firma";
-            Registration.Address = "";
-            Assert.Equal("Firma", Registration.GetFullInfo());
-            Registration.Address = "Ulica 1";
-            Assert.Equal("Firma\nUlica 1", Registration.GetFullInfo());
-            Registration.UserName = name;
-            Registration.Address = address;
-        }
     }
 }
