@@ -111,6 +111,8 @@ public class Lang : Napisy
 
     /// <summary>
     /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji, tłumaczone po Tag z sekcji section.
+    /// Każda wstążka jest tłumaczona raz, z sekcji pierwszego wywołania po jej spotkaniu, więc okno otwarte
+    /// później z tym samym plikiem nie zmienia wstążki okna, które je otworzyło.
     /// </summary>
     public void LoadGlobalString(KryptonManager manager, string section)
     {
@@ -130,6 +132,7 @@ public class Lang : Napisy
                 }
             }
         }
+        wstazki.Clear();
     }
 
     private void ReadRibbonItem(KryptonRibbonGroupItem element, string section)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using ComponentFactory.Krypton.Toolkit;
@@ -116,6 +117,45 @@ namespace Tests.GarveRia
             XmlNode client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']");
             Assert.Equal("Office", client.Attributes["name"].Value);
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
+        }
+
+        /// <summary>The visible texts of a window that are still the name of one of its controls, columns or ribbon items.</summary>
+        private static IEnumerable<string> Raw(Form form)
+        {
+            List<Control> shown = new Control[] { form }.Concat(Answers.All(form)).Where(c => c.Visible && !(c is TabControl)).ToList();
+            List<DataGridViewColumn> columns = shown.OfType<DataGridView>().SelectMany(g => g.Columns.Cast<DataGridViewColumn>()).Where(c => c.Visible).ToList();
+            HashSet<string> names = new HashSet<string>(shown.Select(c => c.Name).Concat(columns.Select(c => c.Name))
+                .Concat(shown.Where(c => c.GetType().Assembly == typeof(ReaderForm).Assembly).SelectMany(c => c.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(f => f.Name))));
+            return shown.Select(c => c.Text).Concat(shown.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>().Select(i => i.Text))).Concat(columns.Select(c => c.HeaderText))
+                .Where(t => t != "" && names.Contains(t)).Select(t => form.Name + ": " + t);
+        }
+
+        [Theory, InlineData("pl"), InlineData("en")]
+        public void TheReaderWindowsShowTextsInsteadOfTheirControlNames(string language)
+        {
+            List<string> raw = new List<string>(), windows = new List<string>();
+            Func<Func<Form, bool>, Func<Form, bool>> seen = step => form => { windows.Add(form.Name); raw.AddRange(Raw(form)); return step(form); };
+            window.Dispose();
+            window = new ReaderForm(null, new KryptonManager(), language, null, new ReaderSettings(), "");
+            window.Show();
+            // The read wizard is watched through all its pages until the file is saved.
+            Func<Form, bool> read = Answers.Clicks("buttonStartSearch", "MPI500"), configure = Answers.Clicks("buttonStartSearch", "MPI_530"), send = Answers.Clicks("buttonStartSearch", "MPI_530");
+            using (new Answers(("frmReadFromMeter", seen(f => read(f) && false)), ("frmPinCode", seen(Pin("1234"))), ("DialogForm", Answers.FileName(Path.Combine(dir, "read.val5")))))
+                Answers.Press(window, "buttonReadFromMeter");
+            raw.AddRange(Raw(window));
+            Answers.All(window).OfType<ListBox>().Single().ClearSelected();
+            Answers.All(window).OfType<ListBox>().Single().SelectedIndex = 1;
+            using (new Answers(("frmChart", seen(f => { f.Close(); return true; }))))
+                Answers.Press(window, "buttonPlot");
+            using (new Answers(("frmPrintTitle", seen(Answers.Ok)), ("frmPrintPrewiew", f => Answers.Field(f, "document") is BraroRa.Wydruki.BraroRaPrintDocument d && d.PageCount > 0 && seen(p => { Answers.Press(p, "buttonClose"); return true; })(f))))
+                Answers.Press(window, "buttonPrint");
+            using (new Answers(("frmKonfiguracja", seen(f => configure(f) && Answers.All(f).Any(c => c.Name == "dataGridViewObiects") && (f.DialogResult = DialogResult.Cancel) == DialogResult.Cancel))))
+                Answers.Press(window, "buttonConfiguration");
+            using (new Answers(("SenderForm", seen(f => send(f) && Answers.All(f).Any(c => c.Name == "labelToDo" && c.Visible) && Answers.Ok(f)))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), language, new Klient("", "Office", "2", "", "High St 2", "City"), key => new List<string>(), new ReaderSettings()))
+                sender.ShowDialog();
+            Assert.Equal(new[] { "frmReadFromMeter", "frmPinCode", "frmChart", "frmPrintTitle", "frmPrintPrewiew", "frmKonfiguracja", "frmSender" }, windows.Distinct());
+            Assert.Equal(new string[0], raw.Distinct());
         }
 
         /// <summary>Clicks through the wizard until a label tells the text, then closes it.</summary>

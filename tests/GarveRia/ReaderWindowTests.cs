@@ -201,7 +201,7 @@ namespace Tests.GarveRia
                 Assert.Equal(new[] { "Exported" }, answers.Messages);
             }
             string[] lines = File.ReadAllLines(txt);
-            Assert.Equal("MIE_Lp\tMIE_Bank\tMIE_Cell\tDate\tUiso\tRiso", lines[0]);
+            Assert.Equal("No.\tBank\tCell\tDate\tUiso\tRiso", lines[0]);
             Assert.Equal("1\t1\t1\t2026-01-01 00:00:00\t500 V\t310 MΩ", lines[1]);
         }
 

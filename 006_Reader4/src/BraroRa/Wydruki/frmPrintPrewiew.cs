@@ -26,6 +26,8 @@ namespace BraroRa.Wydruki
             this.BackColor = this.kryptonManager.GlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.PanelAlternate, ComponentFactory.Krypton.Toolkit.PaletteState.Normal);
             InitializeComponent();
             lang.WczytajAutoDlaKontenera(Controls, true, this.Name);
+            lang.LoadGlobalString(kryptonManager, this.Name);
+            this.Text = lang.ReadString(this.Name, "title", this.Text);
             // This copies the window state of the first open form, so at least one form must
             // already be open.
             this.WindowState = Application.OpenForms[0].WindowState;

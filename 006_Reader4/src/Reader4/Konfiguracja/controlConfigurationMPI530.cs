@@ -67,7 +67,7 @@ namespace Reader4.Konfiguracja
                 this.tableLayoutPanel1.BackColor = this.tableLayoutPanel2.BackColor = this.tableLayoutPanel3.BackColor = l.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlClient, PaletteState.Normal);
                 j = managerFietchera;
                 i = lang;
-                i.WczytajAutoDlaKontenera(this.Controls, false, "controlConfigurationMPI530");
+                i.WczytajAutoDlaKontenera(this.Controls, true, "controlConfigurationMPI530");
 
                 // In the title template, %1% is replaced by the meter serial number and %2% by its
                 // port name.

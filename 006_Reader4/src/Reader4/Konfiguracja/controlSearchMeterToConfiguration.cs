@@ -61,7 +61,7 @@ namespace Reader4.Konfiguracja
                 j = managerFietchera;
 
                 i = lang;
-                i.WczytajAutoDlaKontenera(this.Controls, false, "controlSearchMeter");
+                i.WczytajAutoDlaKontenera(this.Controls, true, "controlSearchMeter");
                 _titleLabel = i.ReadString("controlSearchMeter", "labelTitle", "labelTitle");
                 autoText = i.ReadString("controlSearchMeter", "comPortAuto", "comPortAuto");
                 autoTextInfo = i.ReadString("controlSearchMeter", "comPortAutoInfo", "comPortAutoInfo");

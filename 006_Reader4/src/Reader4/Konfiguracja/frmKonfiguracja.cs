@@ -64,6 +64,7 @@ namespace Reader4.Konfiguracja
             }
             //ustawianie tłumaczenia
             _lang.WczytajAutoDlaKontenera(this.Controls, true, "frmKonfiguracja");
+            this.Text = _lang.ReadString("frmKonfiguracja", "title", this.Text);
 
             //sprawdzenie czy kontainer jest wysłany czy potrzeba stworzyć własny
             if (kryptonManager == null)

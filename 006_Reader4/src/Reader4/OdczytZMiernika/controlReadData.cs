@@ -38,7 +38,7 @@ namespace Reader4.OdczytZMiernika
 				this.tableLayoutPanel1.BackColor = this._kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlClient, PaletteState.Normal);
 				this._managerFietchera = managerFietchera;
 				this._lang = lang;
-				this._lang.WczytajAutoDlaKontenera(base.Controls, false, base.Name);
+				this._lang.WczytajAutoDlaKontenera(base.Controls, true, base.Name);
 				this._readConfig = readConfig;
 				this.ConfigoreForm();
 				// %1% in the title becomes the meter name followed by its port in brackets, e.g.

@@ -35,7 +35,7 @@ namespace Reader4.OdczytZMiernika
                 groupSearching.BackColor = tableLayoutPanel1.BackColor;
                 j = managerFietchera;
                 i = lang;
-                i.WczytajAutoDlaKontenera(this.Controls, false, "controlSearchMeter");
+                i.WczytajAutoDlaKontenera(this.Controls, true, "controlSearchMeter");
                 _titleLabel = i.ReadString("controlSearchMeter", "labelTitle", "labelTitle");
                 List<ClassManagerFietchera.ModelMiernika> source = j.SubportedMeters();
                 source.Sort();

@@ -47,6 +47,7 @@ namespace Reader4.OdczytZMiernika
 
                 managerFietchera = new ClassManagerFietchera(useOnlyMeter);
                 _lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+                this.Text = _lang.ReadString(this.Name, "title", this.Text);
 
                 this._useOnlyMeter = useOnlyMeter;
 
@@ -84,6 +85,7 @@ namespace Reader4.OdczytZMiernika
                 this.BackColor = _kryptonManager.GlobalPalette.GetBackColor1(ComponentFactory.Krypton.Toolkit.PaletteBackStyle.ControlClient, ComponentFactory.Krypton.Toolkit.PaletteState.Normal);
                 this.tableLayoutPanelHeader.BackColor = this.BackColor;
                 _lang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+                this.Text = _lang.ReadString(this.Name, "title", this.Text);
 
                 this._useOnlyMeter = useOnlyMeter;
                 managerFietchera = new ClassManagerFietchera(_useOnlyMeter);

@@ -70,7 +70,7 @@ namespace Reader4.SendStructure
 
                 _managerFietchera = managerFietchera;
                 _lang = lang;
-                _lang.WczytajAutoDlaKontenera(Controls, false, "controlSearchMeter");
+                _lang.WczytajAutoDlaKontenera(Controls, true, "controlSearchMeter");
                 titleText = _lang.ReadString("controlSearchMeter", "labelTitle", "labelTitle");
                 // The port count is shown at once instead of waiting for the first one-second
                 // tick.

@@ -46,6 +46,7 @@ namespace Reader4.SendStructure
                 _lang = new Lang(Zasoby.loadXML("Reader4.Lang.lang_pl.xml"));
             }
             _lang.WczytajAutoDlaKontenera(this.Controls, true, "frmSender");
+            this.Text = _lang.ReadString("frmSender", "title", this.Text);
             _kryptonManager = kryptonManager ?? new KryptonManager();
             this.BackColor = _kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlRibbon, PaletteState.Normal);
         }

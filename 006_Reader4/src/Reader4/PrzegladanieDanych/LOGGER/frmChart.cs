@@ -875,6 +875,8 @@ namespace Reader4.PrzegladanieDanych.LOGGER
         #region GUI_Events
         private void frmOscylogram_Shown(object sender, EventArgs e)
         {
+            this.Text = _lang.ReadString(this.Name, "title", this.Text);
+            _lang.LoadGlobalString(null, this.Name);
             // The form is disabled while data is built and drawn so the user cannot click ribbon
             // controls before _NormalisedSeries exists.
             this.Enabled = false;
