@@ -118,24 +118,34 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
-        public void FirmAndItsPlaceAreSavedFromTheGrids()
+        public void FirmsAndPlacesAreAddedEditedDeletedAndReopened()
         {
             using (frmFirmy okno = new frmFirmy())
             {
                 okno.Show();
-                DataTable firmy = (DataTable)Pole<DataGridView>(okno, "dataGridFirmy").DataSource;
-                DataRow firma = firmy.NewRow();
-                firma["WLA_Nazwa"] = "Firma A";
-                firmy.Rows.Add(firma);
-                Application.DoEvents();
-                DataGridView siatka = Pole<DataGridView>(okno, "dataGridFirmy");
-                siatka.CurrentCell = siatka.Rows[0].Cells["WLA_Nazwa"];
-                DataTable miejsca = (DataTable)Pole<DataGridView>(okno, "dataGridMiejsca").DataSource;
-                DataRow miejsce = miejsca.NewRow();
-                miejsce["MIE_Nazwa"] = "Hala";
-                miejsca.Rows.Add(miejsce);
-                int id = Convert.ToInt32(Program.bazaDanych.Zasoby.DajFirmy(null).Rows[0]["WLAk_1_ID"]);
-                Assert.Equal("Hala", Program.bazaDanych.Zasoby.DajObiektyFirmy(id).Rows[0]["MIE_Nazwa"]);
+                foreach (string nazwa in new[] { "Firma A", "Firma B", "Hala", "Biuro" })
+                {
+                    Odpowiedz<frmDaneFirmy>(d => { d[nazwa.StartsWith("Firma") ? "WLA_Nazwa" : "MIE_Nazwa"] = nazwa; d.DialogResult = DialogResult.OK; });
+                    Wywolaj(okno, nazwa.StartsWith("Firma") ? "buttonDodajFirme_Click" : "buttonDodajMiejsce_Click");
+                }
+                Odpowiedz<frmDaneFirmy>(d => { Assert.Equal("Firma A", d["WLA_Nazwa"]); d["WLA_NIP"] = "123"; d.DialogResult = DialogResult.OK; });
+                Wywolaj(okno, "buttonEdytujFirme_Click");
+                Odpowiedz<Form>(m => m.DialogResult = DialogResult.Yes, okno);
+                Wywolaj(okno, "buttonUsunMiejsce_Click");
+                DataGridView firmy = Pole<DataGridView>(okno, "dataGridFirmy");
+                firmy.CurrentCell = firmy.Rows[1].Cells["WLA_Nazwa"];
+                Odpowiedz<Form>(m => m.DialogResult = DialogResult.Yes, okno);
+                Wywolaj(okno, "buttonUsunFirme_Click");
+            }
+            using (frmFirmy okno = new frmFirmy())
+            {
+                okno.Show();
+                DataGridView firmy = Pole<DataGridView>(okno, "dataGridFirmy");
+                Assert.Single(firmy.Rows);
+                Assert.Equal("123", firmy.Rows[0].Cells["WLA_NIP"].Value);
+                Assert.False(firmy.Columns["WLAk_1_ID"].Visible);
+                DataGridViewRow miejsce = (DataGridViewRow)Assert.Single(Pole<DataGridView>(okno, "dataGridMiejsca").Rows);
+                Assert.Equal("Biuro", miejsce.Cells["MIE_Nazwa"].Value);
             }
         }
 

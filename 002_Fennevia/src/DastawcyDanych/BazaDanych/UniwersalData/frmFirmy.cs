@@ -6,8 +6,8 @@ using ComponentFactory.Krypton.Toolkit;
 namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 {
     /// <summary>
-    /// Firms (owners) and their measuring places. Both tables are edited in the grids: the new row at
-    /// the end adds, a changed row is saved, Delete removes (an owner together with its places).
+    /// Firms (owners) and their measuring places, each list with search, add, edit through
+    /// frmDaneFirmy and delete (an owner together with its places), like the inspectors' window.
     /// </summary>
     public partial class frmFirmy : KryptonForm
     {
@@ -28,7 +28,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Id of the selected firm, or -1 when no saved firm is selected.
+        /// Id of the selected firm, or -1 when no firm is selected.
         /// </summary>
         private int IdFirmy
         {
@@ -41,22 +41,27 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
 
         private void OdswiezFirmy()
         {
-            DataTable firmy = Program.bazaDanych.Zasoby.DajFirmy(textSzukaj.Text);
-            firmy.RowChanged += new DataRowChangeEventHandler(firmy_RowChanged);
-            dataGridFirmy.DataSource = firmy;
-            UstawKolumny(dataGridFirmy, "WLAk_1_ID");
+            dataGridFirmy.DataSource = Program.bazaDanych.Zasoby.DajFirmy(textSzukaj.Text);
             OdswiezMiejsca();
         }
 
         private void OdswiezMiejsca()
         {
-            DataTable miejsca = Program.bazaDanych.Zasoby.DajObiektyFirmy(IdFirmy, textSzukajMiejsca.Text);
-            miejsca.RowChanged += new DataRowChangeEventHandler(miejsca_RowChanged);
-            dataGridMiejsca.DataSource = miejsca;
+            dataGridMiejsca.DataSource = Program.bazaDanych.Zasoby.DajObiektyFirmy(IdFirmy, textSzukajMiejsca.Text);
+            // Places are added only to a selected firm.
+            buttonDodajMiejsce.Enabled = IdFirmy >= 0;
+        }
+
+        // Headers and hidden columns are set each time a grid has bound: Mono builds the columns
+        // again when the grid binds on showing.
+        private void dataGridFirmy_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            UstawKolumny(dataGridFirmy, "WLAk_1_ID");
+        }
+
+        private void dataGridMiejsca_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             UstawKolumny(dataGridMiejsca, "MIEk_1_ID", "WLA_ID");
-            // Places are added only to a firm that is already in the database.
-            dataGridMiejsca.ReadOnly = IdFirmy < 0;
-            dataGridMiejsca.AllowUserToAddRows = IdFirmy >= 0;
         }
 
         private void UstawKolumny(DataGridView siatka, params string[] ukryte)
@@ -69,46 +74,81 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         }
 
         /// <summary>
-        /// Values of the columns Nazwa, ShortNazwa, Adres, MiastoIKod, Telefon, FAX, Email, WWW, Opis
-        /// (prefixed WLA_ or MIE_); empty cells give "".
+        /// Values typed for the columns Nazwa, ShortNazwa, Adres, MiastoIKod, Telefon, FAX, Email, WWW, Opis
+        /// (prefixed WLA_ or MIE_).
         /// </summary>
-        private static string[] Pola(DataRow wiersz, string prefiks)
+        private static string[] Pola(frmDaneFirmy okno, string prefiks)
         {
             string[] nazwy = { "Nazwa", "ShortNazwa", "Adres", "MiastoIKod", "Telefon", "FAX", "Email", "WWW", "Opis" };
             string[] wartosci = new string[nazwy.Length];
             for (int i = 0; i < nazwy.Length; i++)
             {
-                wartosci[i] = wiersz[prefiks + nazwy[i]].ToString();
+                wartosci[i] = okno[prefiks + nazwy[i]];
             }
             return wartosci;
         }
 
-        private void firmy_RowChanged(object sender, DataRowChangeEventArgs e)
+        private void buttonDodajFirme_Click(object sender, EventArgs e)
         {
-            string[] p = Pola(e.Row, "WLA_");
-            if (e.Action == DataRowAction.Add)
+            using (frmDaneFirmy okno = new frmDaneFirmy(dataGridFirmy, null))
             {
-                Program.bazaDanych.Zasoby.DodajWlasciciel(p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], e.Row["WLA_NIP"].ToString());
-                // The new row gets its id only from a reload, run after this event.
-                BeginInvoke(new MethodInvoker(OdswiezFirmy));
-            }
-            else if (e.Action == DataRowAction.Change)
-            {
-                Program.bazaDanych.Zasoby.EdytujWlasciciela(e.Row["WLAk_1_ID"].ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], e.Row["WLA_NIP"].ToString());
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    string[] p = Pola(okno, "WLA_");
+                    Program.bazaDanych.Zasoby.DodajWlasciciel(p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], okno["WLA_NIP"]);
+                    OdswiezFirmy();
+                }
             }
         }
 
-        private void miejsca_RowChanged(object sender, DataRowChangeEventArgs e)
+        private void buttonEdytujFirme_Click(object sender, EventArgs e)
         {
-            string[] p = Pola(e.Row, "MIE_");
-            if (e.Action == DataRowAction.Add)
+            if (dataGridFirmy.CurrentRow == null)
             {
-                Program.bazaDanych.Zasoby.DodajMiejsce(IdFirmy.ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8]);
-                BeginInvoke(new MethodInvoker(OdswiezMiejsca));
+                return;
             }
-            else if (e.Action == DataRowAction.Change)
+            using (frmDaneFirmy okno = new frmDaneFirmy(dataGridFirmy, dataGridFirmy.CurrentRow))
             {
-                Program.bazaDanych.Zasoby.EdytujMiejsce(e.Row["MIEk_1_ID"].ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8]);
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    string[] p = Pola(okno, "WLA_");
+                    Program.bazaDanych.Zasoby.EdytujWlasciciela(IdFirmy.ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8], okno["WLA_NIP"]);
+                    OdswiezFirmy();
+                }
+            }
+        }
+
+        private void buttonDodajMiejsce_Click(object sender, EventArgs e)
+        {
+            if (IdFirmy < 0)
+            {
+                return;
+            }
+            using (frmDaneFirmy okno = new frmDaneFirmy(dataGridMiejsca, null))
+            {
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    string[] p = Pola(okno, "MIE_");
+                    Program.bazaDanych.Zasoby.DodajMiejsce(IdFirmy.ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8]);
+                    OdswiezMiejsca();
+                }
+            }
+        }
+
+        private void buttonEdytujMiejsce_Click(object sender, EventArgs e)
+        {
+            if (dataGridMiejsca.CurrentRow == null)
+            {
+                return;
+            }
+            using (frmDaneFirmy okno = new frmDaneFirmy(dataGridMiejsca, dataGridMiejsca.CurrentRow))
+            {
+                if (okno.ShowDialog(this) == DialogResult.OK)
+                {
+                    string[] p = Pola(okno, "MIE_");
+                    Program.bazaDanych.Zasoby.EdytujMiejsce(dataGridMiejsca.CurrentRow.Cells["MIEk_1_ID"].Value.ToString(), p[0], p[1], p[2], p[3], p[4], p[5], p[6], p[7], p[8]);
+                    OdswiezMiejsca();
+                }
             }
         }
 
@@ -117,21 +157,21 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             return KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(this.Name, klucz, klucz), this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
-        private void dataGridFirmy_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        private void buttonUsunFirme_Click(object sender, EventArgs e)
         {
-            e.Cancel = !PotwierdzUsuniecie("UsunFirme");
-            if (!e.Cancel)
+            if (dataGridFirmy.CurrentRow != null && PotwierdzUsuniecie("UsunFirme"))
             {
-                Program.bazaDanych.Zasoby.UsunWlasiciela(e.Row.Cells["WLAk_1_ID"].Value.ToString());
+                Program.bazaDanych.Zasoby.UsunWlasiciela(IdFirmy.ToString());
+                OdswiezFirmy();
             }
         }
 
-        private void dataGridMiejsca_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        private void buttonUsunMiejsce_Click(object sender, EventArgs e)
         {
-            e.Cancel = !PotwierdzUsuniecie("UsunMiejsce");
-            if (!e.Cancel)
+            if (dataGridMiejsca.CurrentRow != null && PotwierdzUsuniecie("UsunMiejsce"))
             {
-                Program.bazaDanych.Zasoby.UsunMiejsce(e.Row.Cells["MIEk_1_ID"].Value.ToString());
+                Program.bazaDanych.Zasoby.UsunMiejsce(dataGridMiejsca.CurrentRow.Cells["MIEk_1_ID"].Value.ToString());
+                OdswiezMiejsca();
             }
         }
 

@@ -51,6 +51,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             this.dataGridMierniki.ReadOnly = true;
             this.dataGridMierniki.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridMierniki.Size = new System.Drawing.Size(616, 330);
+            this.dataGridMierniki.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridMierniki_DataBindingComplete);
             this.dataGridMierniki.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.buttonEdytuj_Click);
             this.dataGridMierniki.TabIndex = 1;
             // 

@@ -30,6 +30,12 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         private void Odswiez()
         {
             dataGridMierniki.DataSource = Program.bazaDanych.Zasoby.DajMierniki(textSzukaj.Text);
+        }
+
+        // Headers and hidden columns are set each time the grid has bound: Mono builds the columns
+        // again when the grid binds on showing.
+        private void dataGridMierniki_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (DataGridViewColumn kolumna in dataGridMierniki.Columns)
             {
                 kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);

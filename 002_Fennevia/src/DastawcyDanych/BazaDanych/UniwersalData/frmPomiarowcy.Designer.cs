@@ -51,6 +51,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             this.dataGridOsoby.ReadOnly = true;
             this.dataGridOsoby.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridOsoby.Size = new System.Drawing.Size(616, 330);
+            this.dataGridOsoby.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridOsoby_DataBindingComplete);
             this.dataGridOsoby.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.buttonEdytuj_Click);
             this.dataGridOsoby.TabIndex = 1;
             // 

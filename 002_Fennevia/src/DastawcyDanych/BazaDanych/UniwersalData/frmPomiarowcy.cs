@@ -31,6 +31,12 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         private void Odswiez()
         {
             dataGridOsoby.DataSource = Program.bazaDanych.Zasoby.DajOsoby(textSzukaj.Text);
+        }
+
+        // Headers and hidden columns are set each time the grid has bound: Mono builds the columns
+        // again when the grid binds on showing.
+        private void dataGridOsoby_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (DataGridViewColumn kolumna in dataGridOsoby.Columns)
             {
                 kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);
