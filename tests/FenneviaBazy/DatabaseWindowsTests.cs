@@ -43,12 +43,12 @@ namespace Tests.FenneviaBazy
             Program.bazaDanych = baza;
         }
 
-        static T Pole<T>(object o, string nazwa)
+        internal static T Pole<T>(object o, string nazwa)
         {
             return (T)o.GetType().GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        static void Wywolaj(object o, string metoda)
+        internal static void Wywolaj(object o, string metoda)
         {
             o.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
         }
@@ -56,7 +56,7 @@ namespace Tests.FenneviaBazy
         /// <summary>
         /// Runs odpowiedz on the next modal dialog of type T, other than pomin, once it shows.
         /// </summary>
-        static void Odpowiedz<T>(Action<T> odpowiedz, Form pomin = null) where T : Form
+        internal static void Odpowiedz<T>(Action<T> odpowiedz, Form pomin = null) where T : Form
         {
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>

@@ -79,6 +79,15 @@ namespace Fennevia.DastawcyDanych.Protocol
 
             if (owner == null)
                 throw new Exception("ProtocolClassTableAndObject:Owner is null!");
+
+            // The appendix E table is read (attachments, printing) before its window first creates
+            // it (ProtocolTableE), so it is created here with the same columns, leaving the protocol unmodified.
+            if (!TableExists(TableAndElements.ZalacznikE))
+            {
+                Table.SpecificColumnNameClass kolumny = new Table.SpecificColumnNameClass(TableAndElements.ZalacznikE);
+                owner.ExecuteNonQuery(new System.Data.SQLite.SQLiteCommand("CREATE TABLE IF NOT EXISTS `ZalacznikE`(TABk_1_ID INTEGER PRIMARY KEY,TAB_TreID INTEGER,TAB_RowTyp INTEGER,TAB_Index INTEGER,TAB_1 INTEGER,TAB_ImportFrom TEXT,"
+                    + kolumny.ColumnTitleText + " TEXT,TAB_Description TEXT," + kolumny.ColumnOcena + " TEXT," + kolumny.ColumnUwagi + " TEXT)"));
+            }
         }
 
         public bool UpdateStructure(int currentVersion)

@@ -9,11 +9,10 @@ namespace Fennevia.DastawcyDanych.Protocol
     /// </summary>
     public class ProtocolNormsDataHandler : ProgramNormsDataHandler
     {
-        public ProtocolNormsDataHandler(classProtokol owner, bool createNew) : base(owner.Conneciton)
+        public ProtocolNormsDataHandler(classProtokol owner, bool createNew) : base(owner.Conneciton, createNew)
         {
             if (!createNew)
                 return;
-            CreateStructure();
             DataTable programNorms = Program.bazaDanych.normsDatabase.NormsData_GetNormsList();
             if (programNorms == null)
                 return;

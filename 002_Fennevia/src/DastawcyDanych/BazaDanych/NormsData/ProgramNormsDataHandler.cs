@@ -48,6 +48,23 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
         }
 
         /// <summary>
+        /// A new store on a connection opened elsewhere (a new protocol): the tables are created
+        /// first, at this version, so the version check finds them and no upgrade step seeds norms
+        /// that the caller copies in.
+        /// </summary>
+        protected ProgramNormsDataHandler(SQLiteConnection connection, bool create)
+        {
+            _connection = connection;
+            if (create)
+            {
+                this.thisFileVersion = InstanceVersion;
+                CreateStructure();
+            }
+            CheckVersion();
+            UpateIfNeed();
+        }
+
+        /// <summary>
         /// Builds the working file path and the model file path from two folders and the fixed file
         /// name. If the working file is missing, it is copied from the model folder. If there is no
         /// model either, a new empty file is created and given the schema.
@@ -295,6 +312,12 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
             statement = "CREATE TABLE IF NOT EXISTS `TYP_TEMPLATE` (TYPTEMk_1_ID INTEGER PRIMARY KEY,TYPTEM_Name TEXT);";
             cmd = new SQLiteCommand(_connection);
             cmd.CommandText = statement;
+            cmd.ExecuteNonQuery();
+
+            // The norm types offered when a norm is added (NormSelectionForm swaps 3 and 4); type 5,
+            // the seeded PN-EN 13201, is kept out of the editor. The types' own names are not in the
+            // repository.
+            cmd.CommandText = "INSERT OR IGNORE INTO `TYP_TEMPLATE` (TYPTEMk_1_ID,TYPTEM_Name) VALUES (1,'Typ 1'),(2,'Typ 2'),(3,'Typ 3'),(4,'Typ 4');";
             cmd.ExecuteNonQuery();
 
             statement = "CREATE TABLE IF NOT EXISTS `SUBTYPES` (SUBk_1_ID INTEGER PRIMARY KEY,SUB_TypeID INTEGER,SUB_Name TEXT);";

@@ -137,7 +137,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         private void buttonFuse_Click(object sender, EventArgs e)
         {
-            Fuse wybrany = Program.bazaDanych.Bezpieczniki.Fuse_SelectFuse(fuse, null, buttonFuse.RectangleToScreen(buttonFuse.ClientRectangle), rcd, nadpradowy);
+            // With no fuse column selected, overcurrent devices are offered, as for a column that
+            // allows neither kind (parentTableForm.EditFuse).
+            Fuse wybrany = Program.bazaDanych.Bezpieczniki.Fuse_SelectFuse(fuse, null, buttonFuse.RectangleToScreen(buttonFuse.ClientRectangle), rcd, nadpradowy || !rcd);
             if (wybrany == null)
                 return;
             fuse = wybrany;

@@ -1,0 +1,76 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Fennevia;
+using Fennevia.DastawcyDanych;
+using Fennevia.DastawcyDanych.BazaDanych;
+using Fennevia.DastawcyDanych.BazaDanych.Fuses;
+using Fennevia.DastawcyDanych.BazaDanych.NormsData;
+using Fennevia.DastawcyDanych.Protocol;
+using Fennevia.KontrolkiGlowne.NormEditor;
+using Fennevia.KontrolkiGlowne.badania.tabele;
+using Fennevia.Pomocnicze;
+using Xunit;
+using static Tests.FenneviaBazy.DatabaseWindowsTests;
+
+namespace Tests.FenneviaBazy
+{
+    /// <summary>
+    /// The norm editor and the autofill's fuse choice, with the program started as Program.Main starts
+    /// it and a new protocol; the norms store is a fresh one in a temporary folder.
+    /// </summary>
+    [Collection("Fennevia.Program")]
+    public class NormAndFuseWindowsTests : IDisposable
+    {
+        public NormAndFuseWindowsTests()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "fenneviaNormy" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Program.katalogEXE = Path.GetDirectoryName(typeof(Program).Assembly.Location) + "\\";
+            Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+            Program.bazaDanych = new bazaDanychClass();
+            Program.interfaceLang = new myLang3(langSource.PathToLangXML(Program.bazaDanych.userProgramSetting.interfaceLang));
+            Program.bazaDanych.LoadDataForLang(Program.interfaceLang.WczytajJezyk());
+            Program.bazaDanych.normsDatabase = new ProgramNormsDataHandler(dir, dir);
+            Program.mainForm = new MainFormClass();
+            Program.kryptonManager = Program.mainForm.kryptonManager;
+            Program.protokol = new classProtokol(Path.Combine(dir, "p.dsf2"));
+            Assert.True(Program.protokol.CreateNew(false, true));
+        }
+
+        public void Dispose()
+        {
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
+        [Fact]
+        public void NormIsAddedThroughTheEditorAndAProtocolHoldsEachNormOnce()
+        {
+            using (NormSelectionForm okno = new NormSelectionForm())
+            {
+                okno.Show();
+                Odpowiedz<comboBoxForm>(d => { Pole<ListBox>(d, "listBoxWartosci").SelectedIndex = 1; d.DialogResult = DialogResult.OK; });
+                Odpowiedz<EditNormForm>(d => { Pole<TextBox>(d, "textNazwa").Text = "Norma Y"; Wywolaj(d, "buttonOK_Click"); });
+                Wywolaj(okno, "OnAddProgramNormButtonClick");
+            }
+            DataRow norma = Assert.Single(Program.bazaDanych.normsDatabase.NormsData_GetNormsList().Select("NOR_Name = 'Norma Y'"));
+            Assert.Equal("2", norma["NOR_Type"]);
+            // Opened again, as the protocol is when it is opened, its norms stay as they were copied.
+            Assert.Single(new ProtocolNormsDataHandler(Program.protokol, false).NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'"));
+        }
+
+        [Fact]
+        public void AutofillWithNoFuseColumnOffersOvercurrentDevices()
+        {
+            using (frmAutoWypelnienie okno = new frmAutoWypelnienie())
+            {
+                okno.Show();
+                Odpowiedz<frmFuses>(d => d.DialogResult = DialogResult.OK);
+                Wywolaj(okno, "buttonFuse_Click");
+                Assert.Equal(FuseType.Przetezeniowy, Pole<Fuse>(okno, "fuse").Typ);
+            }
+        }
+    }
+}
