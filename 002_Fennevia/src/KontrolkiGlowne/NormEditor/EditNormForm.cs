@@ -65,6 +65,12 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
                 wartosci.RowChanged += new DataRowChangeEventHandler(wartosci_RowChanged);
             }
             dataGridWartosci.DataSource = wartosci;
+        }
+
+        // Headers and visible columns are set each time the grid has bound: Mono builds the columns
+        // again when the grid binds on showing.
+        private void dataGridWartosci_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
             foreach (DataGridViewColumn kolumna in dataGridWartosci.Columns)
             {
                 kolumna.HeaderText = Program.interfaceLang.ReadString(this.Name, kolumna.Name, kolumna.Name);
