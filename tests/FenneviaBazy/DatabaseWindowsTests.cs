@@ -44,12 +44,12 @@ namespace Tests.FenneviaBazy
             Program.bazaDanych = baza;
         }
 
-        static T Pole<T>(object o, string nazwa)
+        internal static T Pole<T>(object o, string nazwa)
         {
             return (T)o.GetType().GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
-        static void Wywolaj(object o, string metoda)
+        internal static void Wywolaj(object o, string metoda)
         {
             o.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
         }
@@ -57,7 +57,7 @@ namespace Tests.FenneviaBazy
         /// <summary>
         /// Runs odpowiedz on the next modal dialog of type T, other than pomin, once it shows.
         /// </summary>
-        static void Odpowiedz<T>(Action<T> odpowiedz, Form pomin = null) where T : Form
+        internal static void Odpowiedz<T>(Action<T> odpowiedz, Form pomin = null) where T : Form
         {
             Timer t = new Timer { Interval = 100 };
             t.Tick += (s, e) =>
@@ -107,24 +107,34 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
-        public void FirmAndItsPlaceAreSavedFromTheGrids()
+        public void FirmsAndPlacesAreAddedEditedDeletedAndReopened()
         {
             using (frmFirmy okno = new frmFirmy())
             {
                 okno.Show();
-                DataTable firmy = (DataTable)Pole<DataGridView>(okno, "dataGridFirmy").DataSource;
-                DataRow firma = firmy.NewRow();
-                firma["WLA_Nazwa"] = "Firma A";
-                firmy.Rows.Add(firma);
-                Application.DoEvents();
-                DataGridView siatka = Pole<DataGridView>(okno, "dataGridFirmy");
-                siatka.CurrentCell = siatka.Rows[0].Cells["WLA_Nazwa"];
-                DataTable miejsca = (DataTable)Pole<DataGridView>(okno, "dataGridMiejsca").DataSource;
-                DataRow miejsce = miejsca.NewRow();
-                miejsce["MIE_Nazwa"] = "Hala";
-                miejsca.Rows.Add(miejsce);
-                int id = Convert.ToInt32(Program.bazaDanych.Zasoby.DajFirmy(null).Rows[0]["WLAk_1_ID"]);
-                Assert.Equal("Hala", Program.bazaDanych.Zasoby.DajObiektyFirmy(id).Rows[0]["MIE_Nazwa"]);
+                foreach (string nazwa in new[] { "Firma A", "Firma B", "Hala", "Biuro" })
+                {
+                    Odpowiedz<frmDaneFirmy>(d => { d[nazwa.StartsWith("Firma") ? "WLA_Nazwa" : "MIE_Nazwa"] = nazwa; d.DialogResult = DialogResult.OK; });
+                    Wywolaj(okno, nazwa.StartsWith("Firma") ? "buttonDodajFirme_Click" : "buttonDodajMiejsce_Click");
+                }
+                Odpowiedz<frmDaneFirmy>(d => { Assert.Equal("Firma A", d["WLA_Nazwa"]); d["WLA_NIP"] = "123"; d.DialogResult = DialogResult.OK; });
+                Wywolaj(okno, "buttonEdytujFirme_Click");
+                Odpowiedz<Form>(m => m.DialogResult = DialogResult.Yes, okno);
+                Wywolaj(okno, "buttonUsunMiejsce_Click");
+                DataGridView firmy = Pole<DataGridView>(okno, "dataGridFirmy");
+                firmy.CurrentCell = firmy.Rows[1].Cells["WLA_Nazwa"];
+                Odpowiedz<Form>(m => m.DialogResult = DialogResult.Yes, okno);
+                Wywolaj(okno, "buttonUsunFirme_Click");
+            }
+            using (frmFirmy okno = new frmFirmy())
+            {
+                okno.Show();
+                DataGridView firmy = Pole<DataGridView>(okno, "dataGridFirmy");
+                Assert.Single(firmy.Rows);
+                Assert.Equal("123", firmy.Rows[0].Cells["WLA_NIP"].Value);
+                Assert.False(firmy.Columns["WLAk_1_ID"].Visible);
+                DataGridViewRow miejsce = (DataGridViewRow)Assert.Single(Pole<DataGridView>(okno, "dataGridMiejsca").Rows);
+                Assert.Equal("Biuro", miejsce.Cells["MIE_Nazwa"].Value);
             }
         }
 
