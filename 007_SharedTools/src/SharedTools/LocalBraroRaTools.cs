@@ -65,8 +65,7 @@ namespace SharedTools
         }
 
         /// <summary>
-        /// Rescales to page units per millimetre; only A4 sets a size, so other paper kinds divide
-        /// by 0 and leave the factors infinite or NaN.
+        /// Rescales to page units per millimetre; the factors stay for every later conversion.
         /// </summary>
         public static void CorectScale(Graphics gg, PaperSize page, bool landscape)
         {
@@ -78,6 +77,13 @@ namespace SharedTools
             {
                 widthpage = 210;
                 heightpage = 297;
+            }
+            else
+            {
+                // Other paper kinds (Mono reports an A4 of a CUPS queue as Custom) by their own
+                // size, given in hundredths of an inch.
+                widthpage = page.Width * 0.254f;
+                heightpage = page.Height * 0.254f;
             }
             // Landscape swaps axes: the page's height runs along X.
             if (landscape)
