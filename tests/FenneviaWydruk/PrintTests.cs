@@ -4,15 +4,19 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using BraroRa;
 using BraroRa.Wydruki;
 using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
+using Fennevia.KontrolkiGlowne.kontrolki;
 using Fennevia.Pomocnicze;
 using Fennevia.Wydruk;
 using SharedTools;
+using Tests.GarveRia;
 using Xunit;
 using static Fennevia.Wydruk.Foton2ParametryDrukuClass;
 
@@ -35,8 +39,10 @@ namespace Tests.FenneviaWydruk
             return podglad.GetPreviewPageInfo().Length;
         }
 
-        [Fact]
-        public void ProtocolPrintsTheChosenPartsAndTheContentsGivesTheirPages()
+        /// <summary>
+        /// The program's globals as Program.Main sets them, with a new protocol open.
+        /// </summary>
+        static void Otworz()
         {
             Program.katalogEXE = Path.GetDirectoryName(typeof(Program).Assembly.Location) + "\\";
             Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
@@ -46,6 +52,13 @@ namespace Tests.FenneviaWydruk
             Program.mainForm = new MainFormClass();
             Program.protokol = new classProtokol(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".dsf2"));
             Assert.True(Program.protokol.CreateNew(false, true));
+            PrintInstruction.printLang = Program.interfaceLang;
+        }
+
+        [Fact]
+        public void ProtocolPrintsTheChosenPartsAndTheContentsGivesTheirPages()
+        {
+            Otworz();
             ProtocolTableR01 tabela = new ProtocolTableR01(1);
             for (int i = 0; i < 80; i++)
                 tabela.AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S" + i }, { "TAB_Name", "Lamp " + i } });
@@ -59,7 +72,6 @@ namespace Tests.FenneviaWydruk
             // Nothing stands under the global attachments, the gallery or the theory: they are left out.
             Assert.Equal(new[] { staleElementy.stronaTytulowa, staleElementy.spisTresci, staleElementy.informacjeDodatkowe, staleElementy.tabelePomiarowe, staleElementy.legenda }, parametry.elementy.ToArray());
             Assert.Equal(ZalcznikiType.Ogledziny, Assert.Single(parametry.protokoly).zalacznikiZNormy[0]);
-            PrintInstruction.printLang = Program.interfaceLang;
             parametry.PrepareSpisTresci();
             int strony = Drukuj(parametry);
             // Title, contents, information, two pages of table rows with the attachment after them, the legend.
@@ -69,6 +81,54 @@ namespace Tests.FenneviaWydruk
             Assert.Equal(4, tabele.page);
             Assert.Equal(4, tabele.node[0].page);
             Assert.Equal(6, PrintSpisTresci.DrzewoSpisuTresci.node[2].page);
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
+        /// <summary>
+        /// Presses a print button of the labels window, as filled from the open protocol, and
+        /// returns the pages of the document its preview shows, each as PNG bytes.
+        /// </summary>
+        static List<byte[]> Kontrolki(string przycisk, Action<frmSetKontrolki> wpisz)
+        {
+            List<byte[]> strony = new List<byte[]>();
+            using (frmSetKontrolki okno = new frmSetKontrolki())
+            using (new Answers(("PrintPreviewDialog", form =>
+            {
+                PreviewPrintController podglad = new PreviewPrintController();
+                ((PrintPreviewDialog)form).Document.PrintController = podglad;
+                ((PrintPreviewDialog)form).Document.Print();
+                foreach (PreviewPageInfo strona in podglad.GetPreviewPageInfo())
+                    using (MemoryStream png = new MemoryStream())
+                    {
+                        strona.Image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                        strony.Add(png.ToArray());
+                    }
+                form.Close();
+                return true;
+            })))
+            {
+                okno.Show();
+                wpisz(okno);
+                ((Button)okno.Controls.Find(przycisk, true)[0]).PerformClick();
+            }
+            return strony;
+        }
+
+        [Fact]
+        public void LabelsAndCircuitsPrintTheirDataAndTheProtocolPrintsAfterThem()
+        {
+            Otworz();
+            Program.protokol.mainInformationData.Obiekt = "Hall 7";
+            Program.protokol.mainInformationData.Inspektor = "J. Smith";
+            List<byte[]> etykiety = Kontrolki("buttonPrint", okno => { });
+            // The same labels without the protocol's data give other pages.
+            Assert.NotEqual(etykiety.Single(), Kontrolki("buttonPrint", okno => okno.Controls.Find("textBoxWykonano", true)[0].Text = "").Single());
+            List<byte[]> obwody = Kontrolki("buttonPrintObwody", okno => okno.Controls.Find("textBoxObwody", true)[0].Text = "Circuit 1\nFuse\tB16");
+            Assert.NotEqual(obwody.Single(), Kontrolki("buttonPrintObwody", okno => okno.Controls.Find("textBoxObwody", true)[0].Text = "Circuit 1\nFuse\tC20").Single());
+            Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
+            parametry.PrepareSpisTresci();
+            Assert.True(Drukuj(parametry) > 0);
             Program.protokol.Close(false);
             Program.protokol = null;
         }

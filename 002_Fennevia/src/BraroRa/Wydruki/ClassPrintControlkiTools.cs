@@ -122,6 +122,9 @@ namespace BraroRa.Wydruki
         {
             System.Drawing.RectangleF tempRect = new System.Drawing.RectangleF();
             nr = nr % 9;
+            // Mono lays every page out in portrait whatever the page settings ask; the sheet's
+            // portrait layout puts the labels in the same places.
+            bool landscape = PrintInstruction.kartka.PageSettings.Landscape && System.Environment.OSVersion.Platform != System.PlatformID.Unix;
 
             // The pixel sizes and the printable area are computed only on the first call. Later
             // calls reuse them even if the page orientation or printer changes.
@@ -129,7 +132,7 @@ namespace BraroRa.Wydruki
             {
                 // In landscape the sheet is turned: the left margin becomes Y, the top margin
                 // becomes X, and label width and height swap.
-                if (PrintInstruction.kartka.PageSettings.Landscape)
+                if (landscape)
                 {
                     y = LocalBraroRaTools.ConvertToPixelYf(_rozmiarEtykiety.marginesLeft);
                     x = LocalBraroRaTools.ConvertToPixelXf(_rozmiarEtykiety.marginesHeight);
@@ -155,7 +158,7 @@ namespace BraroRa.Wydruki
                     // The preview measures the printable area relative to the paper edges. In
                     // landscape, Y is the paper width minus the printable width and minus the
                     // printable X.
-                    if (PrintInstruction.kartka.PageSettings.Landscape)
+                    if (landscape)
                     {
                         _obszarZadruku.X = PrintInstruction.parametry.ustawieniaDrukarki.DefaultPageSettings.PrintableArea.Y;
                         _obszarZadruku.Width = PrintInstruction.parametry.ustawieniaDrukarki.DefaultPageSettings.PrintableArea.Height - _obszarZadruku.X;
@@ -174,7 +177,7 @@ namespace BraroRa.Wydruki
                 }
                 else
                 {
-                    if (PrintInstruction.kartka.PageSettings.Landscape)
+                    if (landscape)
                     {
                         _obszarZadruku.X = PrintInstruction.parametry.ustawieniaDrukarki.DefaultPageSettings.PrintableArea.Y;
                         _obszarZadruku.Width = PrintInstruction.parametry.ustawieniaDrukarki.DefaultPageSettings.PrintableArea.Height;
@@ -189,10 +192,13 @@ namespace BraroRa.Wydruki
                         _obszarZadruku.Height = PrintInstruction.parametry.ustawieniaDrukarki.DefaultPageSettings.PrintableArea.Height;
                     }
                 }
+                // Mono reports an empty printable area for some queues (CUPS-PDF): the page's
+                // bounds stand in for it.
+                if (_obszarZadruku.Width <= 0 || _obszarZadruku.Height <= 0) _obszarZadruku = PrintInstruction.kartka.PageBounds;
             }
 
 
-            if (PrintInstruction.kartka.PageSettings.Landscape)
+            if (landscape)
             {
                 tempRect.X = x;
                 tempRect.Width = width;
