@@ -134,6 +134,37 @@ namespace Tests.FenneviaWydruk
         }
 
         [Fact]
+        public void PreviewPrintsToThePrinterAlsoAfterAPdfExport()
+        {
+            Otworz();
+            Program.kryptonManager = Program.mainForm.kryptonManager;
+            string pdf = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+            List<PrintController> wydruki = new List<PrintController>();
+            // The preview takes its window state from the first open window, the main window.
+            using (Form glowne = new Form())
+            using (new Answers(("frmPrintOptions", Answers.Ok), ("frmPrintPrewiew", form =>
+            {
+                BraroRaPrintDocument dokument = (BraroRaPrintDocument)Answers.Field(form, "document");
+                if (dokument == null || dokument.PageCount == 0)
+                    return false;
+                dokument.BeginPrint += (s, e) => wydruki.Add(dokument.PrintController);
+                form.BeginInvoke((Action)(() => { Answers.Press(form, "buttonPDF"); Answers.Press(form, "buttonPrint"); }));
+                return true;
+            }), ("DialogForm", Answers.FileName(pdf)), ("DialogForm", Answers.Clicks("OK"))))
+            {
+                glowne.Show();
+                frmPrintOptions.ShowPrintDialog();
+            }
+            Assert.True(File.Exists(pdf));
+            // The PDF export, then the print through a controller that sends the pages to the printer.
+            Assert.IsType<MyPrintController>(wydruki[0]);
+            Assert.False(wydruki[1].IsPreview || wydruki[1] is MyPrintController);
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => !f.Visible && f.Text == "Printing");
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
+        [Fact]
         public void RichTextGoesOnWhereThePreviousPageStopped()
         {
             string plik = Path.GetTempFileName();

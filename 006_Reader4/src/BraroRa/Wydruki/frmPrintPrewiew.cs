@@ -260,6 +260,10 @@ namespace BraroRa.Wydruki
                     printPreviewControl1.Document.PrinterSettings.ToPage = printPreviewControl1.StartPage + 1;
                 }
 
+                // Mono's preview leaves its own print controller on the document: the printer
+                // gets the standard one.
+                if (printPreviewControl1.Document.PrintController.IsPreview)
+                    printPreviewControl1.Document.PrintController = new StandardPrintController();
                 printPreviewControl1.Document.Print();
                 // OK is set only after Print returns without an exception.
                 this.DialogResult = DialogResult.OK;
@@ -278,6 +282,10 @@ namespace BraroRa.Wydruki
             // The document is disposed before the base handle is destroyed.
             if (document != null)
                 document.Dispose();
+            // Mono's preview shows its progress in a "Printing" window that it only hides; that
+            // window goes with the preview.
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                if (Application.OpenForms[i].Name == "PrintingDialog" && !Application.OpenForms[i].Visible) Application.OpenForms[i].Dispose();
             base.DestroyHandle();
             System.GC.Collect();
         }
@@ -321,14 +329,16 @@ namespace BraroRa.Wydruki
             this.groupExportToPDF.Visible = true;
             this.groupExportToPDF.Refresh();
 
-            // From here on the document prints through this controller, which reports each page to
-            // SetProgres.
+            // The export prints through this controller, which reports each page to SetProgres;
+            // the document's own controller comes back after it.
+            PrintController wydruk = document.PrintController;
             document.PrintController = new MyPrintController(_defaultPDFLocalisation, new MyPrintController.ProgresCallbackFunction(this.SetProgres));
             document.Print();
 
             // Read back the path the controller ended with, so the next export in this window
             // starts from there.
             _defaultPDFLocalisation = (document.PrintController as MyPrintController).defaultPath;
+            document.PrintController = wydruk;
 
             this.groupExportToPDF.Visible = false;
             if (lastGenerateIsOK)
