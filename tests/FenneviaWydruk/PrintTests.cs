@@ -122,7 +122,7 @@ namespace Tests.FenneviaWydruk
             Program.protokol.mainInformationData.Obiekt = "Hall 7";
             Program.protokol.mainInformationData.Inspektor = "J. Smith";
             List<byte[]> etykiety = Kontrolki("buttonPrint", okno => { });
-            // The same labels without the protocol's data give other pages.
+            // The same labels without the object from the protocol give other pages.
             Assert.NotEqual(etykiety.Single(), Kontrolki("buttonPrint", okno => okno.Controls.Find("textBoxWykonano", true)[0].Text = "").Single());
             List<byte[]> obwody = Kontrolki("buttonPrintObwody", okno => okno.Controls.Find("textBoxObwody", true)[0].Text = "Circuit 1\nFuse\tB16");
             Assert.NotEqual(obwody.Single(), Kontrolki("buttonPrintObwody", okno => okno.Controls.Find("textBoxObwody", true)[0].Text = "Circuit 1\nFuse\tC20").Single());
@@ -156,6 +156,7 @@ namespace Tests.FenneviaWydruk
                 frmPrintOptions.ShowPrintDialog();
             }
             Assert.True(File.Exists(pdf));
+            File.Delete(pdf);
             // The PDF export, then the print through a controller that sends the pages to the printer.
             Assert.IsType<MyPrintController>(wydruki[0]);
             Assert.False(wydruki[1].IsPreview || wydruki[1] is MyPrintController);
