@@ -233,6 +233,7 @@ namespace Fennevia
                 // protocol's tree goes away with it, so the handler is not attached twice to the
                 // same tree.
                 Program.protokol.ObiectTree.ChangeCurrentTREk_1_ID += ObiectTree_ChangeCurrentTREk_1_ID;
+                InitialiseAutoSave();
             }
             ResumePaint();
             Cursor = Cursors.Default;

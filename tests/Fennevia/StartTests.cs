@@ -24,7 +24,7 @@ namespace Tests.Fennevia
         /// Program.Main's steps up to Application.Run: the first-run wizard, when it shows, is
         /// answered OK. Returns whether it showed.
         /// </summary>
-        static bool Start()
+        internal static bool Start()
         {
             // A start has no protocol open (other tests in this process may leave theirs).
             Program.protokol = null;
@@ -53,7 +53,7 @@ namespace Tests.Fennevia
         /// <summary>
         /// What Program.Main does once the main window has closed.
         /// </summary>
-        static void End()
+        internal static void End()
         {
             Program.mainForm.Dispose();
             Program.adminProgramSetting.Dispose();
