@@ -95,10 +95,13 @@ namespace Fennevia {
             if (_AdminPageModify) {
                 String katalog = radioButtonPrivateData.Checked ? ApplicationDataAndAccesInSystem.CurrentUserDataDirectory : ApplicationDataAndAccesInSystem.CurrentPublicDataDirectory;
                 if (radioButtonManualPath.Checked) {
-                    katalog = textBoxManualPath.Text.TrimEnd('\\') + "\\";
+                    // Checked before the separator is appended, so an empty box is refused.
+                    katalog = textBoxManualPath.Text.TrimEnd('\\');
                     if (!ApplicationDataAndAccesInSystem.CanUseThisDirectoryToSaveUserProjectFile(katalog)) {
                         KryptonMessageBox.Show(this, Program.interfaceLang.ReadString(Name, "wrongDataPath", "wrongDataPath"), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         katalog = Program.adminProgramSetting.DataLocation;
+                    } else {
+                        katalog += "\\";
                     }
                 }
                 if (katalog != Program.adminProgramSetting.DataLocation) {

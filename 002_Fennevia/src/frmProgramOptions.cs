@@ -240,6 +240,11 @@ namespace Fennevia {
 
             ///Przywrócenie okna glównego z trybu oczekiwania.
             Program.mainForm.Cursor = Cursors.Default;
+
+            // Jeżeli użytkownik zmienił ustawinia paneli/zakładek to Form musi zostać zrestartowany aby zmiany te przyniosły skutek.
+            // Restarted from the main window's loop: from inside this modal window Mono's restart
+            // leaves this instance running with no window.
+            if (program.mustRestart) Application.Restart();
         }
 
         //Program have suspend mode - its mens, that widget aren't perform procedure on modify (invoke other modify procedure ect.)
@@ -315,13 +320,8 @@ namespace Fennevia {
             SavePageUStawieniaEtykie();
             SaveInterfaceTab();
             SavePrintStylePage();
-            // The saves above run before the restart check, so a restarted instance starts with
-            // the new settings already written; a restart is requested only when some Save step
-            // set mustRestart.
-            if(this.mustRestart) {
-                //Jeżeli użytkownik zmienił ustawinia paneli/zakładek to Form musi zostać zrestartowany aby zmiany te przyniosły skutek.
-                Application.Restart();
-            }
+            // A restart, when some Save step set mustRestart, follows in ShowOptions once this
+            // window has closed.
 
             this.DialogResult = DialogResult.OK;
             // The cached settings are reloaded only after all tabs are saved, so they reflect the

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 using Fennevia;
+using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData;
 using Xunit;
 
@@ -41,6 +44,68 @@ namespace Tests.Fennevia
             Program.mainForm.ZamknijProtokol();
             Program.bazaDanych.userProgramSetting.DeleteValue(userProgramSettingClass.settingElement.AutoSaveInterval);
             StartTests.End();
+        }
+
+        /// <summary>
+        /// Ticks the manual data folder in the options, types katalog and presses OK; returns the
+        /// messages shown and whether the options ask for a restart.
+        /// </summary>
+        static bool Ok(string katalog, List<string> komunikaty)
+        {
+            using (frmProgramOptions okno = new frmProgramOptions())
+            using (Timer t = new Timer { Interval = 100 })
+            {
+                okno.Show();
+                Pole<KryptonCheckBox>(okno, "radioButtonManualPath").Checked = true;
+                Pole<KryptonTextBox>(okno, "textBoxManualPath").Text = katalog;
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.Modal && f.GetType().Name == "MessageBoxForm")
+                        {
+                            komunikaty.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            f.DialogResult = DialogResult.OK;
+                            return;
+                        }
+                };
+                t.Start();
+                Pole<KryptonButton>(okno, "buttonOk").PerformClick();
+                return Pole<bool>(okno, "mustRestart");
+            }
+        }
+
+        [Fact]
+        public void EmptyManualDataFolderIsRefused()
+        {
+            StartTests.Start();
+            string przed = Program.adminProgramSetting.DataLocation;
+            List<string> komunikaty = new List<string>();
+            Assert.False(Ok("", komunikaty));
+            Assert.Equal(new[] { "wrongDataPath" }, komunikaty);
+            Assert.Equal(przed, Program.adminProgramSetting.DataLocation);
+            StartTests.End();
+        }
+
+        [Fact]
+        public void ChangedDataFolderIsUsedByTheNextStart()
+        {
+            StartTests.Start();
+            adminDefaultSettingClass pierwszy = Program.adminProgramSetting;
+            string przed = pierwszy.DataLocation;
+            string katalog = Path.Combine(Path.GetTempPath(), "fenneviaDane" + Guid.NewGuid().ToString("N"));
+            List<string> komunikaty = new List<string>();
+            Assert.True(Ok(katalog, komunikaty));
+            Assert.Empty(komunikaty);
+            // The next start, while the first instance has not ended yet.
+            MainFormClass okno = Program.mainForm;
+            bazaDanychClass baza = Program.bazaDanych;
+            StartTests.Start();
+            Assert.True(File.Exists(Path.Combine(katalog, "uniwersalData.db5")));
+            okno.Dispose();
+            baza.Dispose();
+            Program.adminProgramSetting.DataLocation = przed;
+            StartTests.End();
+            Directory.Delete(katalog, true);
         }
     }
 }

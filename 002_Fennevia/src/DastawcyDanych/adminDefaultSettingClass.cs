@@ -20,12 +20,13 @@ namespace Fennevia.DastawcyDanych
 
         /// <summary>
         /// Folder of the user data files, ending in a separator: the one chosen in the program
-        /// options, else the folder of this settings file. A new one takes effect at the next start.
+        /// options, else the folder of this settings file. A new one takes effect at the next start,
+        /// so it is written at once: the restarted instance reads it before this one ends.
         /// </summary>
         public string DataLocation
         {
             get { return _ustawienia.ReadString("Admin", "DataLocation", _katalog, false); }
-            set { _ustawienia.WriteString("Admin", "DataLocation", value); }
+            set { _ustawienia.WriteString("Admin", "DataLocation", value); _ustawienia.Flush(); }
         }
 
         public void Dispose()
