@@ -71,6 +71,11 @@ namespace Fennevia
                 
                 //ustalanie katalogu dla programu
                 katalogEXE = Path.GetDirectoryName(Application.ExecutablePath) + "\\";
+                // Under Mono a program started by name (WordPad.exe) is looked for only in the working
+                // folder and on the PATH: the program's folder, where the build puts the stand-ins of
+                // such host programs, goes on the PATH.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Environment.SetEnvironmentVariable("PATH", Path.GetDirectoryName(Application.ExecutablePath) + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
 
 
                 // Checked before the settings object is built, so it reflects whether the settings
