@@ -197,6 +197,8 @@ namespace Fennevia {
             this.kryptonCheckSet3 = new ComponentFactory.Krypton.Toolkit.KryptonCheckSet(this.components);
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
+            this.kryptonPanel.SuspendLayout();
+            this.kryptonPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
             // kryptonPanel
@@ -399,8 +401,6 @@ namespace Fennevia {
             // 
             this.Group1.Panel.Controls.Add(this.tableLayoutPanel3);
             this.Group1.AutoSize = true;
-            this.Group1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Group1.Dock = System.Windows.Forms.DockStyle.None;
             this.Group1.Name = "Group1";
             // 
             // tableLayoutPanel3
@@ -443,8 +443,6 @@ namespace Fennevia {
             // 
             this.Group2.Panel.Controls.Add(this.tableLayoutPanel4);
             this.Group2.AutoSize = true;
-            this.Group2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Group2.Dock = System.Windows.Forms.DockStyle.None;
             this.Group2.Name = "Group2";
             // 
             // tableLayoutPanel4
@@ -490,8 +488,6 @@ namespace Fennevia {
             // 
             this.Group3.Panel.Controls.Add(this.tableLayoutPanel5);
             this.Group3.AutoSize = true;
-            this.Group3.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Group3.Dock = System.Windows.Forms.DockStyle.None;
             this.Group3.Name = "Group3";
             // 
             // tableLayoutPanel5
@@ -581,6 +577,7 @@ namespace Fennevia {
             this.numericUpDownAutoSaveInterval.Name = "numericUpDownAutoSaveInterval";
             this.numericUpDownAutoSaveInterval.Size = new System.Drawing.Size(80, 22);
             this.numericUpDownAutoSaveInterval.ValueChanged += new System.EventHandler(this.autoSaveChanged);
+            this.numericUpDownAutoSaveInterval.TextChanged += new System.EventHandler(this.autoSaveChanged);
             // 
             // checkBoxUseAutoSave2
             // 
@@ -1662,6 +1659,8 @@ namespace Fennevia {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "frmProgramOptions";
             this.Shown += new System.EventHandler(this.frmProgramOptions_Shown);
+            this.kryptonPanel1.ResumeLayout(false);
+            this.kryptonPanel.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

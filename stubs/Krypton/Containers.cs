@@ -32,12 +32,31 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>The room the children take, docked ones included (Mono's Panel leaves docked children out of its preferred size).</summary>
+        internal static Size Content(Control c, Size proposed)
+        {
+            int w = 0, h = 0, dw = 0, dh = 0;
+            for (int i = c.Controls.Count - 1; i >= 0; i--)
+            {
+                Control k = c.Controls[i];
+                if (c.Visible && !k.Visible) continue;
+                Size p = k.AutoSize || k.Dock == DockStyle.Fill ? k.GetPreferredSize(proposed) : k.Size;
+                if (k.Dock == DockStyle.Top || k.Dock == DockStyle.Bottom) { w = Math.Max(w, dw + (k.AutoSize ? p.Width : 0)); dh += p.Height; }
+                else if (k.Dock == DockStyle.Left || k.Dock == DockStyle.Right) { h = Math.Max(h, dh + (k.AutoSize ? p.Height : 0)); dw += p.Width; }
+                else if (k.Dock == DockStyle.Fill) { w = Math.Max(w, dw + p.Width); h = Math.Max(h, dh + p.Height); }
+                else { w = Math.Max(w, k.Right + k.Margin.Right); h = Math.Max(h, k.Bottom + k.Margin.Bottom); }
+            }
+            return new Size(Math.Max(w, dw) + c.Padding.Horizontal, Math.Max(h, dh) + c.Padding.Vertical);
+        }
     }
 
-    /// <summary>The child container of a group, group box or header group.</summary>
+    /// <summary>The child container of a group, group box or header group; its preferred size is its content's.</summary>
     public class KryptonGroupPanel : KryptonPanel
     {
         public KryptonGroupPanel() { Dock = DockStyle.Fill; }
+
+        public override Size GetPreferredSize(Size proposedSize) { return Content(this, proposedSize); }
     }
 
     /// <summary>Panel1/Panel2 of a KryptonSplitContainer.</summary>
@@ -73,6 +92,8 @@ namespace ComponentFactory.Krypton.Toolkit
             BackColor = b.Color1.IsEmpty ? KryptonManager.Palette.GetBorderColor1(GroupBorderStyle, PaletteState.Normal) : b.Color1;
             Panel.StateCommon.Color1 = StateCommon.Back.Color1;
         }
+
+        public override Size GetPreferredSize(Size proposedSize) { return KryptonPanel.Content(this, proposedSize); }
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -207,6 +228,8 @@ namespace ComponentFactory.Krypton.Toolkit
                 else if (expandedHeight > 0) Height = expandedHeight;
             }
         }
+
+        public override Size GetPreferredSize(Size proposedSize) { return KryptonPanel.Content(this, proposedSize); }
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -93,6 +93,12 @@ namespace ComponentFactory.Krypton.Ribbon
             }
         }
 
+        /// <summary>The ribbon keeps its own height, whatever height a designer gives it.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, TabRowHeight + (minimizedMode ? 0 : GroupsHeight), specified);
+        }
+
         public KryptonRibbonTab SelectedTab
         {
             get { return selectedTab; }
