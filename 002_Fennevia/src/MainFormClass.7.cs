@@ -255,6 +255,10 @@ namespace Fennevia
             // statusStrip
             // 
             this.statusStrip.Font = new System.Drawing.Font("Segoe UI", 9F);
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripHarmonogramState,
+            this.statusLabel,
+            this.statusPogressBar});
             this.statusStrip.Location = new System.Drawing.Point(0, 494);
             this.statusStrip.Name = "statusStrip";
             this.statusStrip.RenderMode = System.Windows.Forms.ToolStripRenderMode.ManagerRenderMode;

@@ -513,8 +513,14 @@ namespace Reader4.SendStructure
         
         private void controlSearchMeter_VisibleChanged(object sender, EventArgs e)
         {
-            // The timer runs only while the control is visible.
+            // The timer runs only while the control is visible; shown again (Back from the next
+            // step) the list that the analysis left locked is unlocked.
             timer1.Enabled = this.Visible;
+            if (this.Visible && _managerFietchera != null && !_managerFietchera.isBusy)
+            {
+                foundListPanel.Enabled = true;
+                buttonStartSearch.Enabled = true;
+            }
         }
     }
 }

@@ -127,7 +127,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupColumns.Name = "groupColumns";
             this.groupColumns.Text = "groupColumns";
             this.groupColumnsPanel.AutoSize = true;
-            this.groupColumnsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupColumnsPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupColumnsPanel.Location = new System.Drawing.Point(3, 16);
             this.groupColumnsPanel.Name = "groupColumnsPanel";
             this.groupColumnsPanel.Controls.Add(this.radioColumnSelection);
             this.radioColumnSelection.Name = "radioColumnSelection";
@@ -151,7 +152,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupCells.Name = "groupCells";
             this.groupCells.Text = "groupCells";
             this.groupCellsPanel.AutoSize = true;
-            this.groupCellsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupCellsPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupCellsPanel.Location = new System.Drawing.Point(3, 16);
             this.groupCellsPanel.Name = "groupCellsPanel";
             this.groupCellsPanel.Controls.Add(this.radioCellAll);
             this.radioCellAll.Name = "radioCellAll";
@@ -175,7 +177,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupText.Name = "groupText";
             this.groupText.Text = "groupText";
             this.groupTextPanel.AutoSize = true;
-            this.groupTextPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupTextPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupTextPanel.Location = new System.Drawing.Point(3, 16);
             this.groupTextPanel.Name = "groupTextPanel";
             this.groupTextPanel.Controls.Add(this.checkBoxText);
             this.checkBoxText.Name = "checkBoxText";
@@ -213,7 +216,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupValue.Name = "groupValue";
             this.groupValue.Text = "groupValue";
             this.groupValuePanel.AutoSize = true;
-            this.groupValuePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupValuePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupValuePanel.Location = new System.Drawing.Point(3, 16);
             this.groupValuePanel.Name = "groupValuePanel";
             this.groupValuePanel.Controls.Add(this.checkBoxValue);
             this.checkBoxValue.Name = "checkBoxValue";
@@ -252,7 +256,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupPunkt.Name = "groupPunkt";
             this.groupPunkt.Text = "groupPunkt";
             this.groupPunktPanel.AutoSize = true;
-            this.groupPunktPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupPunktPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupPunktPanel.Location = new System.Drawing.Point(3, 16);
             this.groupPunktPanel.Name = "groupPunktPanel";
             this.groupPunktPanel.Controls.Add(this.checkBoxPunkt);
             this.checkBoxPunkt.Name = "checkBoxPunkt";
@@ -278,7 +283,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupList.Name = "groupList";
             this.groupList.Text = "groupList";
             this.groupListPanel.AutoSize = true;
-            this.groupListPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupListPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupListPanel.Location = new System.Drawing.Point(3, 16);
             this.groupListPanel.Name = "groupListPanel";
             this.groupListPanel.Controls.Add(this.checkBoxList);
             this.checkBoxList.Name = "checkBoxList";
@@ -297,7 +303,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             this.groupFuse.Name = "groupFuse";
             this.groupFuse.Text = "groupFuse";
             this.groupFusePanel.AutoSize = true;
-            this.groupFusePanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.groupFusePanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.groupFusePanel.Location = new System.Drawing.Point(3, 16);
             this.groupFusePanel.Name = "groupFusePanel";
             this.groupFusePanel.Controls.Add(this.checkBoxFuse);
             this.checkBoxFuse.Name = "checkBoxFuse";
