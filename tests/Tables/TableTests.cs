@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.Protocol;
@@ -107,6 +109,26 @@ namespace Tests.Tables
                 tabela.AddNewDataRowInEndTable(2);
                 Assert.True(tabela.dataGridView.Rows.Count > rows);
                 Assert.Equal(tabela.dataGridView.Rows.Count, tabela.protocolTable.ReLoadRow());
+                tabela.Zamknij();
+            }
+        }
+
+        [Fact]
+        public void TableNormPanelAndOptionsButtonsHaveRoom()
+        {
+            NewProtocol();
+            using (Form okno = new Form { ClientSize = new Size(1000, 600) })
+            using (frmProgramOptions opcje = new frmProgramOptions())
+            {
+                tableR01Form tabela = new tableR01Form(room) { Dock = DockStyle.Fill };
+                okno.Controls.Add(tabela);
+                okno.Show();
+                opcje.Show();
+                Application.DoEvents();
+                Control normy = tabela.Controls.Find("settingsGroupBox", true)[0];
+                Assert.True(tabela.Controls.Find("sideGroupHeaderPanel", true)[0].Width > 300 && normy.Height > 100);
+                Control ok = opcje.Controls.Find("buttonOk", true)[0];
+                Assert.True(opcje.ClientRectangle.Contains(opcje.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle))));
                 tabela.Zamknij();
             }
         }
