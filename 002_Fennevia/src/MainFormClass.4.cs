@@ -22,7 +22,7 @@ private void addRowSubMenu_Opening(object sender, CancelEventArgs e)
         {
             ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton button = (ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller;
             //wstawianie nowych wierszy
-            if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller).Tag).ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewRow).Tag.ToString())
+            if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller)).Tag.ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewRow).Tag.ToString())
             {
                 // Clear first so the items from the last opening don't pile up. Each Click handler
                 // counts on exactly one item group at Items[0].
@@ -75,7 +75,7 @@ private void addRowSubMenu_Opening(object sender, CancelEventArgs e)
             }
             else
                 //WSTAWIANIE NOWYCH WIERSZY PO BIEŻĄCYM WIERSZU
-                if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)(((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller)).Tag).ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewDataRowAfter).Tag.ToString())
+                if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)(((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller))).Tag.ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewDataRowAfter).Tag.ToString())
                 {
 
                     // Same layout as the end-of-table submenu, but every item is wired to
@@ -122,7 +122,7 @@ private void addRowSubMenu_Opening(object sender, CancelEventArgs e)
                 }
                 else
                     //WSTAWIANIE WIERSZY PRZED WIERSZEM BIEŻĄCYM
-                    if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)(((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller)).Tag).ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewDataRowBefore).Tag.ToString())
+                    if (((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)(((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupButton)menu.Caller))).Tag.ToString() == ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupItem)buttonAddNewDataRowBefore).Tag.ToString())
                     {
                         // Same layout again, with every item wired to AddNewRowBefore_Click.
                         menu.Items.Clear();
