@@ -278,7 +278,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 if (data != null)
                 {
                     Clipboard.Clear();
-                    Clipboard.SetData("TelbetorPE5.protocolData", data);
+                    Clipboard.SetData("TelbetorPE5.protocolData." + data.sposobZaznaczenia, data);
                 }
                 //
                 this.Cursor = Cursors.Default;
