@@ -219,11 +219,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                     {
                                         for (int j = 0; j < dataGridView.Columns.Count; j++)
                                         {
-                                            // Values from the generated defaults win. A cell value
+                                            // Values from the generated defaults win, except blank
+                                            // ones (R02 defaults its readings to ""). A cell value
                                             // is copied only for columns the default dictionary
-                                            // does not already contain, and DBNull cells are left
+                                            // does not already fill, and DBNull cells are left
                                             // out.
-                                            if (!dane[k].ContainsKey(dataGridView.Columns[j].Name))
+                                            if (!dane[k].ContainsKey(dataGridView.Columns[j].Name) || "".Equals(dane[k][dataGridView.Columns[j].Name]))
                                             {
                                                 // Source rows are picked by position in the sorted
                                                 // selection (licznikWierszy + k), not by grid index
@@ -232,7 +233,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                                 object valueCell = dataGridView.Rows[listaIndexowZaznaczonychWierszy[licznikWierszy + k]].Cells[j].Value;
                                                 if (!(valueCell is DBNull))
                                                 {
-                                                    dane[k].Add(dataGridView.Columns[j].DataPropertyName, valueCell);
+                                                    dane[k][dataGridView.Columns[j].DataPropertyName] = valueCell;
                                                 }
                                             }
                                         }
