@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.DastawcyDanych.Protocol.Table;
 using Fennevia.Pomocnicze;
+using Fennevia.Wydruk.WzorceTabel;
 
 namespace Fennevia.KontrolkiGlowne.badania.tabele
 {
@@ -107,7 +108,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
 
         /// <summary>
-        /// Reads the required values of the chosen subtype (REQ_Sign is the ConditionType).
+        /// Reads the required values of the chosen subtype (REQ_Sign is an EnumSign, turned into the
+        /// ConditionType of the same name).
         /// </summary>
         protected virtual void LoadRequiredValues()
         {
@@ -122,7 +124,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 condition.TagName = row["REQ_TagName"].ToString();
                 int sign;
                 int.TryParse(row["REQ_Sign"].ToString(), out sign);
-                condition.Condition = (RequiredValueCondition.ConditionType)sign;
+                condition.Condition = (RequiredValueCondition.ConditionType)Array.IndexOf(new[] { EnumSign.More, EnumSign.MoreOrEqual, EnumSign.Less, EnumSign.LessOrEqual }, (EnumSign)sign);
                 double value;
                 double.TryParse(row["REQ_Value"].ToString().Replace(',', '.'), NumberStyles.Any, CultureInfo.InvariantCulture, out value);
                 condition.ConditionValue = value;
