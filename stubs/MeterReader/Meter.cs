@@ -2,8 +2,8 @@
 // have no such meter. The simulated meter keeps its stored readings in a text file
 // (METERREADER_READINGS, else "readings.txt" beside the program), one reading a line:
 // "lux;date;time", e.g. "412.5;2024-05-06;10:15:02". While the file exists the meter answers on the
-// port searched (the first port in an automatic search); its memory count and the readings it
-// sends are the file's lines. Abort stops a search or a read.
+// port searched (the first port in an automatic search; no port, no answer); its memory count and
+// the readings it sends are the file's lines. Abort stops a search or a read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,7 +58,7 @@ namespace MeterReader
         private bool Search(string com)
         {
             OnSearchCom?.Invoke(com);
-            if (aborted || !File.Exists(ReadingsFile)) return false;
+            if (aborted || string.IsNullOrEmpty(com) || !File.Exists(ReadingsFile)) return false;
             port = com;
             OnEndSearch?.Invoke(true, com, MeterName + "#" + com + "#MEM:" + File.ReadAllLines(ReadingsFile).Length);
             return true;

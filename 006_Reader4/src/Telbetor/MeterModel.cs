@@ -45,7 +45,7 @@ namespace Telbetor
     {
         Emtpy = 0, TreeStored = 0, DataTree = 0,
         Bank = 1, BankStored = 1, TestData = 1, ParamsMemory = 1,
-        Cell = 2, CellStored = 2, TestEventData = 2,
+        Cell = 2, CellStored = 2, TestEventData = 2, CELLS = 2,
         Registrar = 3, LoggerStored = 3, LoggerData = 3,
         SnapShot = 4, CellInfoStored = 4, DataSnapShot = 4,
         ProfileStored = 6,

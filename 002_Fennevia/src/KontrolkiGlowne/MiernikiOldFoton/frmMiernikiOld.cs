@@ -907,6 +907,8 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
             {
                 GlassButtonClose.Invoke(new DelegateAddTextInfo(setbtnText), new object[] { Program.Lang.ReadString(Name, "GlassButtonClose", "!!!GlassButtonClose") });
             }
+            else
+                setbtnText(Program.Lang.ReadString(Name, "GlassButtonClose", "!!!GlassButtonClose"));
             GlassButtonStart.Invoke(new DelegateEnable(SetEnable), new object[] { GlassButtonStart, true });
         }
 

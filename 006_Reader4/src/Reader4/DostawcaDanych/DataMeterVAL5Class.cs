@@ -1473,7 +1473,7 @@ namespace Reader4.DostawcaDanych
                 dane.ID = reader.GetInt64(0); ;
                 dane.parentID = reader.GetInt64(1);
                 dane.typ = (treeTypElement)(int)reader.GetInt64(2);
-                dane.model = (Telbetor.MeterModel)Enum.Parse(typeof(Telbetor.MeterModel), reader.GetString(12));
+                dane.model = (Telbetor.MeterModel)Enum.Parse(typeof(Telbetor.MeterModel), reader.GetString(12), true);
                 dane.SN = reader.GetString(4);
                 dane.readData = reader.GetDateTime(5);
                 // MIE_MemoryTyp holds the enum name, as written with ToString by the insert
