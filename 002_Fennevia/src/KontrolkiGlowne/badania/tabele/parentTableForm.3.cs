@@ -539,6 +539,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
             dataGridView.ClearSelection();
             dataGridView.CurrentRow.Selected = true;
+            // The sums were worked out while the rows were written, before the grid held them.
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }
@@ -589,6 +591,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 nowe[i].Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, "SS");
             }
             AddNewDataRowBeforeCurrentRow(nowe.Count, nowe, true);
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }
