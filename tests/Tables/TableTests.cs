@@ -1,13 +1,22 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Data;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
 using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.Protocol;
+using Fennevia.KontrolkiGlowne;
 using Fennevia.KontrolkiGlowne.badania.tabele;
+using Fennevia.KontrolkiGlowne.MiernikiOldFoton;
 using Fennevia.KontrolkiGlowne.sumUp;
 using Fennevia.Pomocnicze;
+using MeterReader;
+using Reader4.DostawcaDanych;
+using Reader5;
 using Xunit;
 
 namespace Tests.Tables
@@ -55,7 +64,8 @@ namespace Tests.Tables
             tableR01Form tabela = new tableR01Form(room);
             tabela.protocolTable.DeleteAllRows(null);
             tabela.LoadData();
-            tabela.AddNewDataRowInEndTable(readings.Length);
+            if (readings.Length > 0)
+                tabela.AddNewDataRowInEndTable(readings.Length);
             for (int i = 0; i < readings.Length; i++)
                 tabela.valuePush(i, "TAB_Em", readings[i]);
             return tabela;
@@ -109,6 +119,65 @@ namespace Tests.Tables
                 Assert.Equal(tabela.dataGridView.Rows.Count, tabela.protocolTable.ReLoadRow());
                 tabela.Zamknij();
             }
+        }
+
+        [Fact]
+        public void CutRowsArePastedBack()
+        {
+            tableR01Form tabela = TableWithReadings(300m, 200m, 400m);
+            tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            tabela.dataGridView.Rows[0].Selected = true;
+            tabela.Cut();
+            Assert.Equal(2, tabela.protocolTable.ReLoadRow());
+            tabela.Past(2);
+            Assert.Equal("300", Reading(tabela, 2));
+        }
+
+        [Fact]
+        public void NormRequirementIsReadWithItsSignAndJudgesBothSides()
+        {
+            tableR01Form tabela = TableWithReadings();
+            DataRow norma = Program.protokol.norms.NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'")[0];
+            DataRow typ = Program.protokol.norms.NormsData_GetTypesForNorm(norma["NORk_1_ID"].ToString()).Select("TYP_Name = 'Klasa C'")[0];
+            DataRow podtyp = Program.protokol.norms.NormsData_GetSubtypesForType(typ["TYPk_1_ID"].ToString()).Select("SUB_Name = 'C0'")[0];
+            foreach (KeyValuePair<BasicSettingControls, object> w in new Dictionary<BasicSettingControls, object> { { BasicSettingControls.BasicSettingNormId, norma["NORk_1_ID"] }, { BasicSettingControls.BasicSettingTypeId, typ["TYPk_1_ID"] }, { BasicSettingControls.BasicSettingSubtypeId, podtyp["SUBk_1_ID"] } })
+                Program.protokol.ustawienia.SetCustomControlValue(room, TableAndElements.TableR01, w.Key.ToString(), w.Value.ToString());
+            RequiredValueCondition srednie = new BasicMeasurementSettingsForm(tabela.protocolTable).RequiredValuesCollection.Cast<RequiredValueCondition>().Single(w => w.TagName == "ROW_AverageE");
+            Assert.Equal("≥", srednie.ConditionString);
+            Assert.True(srednie.IsCorrect(300));
+            Assert.False(srednie.IsCorrect(49));
+        }
+
+        [Fact]
+        public void LightMeterReadingsFromAReadingsFileEndUpInTheTable()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            string odczyty = Path.Combine(Path.GetTempPath(), "tables-readings.txt"), plik = Path.Combine(Path.GetTempPath(), "tables-Luxmeter.val5");
+            File.WriteAllLines(odczyty, new[] { "412.5;2024-05-06;10:15:02", "87;2024-05-06;10:16:55" });
+            Environment.SetEnvironmentVariable("METERREADER_READINGS", odczyty);
+            LightMeter miernik = new LightMeter();
+            miernik.ManualSearch("COM1");
+            Assert.True(miernik.ReadMeasurePointData());
+            frmMiernikiWyb.UtworzPlikWynikow(plik, "Luxmeter");
+            using (frmMiernikiOld okno = new frmMiernikiOld(plik))
+            {
+                okno.setMiernik("Luxmeter");
+                okno.PobraneDane = miernik.ExportMeasurePointDataToListDictionary();
+                typeof(frmMiernikiOld).GetMethod("addDataToBase", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(okno, null);
+            }
+            Environment.SetEnvironmentVariable("METERREADER_READINGS", null);
+            DataMeterVAL5Class wyniki = new DataMeterVAL5Class(plik, Program.Lang);
+            Assert.True(wyniki.Open(false));
+            KryptonTreeView drzewo = new KryptonTreeView();
+            wyniki.GetTree(drzewo);
+            DataMeterVAL5Class.TreeMeter wezel = (DataMeterVAL5Class.TreeMeter)drzewo.Nodes[0].Tag;
+            DataTable dane = wyniki.GetData(wezel, wyniki.getFunctionList(wezel.ID));
+            wyniki.Close();
+            List<Dictionary<string, string>> wiersze = dane.Rows.Cast<DataRow>().Select(r => dane.Columns.Cast<DataColumn>().ToDictionary(c => c.ColumnName, c => r[c].ToString())).ToList();
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            Program.bazaDanych.oknoDanych.funckja_DodajPomiarClick(new EventArgDaneZmiernika(wezel.model.ToString(), wiersze, ""));
+            Assert.Equal(new[] { 412.5m.ToString(), "87" }, new[] { Reading(tabela, 1), Reading(tabela, 2) });
         }
 
         [Fact]
