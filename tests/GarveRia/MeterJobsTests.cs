@@ -118,6 +118,31 @@ namespace Tests.GarveRia
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
         }
 
+        [Fact]
+        public void AnMpi530LoggerReadPlotsItsVoltageAndCurrentAgainstTime()
+        {
+            File.Delete(Path.Combine(meters, "MPI500-C5.xml"));
+            XmlDocument memory = Meter("MPI530-A100.xml");
+            foreach (XmlNode area in memory.DocumentElement.SelectNodes("*[local-name()!='registration']"))
+                memory.DocumentElement.RemoveChild(area);
+            memory.Save(Path.Combine(meters, "MPI530-A100.xml"));
+            using (new Answers(("frmReadFromMeter", Answers.Clicks("buttonStartSearch", "MPI_530")), ("DialogForm", Answers.FileName(Path.Combine(dir, "logger.val5")))))
+                Answers.Press(window, "buttonReadFromMeter");
+            TreeView tree = Answers.All(window).OfType<TreeView>().Single();
+            TreeNode logger = tree.Nodes[0];
+            while (logger.Nodes.Count > 0)
+                logger = logger.Nodes[0];
+            tree.SelectedNode = logger;
+            ZedGraph.CurveList curves = null;
+            using (Answers answers = new Answers(("frmChart", form => (curves = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane.CurveList) != null && Answers.Ok(form))))
+            {
+                Answers.Press(window, "buttonPlot");
+                Assert.Empty(answers.Messages);
+            }
+            Assert.Equal(new[] { "U", "I" }, curves.Select(c => c.Label.Text.Split(' ')[0]));
+            Assert.Equal(3, curves[0].Points.Count);
+        }
+
         /// <summary>Clicks through the wizard until a label tells the text, then closes it.</summary>
         private static Func<Form, bool> CancelOn(string text, params string[] buttons)
         {

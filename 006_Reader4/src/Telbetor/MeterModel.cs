@@ -39,18 +39,18 @@ namespace Telbetor
     /// <summary>
     /// Memory areas of a meter. The read path names one area three ways (what the meter stores,
     /// what is read, where it is filed), so those names share one value. A client tree is filed
-    /// in a table of named points, the one the results file makes for Emtpy.
+    /// in a table of named points, the one the results file makes for Emtpy. A registration is
+    /// filed as Registrar and viewed, plotted and charted as an RMS logger, so LogerRMS is that value too.
     /// </summary>
     public enum MemoryType
     {
         Emtpy = 0, TreeStored = 0, DataTree = 0,
         Bank = 1, BankStored = 1, TestData = 1, ParamsMemory = 1,
         Cell = 2, CellStored = 2, TestEventData = 2,
-        Registrar = 3, LoggerStored = 3, LoggerData = 3,
+        Registrar = 3, LoggerStored = 3, LoggerData = 3, LogerRMS = 3,
         SnapShot = 4, CellInfoStored = 4, DataSnapShot = 4,
         ProfileStored = 6,
         Measures = 7,
-        LogerRMS = 8,
         LoggerFlicker = 9,
         LoggerInsulationResistance = 10,
         ImpendanceNAL = 11,

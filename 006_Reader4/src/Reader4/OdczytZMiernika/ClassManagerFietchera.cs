@@ -166,7 +166,7 @@ namespace Reader4.OdczytZMiernika
                     case "client": d.MemoryType.Add(MemoryType.DataTree); break;
                     case "settingSet": d.MemoryType.Add(MemoryType.ProfileStored); break;
                 }
-            if (d.MemoryType.Contains(MemoryType.Bank) || d.MemoryType.Contains(MemoryType.Cell) || d.MemoryType.Contains(MemoryType.DataTree))
+            if (d.MemoryType.Any(t => t != MemoryType.ProfileStored))
                 d.MemoryType.Add(MemoryType.Measures);
             return d;
         }
