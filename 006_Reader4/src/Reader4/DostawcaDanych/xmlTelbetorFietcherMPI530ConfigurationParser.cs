@@ -14,10 +14,12 @@ namespace Reader4.DostawcaDanych
 
         public class NameList
         {
+            /// <summary>The limits of the names last read from a meter, which a name added in the editor takes.</summary>
+            internal static int readMinValue, readMaxValue;
             public string Text { get; set; } = "";
             public int nr { get; set; }
-            public int MinValue { get; set; }
-            public int MaxValue { get; set; }
+            public int MinValue { get; set; } = readMinValue;
+            public int MaxValue { get; set; } = readMaxValue;
         }
 
         private string _plik;
@@ -48,6 +50,8 @@ namespace Reader4.DostawcaDanych
                     element.MinValue = int.Parse(setting["minLength"].InnerText);
                     element.MaxValue = int.Parse(setting["maxLength"].InnerText);
                     element.Text = setting["text"].InnerText;
+                    NameList.readMinValue = element.MinValue;
+                    NameList.readMaxValue = element.MaxValue;
                     lista.Add(element);
                 }
                 wynik[name] = lista;
