@@ -148,6 +148,16 @@ namespace Reader4.Konfiguracja
             _result.Clear();
             _result.Add(xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty, (List<NameList>)this.dataGridViewObiects.DataSource);
             _result.Add(xmlTelbetorFietcherMPI530ConfigurationParser.typDanychPunktyPomiarowe, (List<NameList>)this.dataGridViewPointName.DataSource);
+            // The send step sends an MPI-530's configuration from the file under "File": the
+            // lists are compiled into it here.
+            sendConfigurationXMLCreator XML = new sendConfigurationXMLCreator();
+            XML.CreateMeter(_meter);
+            if (this.dataGridViewObiects.DataSource is List<NameList>)
+                XML.SaveObiektList((List<NameList>)this.dataGridViewObiects.DataSource);
+            if (this.dataGridViewPointName.DataSource is List<NameList>)
+                XML.SavePointNameList((List<NameList>)this.dataGridViewPointName.DataSource);
+            XML.Close();
+            _result.Add("File", XML.XMLFilePath);
 
             OpenSendControl(_result);
         }

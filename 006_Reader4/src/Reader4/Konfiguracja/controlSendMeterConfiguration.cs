@@ -39,17 +39,18 @@ namespace Reader4.Konfiguracja
                 i.WczytajAutoDlaKontenera(this.Controls, false, "controlSendMeterConfiguration");
                 this._titleLabel = i.ReadString("controlSendMeterConfiguration", "labelTitle", "labelTitle").Replace("%1%", _meter.MeterName).Replace("%2%", _meter.serialNumber).Replace("%3%", _meter.comPort.PortName);
 
-                // The name-list editor hands back lists, compiled into a file by Start; the
-                // settings-file editor hands back its file under "File".
-                switch (_result.ContainsKey("File"))
+                switch (_meter.miernik)
                 {
-                    case false:
+                    case Telbetor.MeterModel.PAT_20:
                         progresControl.BackColor = Color.White;
                         worker = new BackgroundWorker();
                         break;
-                    case true:
-                        // The send starts inside the constructor. No worker exists here, so Start
-                        // does nothing.
+                    case Telbetor.MeterModel.MPI_530:
+                    case Telbetor.MeterModel.MPI_530_IT:
+                    case Telbetor.MeterModel.MPI_540:
+                        // For these models the send starts inside the constructor, so _result must
+                        // hold a string under "File" before construction. No worker exists for
+                        // them, so Start does nothing.
                         StartSendingXML((string)_result["File"]);
                         break;
                 }
