@@ -5,6 +5,11 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using ComponentFactory.Krypton.Toolkit;
+using Fennevia.DastawcyDanych;
+using Fennevia.DastawcyDanych.Protocol;
+using Fennevia.Pomocnicze;
+using FenneviaProgram = Fennevia.Program;
+using MainFormClass = Fennevia.MainFormClass;
 using Reader4.SendStructure;
 using Reader5;
 using Reader5.SendStructure;
@@ -116,6 +121,29 @@ namespace Tests.GarveRia
             XmlNode client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']");
             Assert.Equal("Office", client.Attributes["name"].Value);
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
+        }
+
+        [Fact]
+        public void TheProtocolsObjectLinesAreSentAsTheClientsNameAddressCityAndZipCode()
+        {
+            FenneviaProgram.katalogEXE = Path.GetDirectoryName(typeof(FenneviaProgram).Assembly.Location) + "\\";
+            FenneviaProgram.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+            FenneviaProgram.bazaDanych = new bazaDanychClass();
+            FenneviaProgram.interfaceLang = new myLang3(langSource.PathToLangXML(FenneviaProgram.bazaDanych.userProgramSetting.interfaceLang));
+            FenneviaProgram.bazaDanych.LoadDataForLang(FenneviaProgram.interfaceLang.WczytajJezyk());
+            FenneviaProgram.mainForm = new MainFormClass();
+            classProtokol protocol = FenneviaProgram.protokol = new classProtokol(Path.Combine(dir, "p.dsf2"));
+            Assert.True(protocol.CreateNew(false, true));
+            protocol.mainInformationData.Obiekt = "Office\r\nNorth branch\r\nHigh St 2\r\n00-950 City";
+            Func<Form, bool> send = Answers.Clicks("buttonStartSearch", "MPI_530", "1");
+            using (new Answers(("SenderForm", form => send(form) && Meter("MPI530-A100.xml").OuterXml.Contains("Office") && Answers.Ok(form))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", protocol.GetklientStructure(), key => new List<string>(), new ReaderSettings()))
+                sender.ShowDialog();
+            protocol.Close(false);
+            FenneviaProgram.protokol = null;
+            FenneviaProgram.mainForm.Dispose();
+            XmlAttributeCollection client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']").Attributes;
+            Assert.Equal(new[] { "Office", "North branch", "High St 2", "City", "00-950" }, new[] { "name", "description", "address", "city", "zipcode" }.Select(a => client[a].Value));
         }
 
         [Fact]

@@ -176,6 +176,8 @@ namespace Fennevia.KontrolkiGlowne
             this.textBoxObiekt.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textBoxObiekt.Name = "textBoxObiekt";
             this.textBoxObiekt.Tag = "Obiekt";
+            this.textBoxObiekt.Multiline = true;
+            this.textBoxObiekt.Size = new System.Drawing.Size(300, 60);
             this.textBoxObiekt.TextChanged += new System.EventHandler(this.pole_Changed);
             // 
             // labelPrzyczynaPomiarow

@@ -1422,7 +1422,7 @@ namespace Fennevia.DastawcyDanych.Protocol
         /// </summary>
         public Klient GetklientStructure()
         {
-            string[] wiersze = this.mainInformationData.Obiekt.Split('\n');
+            string[] wiersze = this.mainInformationData.Obiekt.Replace("\r", "").Split('\n');
             string firma = "";
             string numer = "";
             string oddzial = "";
@@ -1441,13 +1441,22 @@ namespace Fennevia.DastawcyDanych.Protocol
             if (wiersze.Length > 3)
                 miasto = wiersze[3];
 
+            // The city line starts with the zip code ("00-950 Warszawa"), as the tree-map print
+            // puts them together.
+            string kod = "";
+            if (miasto.Length > 0 && char.IsDigit(miasto[0]) && miasto.IndexOf(' ') > 0)
+            {
+                kod = miasto.Substring(0, miasto.IndexOf(' '));
+                miasto = miasto.Substring(kod.Length + 1);
+            }
+
             // Enables the one-time depth warning for this build of the structure.
             // generateKlientChildren turns it off after the first warning.
             shoComunicat = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.compatibleWithMPI530, false);
             
 
 
-            Klient klient = new Klient("", firma, numer, oddzial, ulica, miasto);
+            Klient klient = new Klient(numer, firma, oddzial, ulica, miasto, kod);
             klient.elementy = generateKlientChildren(null);
 
             return klient;
