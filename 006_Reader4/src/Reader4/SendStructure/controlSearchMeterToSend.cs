@@ -371,7 +371,20 @@ namespace Reader4.SendStructure
                 {
                     var meter = (ClassManagerFietchera.MeterDevice)checkMeterButton.CheckedButton.Tag;
                     meter.softVersion = result.softVersion;
-                    if (meter.softVersionIsSubbported)
+                    if (!result.connectionIsOK)
+                    {
+                        groupSearching.SetInfoState
+                           (
+                               _lang.ReadStringFromValue("controlSearchMeter", "testingConnectioBad", "Text", "testingConnectioBad"),
+                               _lang.ReadStringFromValue("controlSearchMeter", "testingConnectioBad", "Text2", "testingConnectioBad").Replace("%1%", meter.MeterName).Replace("%2%", meter.comPort.PortName),
+                               false,
+                               0
+                           );
+                        meter.connectionTest = ClassManagerFietchera.EnableState.NoOK;
+                        // As after an error, unchecking and checking the meter tests it again.
+                        checkMeterButton.AllowUncheck = true;
+                    }
+                    else if (meter.softVersionIsSubbported)
                     {
                         meter.connectionTest = ClassManagerFietchera.EnableState.OK;
                         // The early return keeps the list locked and the wait cursor on.
