@@ -93,7 +93,11 @@ namespace Tests.GarveRia
             {
                 DataGridView objects = Answers.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Name == "dataGridViewObiects");
                 if (objects == null)
+                {
+                    // The PQM kind: the PAT kinds hold no MPI-530.
+                    Answers.All(form).OfType<ComboBox>().Single().SelectedIndex = 3;
                     return search(form) && false;
+                }
                 if (objects.Rows[1].Cells[0].Value.ToString() != "Garage")
                     objects.Rows[1].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "Text").Value = "Garage";
                 return send(form);
@@ -121,6 +125,35 @@ namespace Tests.GarveRia
             XmlNode client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']");
             Assert.Equal("Office", client.Attributes["name"].Value);
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
+        }
+
+        [Fact]
+        public void TheStructureWizardOfASingleMeterSearchFindsOnlyTheMpi530()
+        {
+            ReaderSettings single = new ReaderSettings { SearchType = ReaderSettings.DetectionType.GroupSearch };
+            single.SearchGroup.Add(ReaderSettings.MeterGroup.Single);
+            string[] found = null;
+            Func<Form, bool> search = Answers.Clicks("buttonStartSearch");
+            using (new Answers(("SenderForm", form => search(form) && (found = Answers.All(form).OfType<KryptonCheckButton>().Select(b => b.Text).ToArray()).Length > 0 && Answers.Ok(form))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", new Klient("", "", "", "", "", ""), null, single))
+                sender.ShowDialog();
+            Assert.Equal(new[] { "MPI_530" }, found);
+        }
+
+        [Fact]
+        public void TheStructureWizardReportsAWrongPinAndAMeterGoneAfterTheSearch()
+        {
+            bool Gone() { File.Delete(Path.Combine(meters, "MPI530-A100.xml")); return true; }
+            foreach (string meter in new[] { "MPI500", "MPI_530" })
+            {
+                Func<Form, bool> search = Answers.Clicks("buttonStartSearch"), test = CancelOn("No connection", meter);
+                using (Answers answers = new Answers(("SenderForm", form => search(form) && Answers.All(form).Any(c => c.Text == meter) && (meter == "MPI500" || Gone()) && test(form))))
+                using (SenderForm sender = new SenderForm(new KryptonManager(), "en", new Klient("", "", "", "", "", ""), null, new ReaderSettings()))
+                {
+                    sender.ShowDialog();
+                    Assert.Equal(0, answers.Left);
+                }
+            }
         }
 
         [Fact]

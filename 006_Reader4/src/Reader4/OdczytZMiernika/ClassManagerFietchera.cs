@@ -129,9 +129,12 @@ namespace Reader4.OdczytZMiernika
                 .Select(m => new ModelMiernika { id = m, nazwa = GetMeterText(m) }).ToList();
         }
 
+        /// <summary>The one model a search finds when the caller's settings ask for a single meter; UnKnown for any.</summary>
+        internal MeterModel onlyModel = MeterModel.UnKnown;
+
         /// <summary>
-        /// Searches the given port, or every port for "Auto"; UnKnown finds any model, and so do the
-        /// TELBETOR_* kinds that the configuration window offers in place of models.
+        /// Searches the given port, or every port for "Auto", for the model or kind asked (see
+        /// KindHolds) and the caller's single model, if any.
         /// </summary>
         internal bool FindStart(EventHandler<List<MeterDevice>> end, MeterModel model, ComPort port)
         {
@@ -143,11 +146,25 @@ namespace Reader4.OdczytZMiernika
                 foreach (SimulatedMeter m in SimulatedMeter.Connected())
                 {
                     MeterDevice d = Device(m);
-                    if ((port == null || port.PortName == "Auto" || port.PortName == m.Port) && (model == MeterModel.UnKnown || model.ToString().StartsWith("TELBETOR_") || model == d.miernik))
+                    if ((port == null || port.PortName == "Auto" || port.PortName == m.Port) && KindHolds(model, d.miernik) && (onlyModel == MeterModel.UnKnown || onlyModel == d.miernik))
                         found.Add(d);
                 }
                 return found;
             }, r => { EventHandler<List<MeterDevice>> h = onEndFind; if (h != null) h(this, r); });
+        }
+
+        /// <summary>
+        /// UnKnown holds any model. The PAT kinds of the configuration window hold the PAT models
+        /// and the MPI-520/521/525, whose settings that window edits with the PAT-80x editor; the
+        /// code names no model for the PQM kind, which holds any.
+        /// </summary>
+        private static bool KindHolds(MeterModel kind, MeterModel model)
+        {
+            if (kind == MeterModel.UnKnown || kind == MeterModel.TELBETOR_PQM_701)
+                return true;
+            if (kind.ToString().StartsWith("TELBETOR_PAT_"))
+                return model == MeterModel.PAT_20 || model == MeterModel.pat_80X || model == MeterModel.MPI_520 || model == MeterModel.MPI_521 || model == MeterModel.MPI_525;
+            return kind == model;
         }
 
         private bool onEndFindHas(Delegate d) { return onEndFind != null && onEndFind.GetInvocationList().Contains(d); }

@@ -33,6 +33,10 @@ namespace Reader4.SendStructure
             Klient = klient;
             _testPointsOfObject = testPointsOfObject;
             managerFietchera = new ClassManagerFietchera(ReaderForm.MeterTyp.PAT | ReaderForm.MeterTyp.PQM);
+            // A search of the Single group finds the one meter the wizard sends to, the MPI-530;
+            // the Telbetor group holds every meter.
+            if (settings != null && settings.SearchGroup.Contains(ReaderSettings.MeterGroup.Single) && !settings.SearchGroup.Contains(ReaderSettings.MeterGroup.Telbetor))
+                managerFietchera.onlyModel = Telbetor.MeterModel.MPI_530;
             foreach (string name in Zasoby.LoadElementList("Reader4.Lang.lang"))
             {
                 if (name.ToLower().EndsWith("lang_" + language.ToLower() + ".xml"))
