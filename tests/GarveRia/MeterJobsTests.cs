@@ -6,6 +6,11 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using ComponentFactory.Krypton.Toolkit;
+using Fennevia.DastawcyDanych;
+using Fennevia.DastawcyDanych.Protocol;
+using Fennevia.Pomocnicze;
+using FenneviaProgram = Fennevia.Program;
+using MainFormClass = Fennevia.MainFormClass;
 using Reader4.SendStructure;
 using Reader5;
 using Reader5.SendStructure;
@@ -89,7 +94,11 @@ namespace Tests.GarveRia
             {
                 DataGridView objects = Answers.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Name == "dataGridViewObiects");
                 if (objects == null)
+                {
+                    // The PQM kind: the PAT kinds hold no MPI-530.
+                    Answers.All(form).OfType<ComboBox>().Single().SelectedIndex = 3;
                     return search(form) && false;
+                }
                 if (objects.Rows[1].Cells[0].Value.ToString() != "Garage")
                     objects.Rows[1].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "Text").Value = "Garage";
                 return send(form);
@@ -156,6 +165,83 @@ namespace Tests.GarveRia
                 sender.ShowDialog();
             Assert.Equal(new[] { "frmReadFromMeter", "frmPinCode", "frmChart", "frmPrintTitle", "frmPrintPrewiew", "frmKonfiguracja", "frmSender" }, windows.Distinct());
             Assert.Equal(new string[0], raw.Distinct());
+        }
+
+        [Fact]
+        public void TheStructureWizardOfASingleMeterSearchFindsOnlyTheMpi530()
+        {
+            ReaderSettings single = new ReaderSettings { SearchType = ReaderSettings.DetectionType.GroupSearch };
+            single.SearchGroup.Add(ReaderSettings.MeterGroup.Single);
+            string[] found = null;
+            Func<Form, bool> search = Answers.Clicks("buttonStartSearch");
+            using (new Answers(("SenderForm", form => search(form) && (found = Answers.All(form).OfType<KryptonCheckButton>().Select(b => b.Text).ToArray()).Length > 0 && Answers.Ok(form))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", new Klient("", "", "", "", "", ""), null, single))
+                sender.ShowDialog();
+            Assert.Equal(new[] { "MPI_530" }, found);
+        }
+
+        [Fact]
+        public void TheStructureWizardReportsAWrongPinAndAMeterGoneAfterTheSearch()
+        {
+            bool Gone() { File.Delete(Path.Combine(meters, "MPI530-A100.xml")); return true; }
+            foreach (string meter in new[] { "MPI500", "MPI_530" })
+            {
+                Func<Form, bool> search = Answers.Clicks("buttonStartSearch"), test = CancelOn("No connection", meter);
+                using (Answers answers = new Answers(("SenderForm", form => search(form) && Answers.All(form).Any(c => c.Text == meter) && (meter == "MPI500" || Gone()) && test(form))))
+                using (SenderForm sender = new SenderForm(new KryptonManager(), "en", new Klient("", "", "", "", "", ""), null, new ReaderSettings()))
+                {
+                    sender.ShowDialog();
+                    Assert.Equal(0, answers.Left);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheProtocolsObjectLinesAreSentAsTheClientsNameAddressCityAndZipCode()
+        {
+            FenneviaProgram.katalogEXE = Path.GetDirectoryName(typeof(FenneviaProgram).Assembly.Location) + "\\";
+            FenneviaProgram.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);
+            FenneviaProgram.bazaDanych = new bazaDanychClass();
+            FenneviaProgram.interfaceLang = new myLang3(langSource.PathToLangXML(FenneviaProgram.bazaDanych.userProgramSetting.interfaceLang));
+            FenneviaProgram.bazaDanych.LoadDataForLang(FenneviaProgram.interfaceLang.WczytajJezyk());
+            FenneviaProgram.mainForm = new MainFormClass();
+            classProtokol protocol = FenneviaProgram.protokol = new classProtokol(Path.Combine(dir, "p.dsf2"));
+            Assert.True(protocol.CreateNew(false, true));
+            protocol.mainInformationData.Obiekt = "Office\r\nNorth branch\r\nHigh St 2\r\n00-950 City";
+            Func<Form, bool> send = Answers.Clicks("buttonStartSearch", "MPI_530", "1");
+            using (new Answers(("SenderForm", form => send(form) && Meter("MPI530-A100.xml").OuterXml.Contains("Office") && Answers.Ok(form))))
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", protocol.GetklientStructure(), key => new List<string>(), new ReaderSettings()))
+                sender.ShowDialog();
+            protocol.Close(false);
+            FenneviaProgram.protokol = null;
+            FenneviaProgram.mainForm.Dispose();
+            XmlAttributeCollection client = Meter("MPI530-A100.xml").SelectSingleNode("//*[local-name()='client'][@number='1']").Attributes;
+            Assert.Equal(new[] { "Office", "North branch", "High St 2", "City", "00-950" }, new[] { "name", "description", "address", "city", "zipcode" }.Select(a => client[a].Value));
+        }
+
+        [Fact]
+        public void AnMpi530LoggerReadPlotsItsVoltageAndCurrentAgainstTime()
+        {
+            File.Delete(Path.Combine(meters, "MPI500-C5.xml"));
+            XmlDocument memory = Meter("MPI530-A100.xml");
+            foreach (XmlNode area in memory.DocumentElement.SelectNodes("*[local-name()!='registration']"))
+                memory.DocumentElement.RemoveChild(area);
+            memory.Save(Path.Combine(meters, "MPI530-A100.xml"));
+            using (new Answers(("frmReadFromMeter", Answers.Clicks("buttonStartSearch", "MPI_530")), ("DialogForm", Answers.FileName(Path.Combine(dir, "logger.val5")))))
+                Answers.Press(window, "buttonReadFromMeter");
+            TreeView tree = Answers.All(window).OfType<TreeView>().Single();
+            TreeNode logger = tree.Nodes[0];
+            while (logger.Nodes.Count > 0)
+                logger = logger.Nodes[0];
+            tree.SelectedNode = logger;
+            ZedGraph.CurveList curves = null;
+            using (Answers answers = new Answers(("frmChart", form => (curves = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane.CurveList) != null && Answers.Ok(form))))
+            {
+                Answers.Press(window, "buttonPlot");
+                Assert.Empty(answers.Messages);
+            }
+            Assert.Equal(new[] { "U", "I" }, curves.Select(c => c.Label.Text.Split(' ')[0]));
+            Assert.Equal(3, curves[0].Points.Count);
         }
 
         /// <summary>Clicks through the wizard until a label tells the text, then closes it.</summary>
