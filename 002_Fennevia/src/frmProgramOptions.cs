@@ -255,6 +255,7 @@ namespace Fennevia {
 
             //Language Programs
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
 
             ///Initializacja zakładek
             LoadProtocolTab();
@@ -280,6 +281,7 @@ namespace Fennevia {
             InitializeComponent();
             //Language Programs
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
 
             ///Initializacja zakładek
             LoadPageUstawieniaEtykiety();

@@ -110,13 +110,16 @@ public class Lang : Napisy
     }
 
     /// <summary>
-    /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji, tłumaczone po Tag z sekcji section.
+    /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji (pozycje i przyciski, te bez Tag po UniqueName),
+    /// tłumaczone po Tag z sekcji section.
     /// </summary>
     public void LoadGlobalString(KryptonManager manager, string section)
     {
         foreach (KryptonRibbon wstazka in wstazki)
         {
             ReadKryptonContextMenuItems(wstazka.RibbonAppButton.AppButtonMenuItems, section);
+            foreach (ButtonSpecAppMenu przycisk in wstazka.RibbonAppButton.AppButtonSpecs)
+                przycisk.Text = ReadString(section, przycisk.Tag as string ?? przycisk.UniqueName ?? "", przycisk.Text);
             foreach (KryptonRibbonTab zakladka in wstazka.RibbonTabs)
             {
                 zakladka.Text = ReadString(section, zakladka.Tag as string ?? "", zakladka.Text);

@@ -14,6 +14,7 @@ namespace Fennevia.KontrolkiGlowne
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
         }
 
         /// <summary>

@@ -26,6 +26,7 @@ namespace Fennevia.KontrolkiGlowne.ImportOldFiles
             InitializeComponent();
             // Fills control captions from the language file, keyed by this form's name.
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
 
             // Pins the maximum size to the designer size, so the window cannot be enlarged.
             this.MaximumSize = this.Size;

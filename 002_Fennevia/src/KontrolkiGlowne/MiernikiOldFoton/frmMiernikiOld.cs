@@ -191,6 +191,7 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
              
             // Runs after InitializeComponent, so the language texts replace the designer texts.
             Program.Lang.WczytajAutoDlaKontenera(Controls, true, Name);
+            Text = Program.Lang.ReadString(Name, "Title", Text);
 
             FillComListInCombobox();
             LabMeterName.Text = miernikTyp;

@@ -33,6 +33,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             mainTableLayoutPanel.BackColor = Program.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.ControlClient, PaletteState.Normal);
             // Loads the localized control texts for this form's controls, keyed by the form name.
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, "NormSelectionForm");
+            Text = Program.interfaceLang.ReadString("NormSelectionForm", "Title", Text);
 
             // ValueMember and DisplayMember are set before any DataSource is bound. SelectedValue
             // then yields the NORk_1_ID used by the handlers, while the list shows NOR_Name.

@@ -73,7 +73,7 @@ namespace Fennevia.KontrolkiGlowne.badania
             _owner = owner;
 
             // Runs after InitializeComponent so that the controls it walks already exist.
-            Program.interfaceLang.WczytajAutoDlaKontenera(Controls, false, Name);
+            Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
 
             tableLayoutPanel1.BackColor = Program.mainForm.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.PanelRibbonTertiary, PaletteState.Normal);
             galeryLayout.BackColor = Program.mainForm.kryptonManager.GlobalPalette.GetBackColor1(PaletteBackStyle.PanelRibbonTertiary, PaletteState.Normal);

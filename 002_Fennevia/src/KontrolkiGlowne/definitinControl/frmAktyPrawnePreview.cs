@@ -24,6 +24,8 @@ namespace Fennevia.KontrolkiGlowne.definitinControl {
         public frmAktyPrawnePreview() {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, Name);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
+            Program.interfaceLang.LoadGlobalString(Program.kryptonManager, "Ribbon");
             //post inicjalizacja 
             kryptonRibbon1.SelectedTab = tabMain;
             // Called directly so the regulations document loads at startup whether or not

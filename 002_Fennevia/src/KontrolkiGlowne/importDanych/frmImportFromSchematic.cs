@@ -38,6 +38,8 @@ namespace Fennevia.KontrolkiGlowne.importDanych
         {
             InitializeComponent();
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, Name);
+            Text = Program.interfaceLang.ReadString(Name, "Title", Text);
+            Program.interfaceLang.LoadGlobalString(Program.kryptonManager, "Ribbon");
         }
 
         /// <summary>

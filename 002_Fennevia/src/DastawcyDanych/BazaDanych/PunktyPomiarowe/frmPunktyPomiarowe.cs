@@ -69,6 +69,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
         public void LoadDataAndText()
         {
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             // The designer starts on page 1, so the stored index, defaulting to 0, decides which
             // page opens first.
             kryptonNavigator1.SelectedIndex = Program.bazaDanych.userProgramSetting.GetValue(userProgramSettingClass.settingElement.frmPunktyPomiarowe_SelectedPageIndex, 0);
