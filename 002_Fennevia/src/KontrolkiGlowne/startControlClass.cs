@@ -23,7 +23,7 @@ namespace Fennevia.KontrolkiGlowne
         {
             this.InitializeComponent();
 
-            Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, this.Name);
+            Program.interfaceLang.WczytajAutoDlaKontenera(Controls, true, this.Name, new List<string>(new string[] { this.webBrowser1.Name }));
 
             // Drops the two design-time pages, so the navigator only ever holds pages built by
             // LoadOstatniePliki, each carrying a LastOpenFileInfo.
@@ -225,8 +225,8 @@ namespace Fennevia.KontrolkiGlowne
         public override void ReloadLang()
         {
             // navigatorPliki is excluded from automatic translation so the page texts keep their
-            // file names; the file panels are translated by the next call.
-            Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name, new List<string>(new string[] { this.navigatorPliki.Name }));
+            // file names; the file panels are translated by the next call. The browser takes no text.
+            Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name, new List<string>(new string[] { this.navigatorPliki.Name, this.webBrowser1.Name }));
             LoadLangInLasOpenFile();
             // The help PDF is looked up in the folder of the current interface language XML. This
             // needs Program.bazaDanych to be non-null.
