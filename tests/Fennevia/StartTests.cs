@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,6 +9,14 @@ using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.KontrolkiGlowne;
 using Fennevia.KontrolkiGlowne.FirstStart;
+using Fennevia.KontrolkiGlowne.badania;
+using Fennevia.KontrolkiGlowne.badania.tabele;
+using Fennevia.KontrolkiGlowne.definitinControl;
+using Fennevia.KontrolkiGlowne.importDanych;
+using Fennevia.KontrolkiGlowne.ImportOldFiles;
+using Fennevia.KontrolkiGlowne.NormEditor;
+using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
+using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.Pomocnicze;
 using Xunit;
 
@@ -104,6 +114,62 @@ namespace Tests.Fennevia
             Assert.Equal("Hala A", Program.protokol.mainInformationData.TytulProtokolu);
             Program.mainForm.ZamknijProtokol();
             End();
+        }
+
+        /// <summary>
+        /// Texts still raw: a visible label, button, box, page, menu item, column header or window title that shows
+        /// its own name or a key (no space; a_b, a lower-case letter before a capital, or a group number);
+        /// columns are checked in the measurement tables' grids.
+        /// </summary>
+        static void Raw(Control kontrolka, List<string> surowe)
+        {
+            List<string> teksty = new List<string>();
+            if (kontrolka is Label || kontrolka is ButtonBase || kontrolka is GroupBox || kontrolka is TabPage || kontrolka is Form)
+                teksty.Add(kontrolka.Text);
+            if (kontrolka.ContextMenuStrip != null)
+                foreach (ToolStripItem pozycja in kontrolka.ContextMenuStrip.Items) teksty.Add(pozycja.Text);
+            if (kontrolka.Name == "dataGridView")
+                foreach (DataGridViewColumn kolumna in ((DataGridView)kontrolka).Columns) if (kolumna.Visible) teksty.Add(kolumna.HeaderText);
+            foreach (string tekst in teksty)
+                if (kontrolka.Visible && (tekst == kontrolka.Name && tekst != "" || !tekst.Contains(" ") && Regex.IsMatch(tekst, @"\w_\w|[a-z][A-Z]|^Group\d")))
+                    surowe.Add(kontrolka.Name + ": " + tekst);
+            foreach (Control dziecko in kontrolka.Controls)
+                Raw(dziecko, surowe);
+        }
+
+        [Fact]
+        public void WindowsDialogsAndTablesShowTextsNotKeys()
+        {
+            Start();
+            List<string> surowe = new List<string>();
+            Program.mainForm.Show();
+            for (int i = 0; i < 100 && !Program.mainForm.Controls.ContainsKey("startControlClass"); i++)
+                Application.DoEvents();
+            Raw(Program.mainForm, surowe);
+            string plik = Path.Combine(Path.GetTempPath(), "lang-test.dsf2");
+            File.Delete(plik);
+            Assert.True(Program.mainForm.CreateNew(plik, true));
+            int pokoj = Program.protokol.ObiectTree.AddChild(0, "Pokój", 0, TreeElements.Room, "");
+            foreach (string wezel in new[] { "DEFINITION", pokoj.ToString() })
+            {
+                Program.protokol.ObiectTree.CurrentTREk_1_ID = wezel;
+                Application.DoEvents();
+                Raw(Program.mainForm, surowe);
+            }
+            typeof(mainObiectBadania).GetMethod("TryOpenTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.mainForm.kontrolkaChild.oknoDziecka, new object[] { TableAndElements.TableR01 });
+            Raw(Program.mainForm, surowe);
+            foreach (Form okno in new Form[] { new frmCalc(), new frmIlosc(), new frmAutoWypelnienie(), new frmWorning(), new frmImportFromSchematic(),
+                new frmPunktyPomiarowe(), new NormSelectionForm(), new frmProgramOptions(), new frmAktyPrawnePreview(), new frmOldFoton() })
+            {
+                okno.Show();
+                Raw(okno, surowe);
+                okno.Dispose();
+            }
+            Program.mainForm.kontrolkaChild.ZamknijOknoDziecka();
+            Program.protokol.Save();
+            Program.mainForm.ZamknijProtokol();
+            End();
+            Assert.True(surowe.Count == 0, string.Join("\n", surowe));
         }
     }
 }

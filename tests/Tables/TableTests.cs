@@ -121,5 +121,24 @@ namespace Tests.Tables
             Assert.False(below.IsCorrect(19));
             Assert.Equal("≥", atLeast.ConditionString);
         }
+
+        [Fact]
+        public void VerdictAgainstTheNormIsStoredAndTellsPassFromFail()
+        {
+            string[] oceny = new string[2];
+            for (int i = 0; i < 2; i++)
+            {
+                tableR01Form tabela = TableWithReadings(300m, 280m, i == 0 ? 290m : 20m);
+                object norma = typeof(tableR01Form).GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Add(new RequiredValueCondition { TagName = "ROW_AverageE", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 200 });
+                wymagania.Add(new RequiredValueCondition { TagName = "ROW_Uy", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 0.6 });
+                tabela.RecalculateSumUpForms(-1, new Dictionary<string, object>());
+                tabela.Zamknij();
+                oceny[i] = NewProtocol().ustawienia.GetCustomControlValue(room, TableAndElements.TableR01, "ROW_Evaluate");
+                Assert.False(string.IsNullOrEmpty(oceny[i]));
+            }
+            Assert.NotEqual(oceny[0], oceny[1]);
+        }
     }
 }
