@@ -131,6 +131,7 @@ namespace Tests.Tables
                 tableR01Form tabela = TableWithReadings(300m, 280m, i == 0 ? 290m : 20m);
                 object norma = typeof(tableR01Form).GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
                 List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Clear();
                 wymagania.Add(new RequiredValueCondition { TagName = "ROW_AverageE", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 200 });
                 wymagania.Add(new RequiredValueCondition { TagName = "ROW_Uy", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 0.6 });
                 tabela.RecalculateSumUpForms(-1, new Dictionary<string, object>());
