@@ -260,6 +260,7 @@ namespace Fennevia {
 
             //Language Programs
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
 
             ///Initializacja zakładek
             LoadProtocolTab();
@@ -285,6 +286,7 @@ namespace Fennevia {
             InitializeComponent();
             //Language Programs
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
 
             ///Initializacja zakładek
             LoadPageUstawieniaEtykiety();

@@ -110,15 +110,17 @@ public class Lang : Napisy
     }
 
     /// <summary>
-    /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji, tłumaczone po Tag z sekcji section.
-    /// Każda wstążka jest tłumaczona raz, z sekcji pierwszego wywołania po jej spotkaniu, więc okno otwarte
-    /// później z tym samym plikiem nie zmienia wstążki okna, które je otworzyło.
+    /// Wpisy globalne: zakładki, grupy i przyciski wstążek oraz menu aplikacji (pozycje i przyciski, te bez Tag po UniqueName),
+    /// tłumaczone po Tag z sekcji section. Każda wstążka jest tłumaczona raz, z sekcji pierwszego wywołania po jej
+    /// spotkaniu, więc okno otwarte później z tym samym plikiem nie zmienia wstążki okna, które je otworzyło.
     /// </summary>
     public void LoadGlobalString(KryptonManager manager, string section)
     {
         foreach (KryptonRibbon wstazka in wstazki)
         {
             ReadKryptonContextMenuItems(wstazka.RibbonAppButton.AppButtonMenuItems, section);
+            foreach (ButtonSpecAppMenu przycisk in wstazka.RibbonAppButton.AppButtonSpecs)
+                przycisk.Text = ReadString(section, przycisk.Tag as string ?? przycisk.UniqueName ?? "", przycisk.Text);
             foreach (KryptonRibbonTab zakladka in wstazka.RibbonTabs)
             {
                 zakladka.Text = ReadString(section, zakladka.Tag as string ?? "", zakladka.Text);
