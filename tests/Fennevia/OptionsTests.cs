@@ -81,7 +81,7 @@ namespace Tests.Fennevia
             string przed = Program.adminProgramSetting.DataLocation;
             List<string> komunikaty = new List<string>();
             Assert.False(Ok("", komunikaty));
-            Assert.Equal(new[] { "wrongDataPath" }, komunikaty);
+            Assert.Equal(new[] { Program.interfaceLang.ReadString("frmProgramOptions", "wrongDataPath", "wrongDataPath") }, komunikaty);
             Assert.Equal(przed, Program.adminProgramSetting.DataLocation);
             StartTests.End();
         }
