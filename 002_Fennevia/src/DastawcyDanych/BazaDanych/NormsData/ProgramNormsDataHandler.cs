@@ -320,6 +320,38 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
             cmd.CommandText = "INSERT OR IGNORE INTO `TYP_TEMPLATE` (TYPTEMk_1_ID,TYPTEM_Name) VALUES (1,'Typ 1'),(2,'Typ 2'),(3,'Typ 3'),(4,'Typ 4');";
             cmd.ExecuteNonQuery();
 
+            statement = "CREATE TABLE IF NOT EXISTS `REQ_TEMPLATE` (REQTEMk_1_ID INTEGER PRIMARY KEY,REQTEM_TagName TEXT,REQTEM_Description TEXT,REQTEM_Sign TEXT,REQTEM_Value TEXT,REQTEM_Order TEXT);";
+            cmd = new SQLiteCommand(_connection);
+            cmd.CommandText = statement;
+            cmd.ExecuteNonQuery();
+
+            // The required values a subtype gets when it is added in the norm editor: the tags the tables
+            // check, with the descriptions and signs (EnumSign) the seeded norms give them and the order
+            // frmOldFoton gives ROW_AverageE and ROW_Uy. The values are left for the user.
+            cmd.CommandText = "INSERT OR IGNORE INTO `REQ_TEMPLATE` (REQTEMk_1_ID,REQTEM_TagName,REQTEM_Description,REQTEM_Sign,REQTEM_Value,REQTEM_Order) VALUES (@id,@tag,@description,@sign,'',@order);";
+            string[][] template =
+            {
+                new[] { "ROW_AverageE", "Średnie natężenie oświetlenia Eśr[lx]", "2", "1" },
+                new[] { "ROW_Uy", "Równomierność Uo", "2", "2" },
+                new[] { "ROW_EMin", "Minimalne natężenie oświetlenia Emin[lx]", "2", "" },
+                new[] { "ROW_FTi", "Wskaźnik przyrostu progowego fTi[%]", "3", "" },
+                new[] { "ROW_Lsr", "Średnia wartość luminancji Lsr[cd/m²]", "2", "" },
+                new[] { "ROW_Uo", "Równomierność Uo", "2", "" },
+                new[] { "ROW_Ul", "Równomierność Ul", "2", "" },
+                new[] { "ROW_IntensityCenter", "Natężenie ośw. pasa śr. [ Śr. * ]", "2", "" },
+                new[] { "ROW_EMaxOverMinMiddle", "Stosunek Emax/Emin", "", "" }
+            };
+            for (int i = 0; i < template.Length; i++)
+            {
+                cmd.Parameters.Clear();
+                cmd.Parameters.AddWithValue("@id", i + 1);
+                cmd.Parameters.AddWithValue("@tag", template[i][0]);
+                cmd.Parameters.AddWithValue("@description", template[i][1]);
+                cmd.Parameters.AddWithValue("@sign", template[i][2]);
+                cmd.Parameters.AddWithValue("@order", template[i][3]);
+                cmd.ExecuteNonQuery();
+            }
+
             statement = "CREATE TABLE IF NOT EXISTS `SUBTYPES` (SUBk_1_ID INTEGER PRIMARY KEY,SUB_TypeID INTEGER,SUB_Name TEXT);";
             cmd = new SQLiteCommand(_connection);
             cmd.CommandText = statement;
@@ -385,9 +417,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
                         cmd.CommandText = "Update `REQUIREDVALUES` Set `REQ_Description`= 'Natężenie ośw. pasa śr. [ Śr. * ]' "
                              + "Where `REQ_TagName` = 'ROW_IntensityCenter' and `REQ_Description` = 'Natężenie oświetlenia pasa centralnego [lx]'";
                         cmd.ExecuteNonQuery();
-                        // REQ_TEMPLATE is not created by CreateStructure, so it may be missing
-                        // from files made here. The empty catch lets the version bump below still
-                        // run when the table is absent.
+                        // REQ_TEMPLATE may be missing from files made elsewhere. The empty catch
+                        // lets the version bump below still run when the table is absent.
                         try
                         {
                             cmd.CommandText = "Update `REQ_TEMPLATE` Set `REQTEM_Description`= 'Natężenie ośw. pasa śr. [ Śr. * ]' "
