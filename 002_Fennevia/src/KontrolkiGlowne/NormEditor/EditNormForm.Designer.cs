@@ -131,7 +131,6 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             this.dataGridWartosci.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.RowHeaderSelect;
             this.dataGridWartosci.Size = new System.Drawing.Size(376, 407);
             this.dataGridWartosci.DataBindingComplete += new System.Windows.Forms.DataGridViewBindingCompleteEventHandler(this.dataGridWartosci_DataBindingComplete);
-            this.dataGridWartosci.UserDeletingRow += new System.Windows.Forms.DataGridViewRowCancelEventHandler(this.dataGridWartosci_UserDeletingRow);
             this.dataGridWartosci.TabIndex = 7;
             // 
             // buttonOK

@@ -63,6 +63,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             if (wartosci != null)
             {
                 wartosci.RowChanged += new DataRowChangeEventHandler(wartosci_RowChanged);
+                wartosci.RowDeleting += new DataRowChangeEventHandler(wartosci_RowDeleting);
             }
             dataGridWartosci.DataSource = wartosci;
         }
@@ -87,9 +88,10 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             }
         }
 
-        private void dataGridWartosci_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
+        // Deleted when the row leaves the table: Mono's DataGridView never raises UserDeletingRow for the Delete key.
+        private void wartosci_RowDeleting(object sender, DataRowChangeEventArgs e)
         {
-            baza.NormsData_DeleteReqValues(e.Row.Cells["REQk_1_ID"].Value.ToString());
+            baza.NormsData_DeleteReqValues(e.Row["REQk_1_ID"].ToString());
         }
 
         private void buttonDodajTyp_Click(object sender, EventArgs e)
