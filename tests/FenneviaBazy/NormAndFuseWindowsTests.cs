@@ -62,6 +62,22 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
+        public void SubtypeAddedInTheEditorGetsTheTemplatesRequiredValues()
+        {
+            string normId = Program.bazaDanych.normsDatabase.NormsData_InsertIntoNorms("Norma Z", "1", false);
+            using (EditNormForm okno = new EditNormForm(normId, EditNormForm.NormSource.Program))
+            {
+                okno.Show();
+                Pole<Control>(okno, "textNowyTyp").Text = "T";
+                Wywolaj(okno, "buttonDodajTyp_Click");
+                Pole<Control>(okno, "textNowyPodtyp").Text = "S";
+                Wywolaj(okno, "buttonDodajPodtyp_Click");
+                DataTable wartosci = (DataTable)Pole<DataGridView>(okno, "dataGridWartosci").DataSource;
+                Assert.Equal("2", Assert.Single(wartosci.Select("REQ_TagName = 'ROW_AverageE'"))["REQ_Sign"]);
+            }
+        }
+
+        [Fact]
         public void AutofillWithNoFuseColumnOffersOvercurrentDevices()
         {
             using (frmAutoWypelnienie okno = new frmAutoWypelnienie())
