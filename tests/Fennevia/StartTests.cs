@@ -52,8 +52,12 @@ namespace Tests.Fennevia
         /// </summary>
         internal static bool Start()
         {
-            // A start has no protocol open (other tests in this process may leave theirs).
+            // A start has no protocol and no window open (other tests in this process may leave theirs).
             Program.protokol = null;
+            Form[] otwarte = new Form[Application.OpenForms.Count];
+            ((System.Collections.ICollection)Application.OpenForms).CopyTo(otwarte, 0);
+            foreach (Form otwarta in otwarte)
+                otwarta.Dispose();
             Program.katalogEXE = Path.GetDirectoryName(typeof(Program).Assembly.Location) + "\\";
             bool first = !File.Exists(Settings);
             Program.adminProgramSetting = new adminDefaultSettingClass(defaultSetting.Directory.AllUser);

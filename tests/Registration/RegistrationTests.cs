@@ -8,6 +8,11 @@ namespace Tests.RegistrationTests
         [Fact]
         public void StartShowsTheLicenseeAndTheFreeEditionInTheMainCaption()
         {
+            // The caption goes to the first open window: windows other tests left open go first.
+            Form[] otwarte = new Form[Application.OpenForms.Count];
+            ((System.Collections.ICollection)Application.OpenForms).CopyTo(otwarte, 0);
+            foreach (Form otwarta in otwarte)
+                otwarta.Dispose();
             using (Form okno = new Form())
             {
                 okno.Show();
