@@ -369,7 +369,9 @@ namespace ComponentFactory.Krypton.Ribbon
             }
             group.Controls.Add(items);
             group.Controls.Add(caption);
-            EventHandler fit = (s, e) => group.Width = Math.Max(items.Width, TextRenderer.MeasureText(textLine1, captionLabel.Font).Width + (dialogBoxLauncher ? 20 : 4)) + 2;
+            // The caption is sized with the group: Mono leaves a docked child at the width the group had
+            // before it was narrowed, which pushes a short group's caption out of sight.
+            EventHandler fit = (s, e) => caption.Width = group.Width = Math.Max(items.Width, TextRenderer.MeasureText(textLine1, captionLabel.Font).Width + (dialogBoxLauncher ? 20 : 4)) + 2;
             items.SizeChanged += fit;
             fit(null, EventArgs.Empty);
             view = group;
