@@ -146,9 +146,14 @@ namespace TelbetorFetcher
             return Read("settingSet", null, null, null, 0, null);
         }
 
-        /// <summary>Takes a configuration upload: each settingSet replaces the one of that name.</summary>
+        /// <summary>Takes a configuration upload: each settingSet replaces the one of that name. A text
+        /// setting shorter or longer than its own minLength/maxLength is refused, and nothing is taken.</summary>
         public void WriteSettings(string uploadFile)
         {
+            foreach (XmlElement t in Memory(uploadFile).GetElementsByTagName("textSetting"))
+                if (t["minLength"] != null && t["maxLength"] != null && t["text"] != null
+                    && (t["text"].InnerText.Length < int.Parse(t["minLength"].InnerText) || t["text"].InnerText.Length > int.Parse(t["maxLength"].InnerText)))
+                    throw new InvalidDataException("Setting " + t["name"].InnerText + " is outside its length limits");
             Write(uploadFile, "settingSet", e => e["name"] == null ? "" : e["name"].InnerText);
         }
 
