@@ -22,6 +22,15 @@ namespace Fennevia.KontrolkiGlowne
             _TableTyp = TableAndElements.DEFINITION;
             _treeID = -1;
             dane = Program.protokol.mainInformationData;
+            // The meter and inspector lists take their columns (headers, widths, hidden ids) from
+            // the column definitions, as the printout's lists do.
+            foreach (DataGridView grid in new DataGridView[] { gridMierniki, gridInstalatorzy })
+            {
+                System.Collections.Generic.List<DataGridViewColumn> kolumny = new System.Collections.Generic.List<DataGridViewColumn>();
+                Program.bazaDanych.WczytajKolumny(kolumny, grid == gridMierniki ? "MIERNIKI_Protocol" : "OSOBY_Protocol", Name, 1);
+                grid.AutoGenerateColumns = false;
+                grid.Columns.AddRange(kolumny.ToArray());
+            }
             ReloadLang();
             LoadData();
         }
