@@ -139,7 +139,7 @@ namespace Tests.Fennevia
         /// <summary>
         /// Texts still raw: a visible label, button, box, page, menu item, column header or window title that shows
         /// its own name or a key (no space; a_b, a lower-case letter before a capital, or a group number);
-        /// columns are checked in the measurement tables' grids.
+        /// columns are checked in every grid.
         /// </summary>
         static void Raw(Control kontrolka, List<string> surowe)
         {
@@ -148,7 +148,7 @@ namespace Tests.Fennevia
                 teksty.Add(kontrolka.Text);
             if (kontrolka.ContextMenuStrip != null)
                 foreach (ToolStripItem pozycja in kontrolka.ContextMenuStrip.Items) teksty.Add(pozycja.Text);
-            if (kontrolka.Name == "dataGridView")
+            if (kontrolka is DataGridView)
                 foreach (DataGridViewColumn kolumna in ((DataGridView)kontrolka).Columns) if (kolumna.Visible) teksty.Add(kolumna.HeaderText);
             foreach (string tekst in teksty)
                 if (kontrolka.Visible && (tekst == kontrolka.Name && tekst != "" || !tekst.Contains(" ") && Regex.IsMatch(tekst, @"\w_\w|[a-z][A-Z]|^Group\d")))
