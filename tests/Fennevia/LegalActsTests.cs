@@ -30,7 +30,9 @@ namespace Tests.Fennevia
             string plik = Path.Combine(Path.GetTempPath(), "akty-test.dsf2");
             File.Delete(plik);
             Assert.True(Program.mainForm.CreateNew(plik, true));
-            using (Process uzytkownik = Process.Start("xdotool", "search --sync --name \" - WordPad$\" windowfocus --sync type --args 1 \"Ustawa testowa\" key alt+F4"))
+            // xdotool ends on an X error when a window closes while it searches: the user tries again,
+            // and closes the stand-in when every try fails, so the change button's wait ends.
+            using (Process uzytkownik = Process.Start("sh", "-c \"for i in $(seq 20); do xdotool search --sync --name ' - WordPad$' windowfocus --sync type --args 1 'Ustawa testowa' key alt+F4 && exit 0; sleep 0.5; done; pkill -f WordPadStandIn.exe; exit 1\""))
             using (frmAktyPrawnePreview okno = new frmAktyPrawnePreview())
             {
                 okno.Show();
