@@ -137,6 +137,10 @@ public static class Logger
     {
         System.Threading.ThreadStart job = new System.Threading.ThreadStart(() =>
         {
+            // Pins en-US on the writer thread so the DateTime.Now timestamp format stays the same
+            // whatever the user's regional settings. It is set from the thread itself: Mono applies
+            // Thread.CurrentCulture set on a thread not yet started to the calling thread instead.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
             if (pathToErrorLog != null)
             {
                 // Serializes all appends to the one file, including LogBinaryData, which takes the
@@ -160,9 +164,6 @@ public static class Logger
             }
         });
         Thread t = new Thread(job);
-        // Pins en-US on the writer thread so the DateTime.Now timestamp format stays the same
-        // whatever the user's regional settings.
-        t.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
         t.Start();
     }
 

@@ -158,8 +158,15 @@ namespace Tests.SharedToolsTests
             {
                 Logger.CHANGELOGPATH(dir.Path + Path.DirectorySeparatorChar);
                 string log = Path.Combine(dir.Path, "program.log");
+                System.Globalization.CultureInfo before = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
                 Logger.LogInfo("first line");
+                // The caller keeps its own culture (a decimal comma still reads as one); the log line is stamped in en-US.
+                double typed = double.Parse("71,5");
+                Thread.CurrentThread.CurrentCulture = before;
+                Assert.Equal(71.5, typed);
                 for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains("INFO: first line")); i++) Thread.Sleep(50);
+                Assert.Contains(DateTime.Now.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " ", File.ReadAllText(log));
                 Assert.Contains("INFO: first line", File.ReadAllText(log));
                 Thread.Sleep(300);
                 Assert.DoesNotContain("SetFileAttributes", File.ReadAllText(log));
