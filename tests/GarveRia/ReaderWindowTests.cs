@@ -233,23 +233,25 @@ namespace Tests.GarveRia
         }
 
         [Fact]
-        public void PlotDrawsTheInsulationCharacteristicAgainstTime()
+        public void PlotDrawsTheInsulationCharacteristicAgainstTimeEachCurveInItsAxisColour()
         {
             Open(sample);
             Find<ListBox>(window, "listBoxFunctions").ClearSelected();
             Find<ListBox>(window, "listBoxFunctions").SelectedIndex = 1;
-            ZedGraph.CurveList curves = null;
+            ZedGraph.GraphPane pane = null;
             using (Answers answers = new Answers(("frmChart", form =>
             {
-                curves = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane.CurveList;
+                pane = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane;
                 form.Close();
                 return true;
             })))
             {
                 Answers.Press(window, "buttonPlot");
             }
-            Assert.Equal(new[] { 15.0, 30, 45, 60 }, ((ZedGraph.PointPairList)curves[0].Points).Select(p => p.X));
-            Assert.Equal(2, curves.Count);
+            Assert.Equal(new[] { 15.0, 30, 45, 60 }, ((ZedGraph.PointPairList)pane.CurveList[0].Points).Select(p => p.X));
+            Assert.Equal(2, pane.CurveList.Count);
+            foreach (ZedGraph.CurveItem curve in pane.CurveList)
+                Assert.Equal(curve.Color, (curve.IsY2Axis ? (ZedGraph.Axis)pane.Y2AxisList[curve.YAxisIndex] : pane.YAxisList[curve.YAxisIndex]).Scale.FontSpec.FontColor);
         }
 
         [Fact]

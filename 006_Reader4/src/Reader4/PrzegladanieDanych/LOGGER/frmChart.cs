@@ -760,11 +760,11 @@ namespace Reader4.PrzegladanieDanych.LOGGER
                                 ZedGraph.Y2Axis y2 = new ZedGraph.Y2Axis(serie[licznikKolorow].text);
                                 y2.IsVisible = true;
                                 graphPane1.Y2AxisList.Add(y2);
-                                y2.Color = getColor(licznikKolorow);
-                                y2.Scale.FontSpec.FontColor = getColor(licznikKolorow);
-                                y2.Title.FontSpec.FontColor = getColor(licznikKolorow);
-                                y2.MajorTic.Color = getColor(licznikKolorow);
-                                y2.MinorTic.Color = getColor(licznikKolorow);
+                                y2.Color = serie[licznikKolorow].color;
+                                y2.Scale.FontSpec.FontColor = serie[licznikKolorow].color;
+                                y2.Title.FontSpec.FontColor = serie[licznikKolorow].color;
+                                y2.MajorTic.Color = serie[licznikKolorow].color;
+                                y2.MinorTic.Color = serie[licznikKolorow].color;
                                 y2.MajorTic.IsInside = false;
                                 y2.MinorTic.IsInside = false;
                                 y2.MajorTic.IsOpposite = false;
@@ -777,11 +777,11 @@ namespace Reader4.PrzegladanieDanych.LOGGER
                             {
                                 ZedGraph.YAxis yAxis = new ZedGraph.YAxis(serie[licznikKolorow].text);
                                 graphPane1.YAxisList.Add(yAxis);
-                                yAxis.Color = getColor(licznikKolorow);
-                                yAxis.Scale.FontSpec.FontColor = getColor(licznikKolorow);
-                                yAxis.Title.FontSpec.FontColor = getColor(licznikKolorow);
-                                yAxis.MajorTic.Color = getColor(licznikKolorow);
-                                yAxis.MinorTic.Color = getColor(licznikKolorow);
+                                yAxis.Color = serie[licznikKolorow].color;
+                                yAxis.Scale.FontSpec.FontColor = serie[licznikKolorow].color;
+                                yAxis.Title.FontSpec.FontColor = serie[licznikKolorow].color;
+                                yAxis.MajorTic.Color = serie[licznikKolorow].color;
+                                yAxis.MinorTic.Color = serie[licznikKolorow].color;
                                 yAxis.MajorTic.IsInside = false;
                                 yAxis.MinorTic.IsInside = false;
                                 yAxis.MajorTic.IsOpposite = false;
