@@ -111,6 +111,22 @@ namespace Tests.GarveRia
         }
 
         [Fact]
+        public void TheMpi525SampleIsConfiguredWithThePinTheCallbackGives()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meters", "MPI525-B7.xml"), Path.Combine(meters, "MPI525-B7.xml"));
+            window.Dispose();
+            window = new ReaderForm(null, new KryptonManager(), "en", serial => serial == "B7" ? "1234" : null, new ReaderSettings(), "");
+            window.Show();
+            // No PIN dialog is answered: the settings editor opens only with the callback's PIN.
+            Func<Form, bool> search = Answers.Clicks("buttonStartSearch", "MPI_525");
+            using (Answers answers = new Answers(("frmKonfiguracja", form => search(form) && Answers.All(form).Any(c => c is Reader4.Konfiguracja.controlConfigurationPAT80X) && (form.DialogResult = DialogResult.Cancel) == DialogResult.Cancel)))
+            {
+                Answers.Press(window, "buttonConfiguration");
+                Assert.Equal(0, answers.Left);
+            }
+        }
+
+        [Fact]
         public void AClientStructureSentToASlotIsWhatTheMeterHoldsThere()
         {
             Klient klient = new Klient("", "Office", "2", "", "High St 2", "City");

@@ -326,6 +326,9 @@ namespace Reader4.Konfiguracja
             {
                 if (meter != null)
                 {
+                    // A meter with a PIN is tested with it; a cancelled PIN dialog leaves the list as it is.
+                    if (meter.pinRequired && (meter.pin = ((frmKonfiguracja)FindForm()).GetPin(meter.MeterName, meter.serialNumber)) == null)
+                        return;
                     interfaceLock();
                     this.SuspendLayout();
                     groupSearching.SetInfoState(i.ReadStringFromValue("controlSearchMeter", "testingConnectio", "Text", "testingConnectio"), i.ReadStringFromValue("controlSearchMeter", "testingConnectio", "Text2", "testingConnectio").Replace("%1%", meter.MeterName).Replace("%2%", meter.comPort.PortName), true, 2);

@@ -119,6 +119,19 @@ namespace Reader4.Konfiguracja
         #region Methods
 
         /// <summary>
+        /// The meter's PIN, as the read wizard takes it: from the callback, else asked in the PIN
+        /// dialog; null when the dialog is cancelled.
+        /// </summary>
+        internal string GetPin(string meter, string serial)
+        {
+            string key = _funkcjaGetPIN == null ? null : _funkcjaGetPIN(serial);
+            if (!string.IsNullOrEmpty(key))
+                return key;
+            using (frmPinCode dialog = new frmPinCode(_kryptonManager, _lang, meter, serial))
+                return dialog.ShowDialog(this) == DialogResult.OK ? dialog.PIN : null;
+        }
+
+        /// <summary>
         /// Shows a new wizard step. The panel holds only the current step, while controlList keeps
         /// every step shown so Back can return to it.
         /// </summary>
