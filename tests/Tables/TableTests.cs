@@ -202,6 +202,31 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void InspectorsAddedOnTheDefinitionsPageShowInItsListWithOrWithoutASignature()
+        {
+            NewProtocol();
+            MemoryStream podpis = new MemoryStream();
+            new Bitmap(20, 20).Save(podpis, System.Drawing.Imaging.ImageFormat.Bmp);
+            Program.bazaDanych.Zasoby.DodajOsobe("Kowalski", "Jan", "", "", "", null, DateTime.MaxValue, null);
+            Program.bazaDanych.Zasoby.DodajOsobe("Nowak", "Anna", "", "", "", podpis.ToArray(), DateTime.MaxValue, null);
+            using (Form okno = new Form())
+            {
+                controlDefinicje definicje = new controlDefinicje();
+                okno.Controls.Add(definicje);
+                okno.Show();
+                ComboBox osoby = (ComboBox)definicje.Controls.Find("comboInstalatorzy", true)[0];
+                foreach (string nazwisko in new[] { "Kowalski", "Nowak" })
+                {
+                    osoby.SelectedValue = Program.bazaDanych.Zasoby.DajOsoby(null).Select("OSO_Nazwisko = '" + nazwisko + "'").Max(r => (long)r["OSOk_1_ID"]);
+                    ((Button)definicje.Controls.Find("buttonAddInstalator", true)[0]).PerformClick();
+                }
+                DataGridViewRow[] lista = ((DataGridView)definicje.Controls.Find("gridInstalatorzy", true)[0]).Rows.Cast<DataGridViewRow>().Reverse().Take(2).Reverse().ToArray();
+                Assert.Equal(new object[] { "Kowalski", "Nowak" }, lista.Select(w => w.Cells["OSO_Nazwisko"].FormattedValue));
+                Assert.All(lista, w => Assert.IsAssignableFrom<Image>(w.Cells["OSO_Podpis"].FormattedValue));
+            }
+        }
+
+        [Fact]
         public void NormConditionsCompareAsTheirSignSays()
         {
             RequiredValueCondition atLeast = new RequiredValueCondition { Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 500 };

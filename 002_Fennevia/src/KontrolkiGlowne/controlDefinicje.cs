@@ -15,6 +15,7 @@ namespace Fennevia.KontrolkiGlowne
     public partial class controlDefinicje : childUserControl
     {
         private ProtocolClassMainSettings dane;
+        private static readonly System.Drawing.Bitmap bezPodpisu = new System.Drawing.Bitmap(1, 1);
 
         public controlDefinicje()
         {
@@ -30,6 +31,15 @@ namespace Fennevia.KontrolkiGlowne
                 Program.bazaDanych.WczytajKolumny(kolumny, grid == gridMierniki ? "MIERNIKI_Protocol" : "OSOBY_Protocol", Name, 1);
                 grid.AutoGenerateColumns = false;
                 grid.Columns.AddRange(kolumny.ToArray());
+                // The signature column holds the image's bytes, or DBNull without a signature; Mono's
+                // image cell can format neither (it ends the program while painting), so the image is
+                // made here, and a missing one shows blank.
+                grid.CellFormatting += (s, e) =>
+                {
+                    if (!(((DataGridView)s).Columns[e.ColumnIndex] is DataGridViewImageColumn) || e.Value is System.Drawing.Image) return;
+                    e.Value = e.Value is byte[] ? new System.Drawing.ImageConverter().ConvertFrom(e.Value) : bezPodpisu;
+                    e.FormattingApplied = true;
+                };
             }
             ReloadLang();
             LoadData();
