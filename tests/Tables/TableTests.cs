@@ -143,6 +143,24 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void AKeyTypedIntoACellGivesOneCharacter()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            using (Form okno = new Form { Text = "typing-test", ClientSize = new Size(900, 500) })
+            {
+                okno.Controls.Add(tabela);
+                okno.Show();
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+                okno.ActiveControl = tabela.dataGridView;
+                using (System.Diagnostics.Process uzytkownik = System.Diagnostics.Process.Start("xdotool", "search --sync --name typing-test windowfocus --sync type --delay 100 12"))
+                    for (int i = 0; i < 40; i++, System.Threading.Thread.Sleep(50))
+                        Application.DoEvents();
+                tabela.dataGridView.EndEdit();
+                Assert.Equal("12", Reading(tabela, 0));
+            }
+        }
+
+        [Fact]
         public void CutRowsArePastedBack()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);

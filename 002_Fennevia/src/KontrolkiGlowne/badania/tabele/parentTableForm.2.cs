@@ -133,9 +133,11 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
             // The keystroke was marked handled, so the grid never sees it. The editor is opened
             // and the typed character is then replayed into it through SendKeys. With Enter or 'q'
-            // there is no text, so the editor opens without typing anything.
+            // there is no text, so the editor opens without typing anything. Where the grid has
+            // already opened the editor and handed it the key (Mono does), nothing is replayed.
+            bool klawiszWEdytorze = dataGridView.IsCurrentCellInEditMode;
             dataGridView.BeginEdit(beginEdit);
-            if (!String.IsNullOrEmpty(text))
+            if (!String.IsNullOrEmpty(text) && !klawiszWEdytorze)
             {
                 if (Char.IsUpper(text[0]))
                     text = text.ToLower();
