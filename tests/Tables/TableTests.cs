@@ -90,6 +90,24 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void ResultsFollowAPasteOfSeveralRowsADuplicateAndADelete()
+        {
+            tableR01Form tabela = TableWithReadings(300m, 200m);
+            SumUpForm wyniki = (SumUpForm)typeof(tableR01Form).GetField("_sumUpFormBottom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Em"];
+            Clipboard.SetText("400\r\n500\r\n");
+            tabela.Past(3);
+            Assert.Equal(((300 + 200 + 400 + 500) / 4.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[3].Cells["TAB_Em"];
+            tabela.DoubleRow(1, true, true, false);
+            Assert.Equal(((300 + 200 + 400 + 500 + 500) / 5.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            tabela.DeleteRows();
+            Assert.Equal(((200 + 400 + 500 + 500) / 4.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            Assert.Equal((200 / 400.0).ToString("F"), wyniki.SumUpEntitiesCollection[1].Value);
+        }
+
+        [Fact]
         public void RowsAreInsertedDeletedAndMovedInPlace()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);

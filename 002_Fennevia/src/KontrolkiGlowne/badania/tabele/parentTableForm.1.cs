@@ -395,6 +395,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (dataGridView.Rows.Count > 0)
                 SetCurrentRow(Math.Min(position.Y, dataGridView.Rows.Count - 1), position.X);
             gridUpdate();
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }

@@ -753,6 +753,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     dataGridView.CurrentCell = dataGridView.Rows[dataGridView.Rows.Count - 1].Cells[dataGridView.CurrentCell.ColumnIndex];
                     dataGridView.ClearSelection();
                     gridUpdate();
+                    protocolTable.CalculateField(-1, new Dictionary<string, object>());
                     dataGridView.CurrentRow.Selected = true;
                 }
                 dataGridView.ResumeLayout();

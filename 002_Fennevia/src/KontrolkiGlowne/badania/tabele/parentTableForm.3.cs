@@ -175,6 +175,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     dataGridView.CurrentRow.Selected = true;
 
                     gridUpdate();
+                    protocolTable.CalculateField(-1, new Dictionary<string, object>());
                 }
                 dataGridView.ResumeLayout();
                 this.Cursor = Cursors.Default;
@@ -360,6 +361,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         dataGridView.CurrentRow.Selected = true;
 
                         dataGridView.Refresh();
+                        protocolTable.CalculateField(-1, new Dictionary<string, object>());
                     }
                     dataGridView.ResumeLayout();
                     this.Cursor = Cursors.Default;
@@ -680,6 +682,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 Logger.WriteError("parentTableForm.NadpiszDaneZSS:" + x.Message);
             }
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }

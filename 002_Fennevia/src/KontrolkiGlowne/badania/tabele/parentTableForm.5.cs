@@ -110,7 +110,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 BraroRa.Controls.MessageBoxEx.MessageBoxEx.ShowMessage(Program.mainForm, Program.interfaceLang.ReadString("Other", "dataInclipboardIsUnknownType","dataInclipboardIsUnknownType"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-
+            // The results are worked out once the grid holds all the pasted rows.
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }
@@ -362,6 +363,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     Program.protokol.UNDORollbackLast();
                 }
             }
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             dataGridView.Refresh();
             this.Cursor = Cursors.Default;

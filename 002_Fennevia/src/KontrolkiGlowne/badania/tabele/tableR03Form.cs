@@ -400,6 +400,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             }
             protocolTable.DeleteRows(tablica2, null, undoOpis);
             protocolTable.ReLoadRow();
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
 
 
 

@@ -330,6 +330,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
             protocolTable.DeleteRows(listWithoutTitles, null, nazwaOperacji);
             this.protocolTable.ReLoadRow();
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             // The cursor position is clamped so it still points at an existing row after the grid
             // has shrunk.
             if (lastPosition.Y > this.dataGridView.Rows.Count - 1) lastPosition.Y = this.dataGridView.Rows.Count - 1;
