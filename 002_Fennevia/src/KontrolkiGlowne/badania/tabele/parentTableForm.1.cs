@@ -27,6 +27,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         public parentTableForm()
         {
             InitializeComponent();
+            // Mono raises CellMouseDown for cells only, never for a row header, so the switch to
+            // full-row selection there is made on MouseDown, which Mono raises before it selects.
+            dataGridView.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left && dataGridView.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.RowHeader) dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect; };
         }
 
         /// <summary>
