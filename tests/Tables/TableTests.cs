@@ -207,6 +207,41 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void ASubtypeOtherThanTheFirstIsPickedAndItsRequirementsAreUsed()
+        {
+            NewProtocol();
+            DataRow norma = Program.protokol.norms.NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'")[0];
+            DataRow typ = Program.protokol.norms.NormsData_GetTypesForNorm(norma["NORk_1_ID"].ToString()).Select("TYP_Name = 'Klasa C'")[0];
+            DataTable podtypy = Program.protokol.norms.NormsData_GetSubtypesForType(typ["TYPk_1_ID"].ToString());
+            foreach (KeyValuePair<BasicSettingControls, object> w in new Dictionary<BasicSettingControls, object> { { BasicSettingControls.BasicSettingNormId, norma["NORk_1_ID"] }, { BasicSettingControls.BasicSettingTypeId, typ["TYPk_1_ID"] }, { BasicSettingControls.BasicSettingSubtypeId, podtypy.Rows[0]["SUBk_1_ID"] } })
+                Program.protokol.ustawienia.SetCustomControlValue(room, TableAndElements.TableR01, w.Key.ToString(), w.Value.ToString());
+            using (Form okno = new Form { ClientSize = new Size(1000, 600) })
+            using (Timer uzytkownik = new Timer { Interval = 200 })
+            {
+                tableR01Form tabela = new tableR01Form(room) { Dock = DockStyle.Fill };
+                okno.Controls.Add(tabela);
+                okno.Show();
+                Application.DoEvents();
+                BasicMeasurementSettingsForm ustawienia = (BasicMeasurementSettingsForm)typeof(tableR01Form).GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                Button wybierz = (Button)ustawienia.Controls.Find("btnDataPicker", true)[0];
+                Assert.True(wybierz.Height >= wybierz.Font.Height);
+                uzytkownik.Tick += (s, e) =>
+                {
+                    foreach (comboBoxForm lista in Application.OpenForms.OfType<comboBoxForm>().ToList())
+                    {
+                        ((ListBox)lista.Controls.Find("listBoxWartosci", true)[0]).SelectedIndex = 2;
+                        lista.DialogResult = DialogResult.OK;
+                    }
+                };
+                uzytkownik.Start();
+                wybierz.PerformClick();
+                string wymagane = Program.protokol.norms.NormsData_GetRequiredValuesForSubtype(podtypy.Rows[2]["SUBk_1_ID"].ToString()).Select("REQ_TagName = 'ROW_AverageE'")[0]["REQ_Value"].ToString();
+                Assert.Equal(double.Parse(wymagane.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture), ustawienia.RequiredValuesCollection.Cast<RequiredValueCondition>().Single(w => w.TagName == "ROW_AverageE").ConditionValue);
+                tabela.Zamknij();
+            }
+        }
+
+        [Fact]
         public void LightMeterReadingsFromAReadingsFileEndUpInTheTable()
         {
             tableR01Form tabela = TableWithReadings(300m);

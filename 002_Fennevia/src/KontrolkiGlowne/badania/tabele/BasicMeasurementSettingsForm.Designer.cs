@@ -108,7 +108,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             // 
             // panel1: the subtype picker and the chosen subtype
             // 
-            this.panel1.AutoSize = true;
+            // A fixed height: an AutoSize panel holding only docked controls gets none under Mono.
+            this.panel1.Size = new System.Drawing.Size(150, 29);
             this.panel1.Controls.Add(this.lblchoice);
             this.panel1.Controls.Add(this.btnDataPicker);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
