@@ -439,13 +439,15 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
                     labelCounterData.Invoke(new DelegateAddTextInfo(ShowInfo),
                                             new object[] { Program.Lang.ReadString(Name, "NoFoundMeter", "!!!") });
                     comPort = null;
+                    // The search has ended: its status line goes, as with no data.
+                    labelStan.Invoke(new DelegateAddTextInfo(ShowStatus), new object[] { "" });
                     SetStatusReady();
                     labelCounterData.Invoke(new DelegateSetTextColor(SetTextColor), new object[] { labelCounterData, Color.Red });
                     // Passing int.MaxValue fills the bar: SetProgressbar2 clamps the value to the
-                    // current MaxValue, for example 512.
+                    // current MaxValue, for example 512. The bar stops, as the search has.
                     progressBar1.Invoke(new DelegateSetProgressbar2(SetProgressbar2),
                                         new object[]
-                                        { StylePaska.Sixs, Color.Red, true, int.MaxValue });
+                                        { StylePaska.Sixs, Color.Red, false, int.MaxValue });
 
                     // During an auto search with Abort active the button keeps its Abort role. In
                     // every other case it goes back to Close.
@@ -1198,7 +1200,7 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
             this.labelCounterData.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.labelCounterData.Location = new System.Drawing.Point(12, 59);
             this.labelCounterData.Name = "labelCounterData";
-            this.labelCounterData.Size = new System.Drawing.Size(547, 12);
+            this.labelCounterData.Size = new System.Drawing.Size(547, 20);
             this.labelCounterData.TabIndex = 2;
             this.labelCounterData.Text = "StatusPobieranie";
             this.labelCounterData.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
