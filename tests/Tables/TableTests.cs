@@ -90,6 +90,24 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void ResultsFollowAPasteOfSeveralRowsADuplicateAndADelete()
+        {
+            tableR01Form tabela = TableWithReadings(300m, 200m);
+            SumUpForm wyniki = (SumUpForm)typeof(tableR01Form).GetField("_sumUpFormBottom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Em"];
+            Clipboard.SetText("400\r\n500\r\n");
+            tabela.Past(3);
+            Assert.Equal(((300 + 200 + 400 + 500) / 4.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[3].Cells["TAB_Em"];
+            tabela.DoubleRow(1, true, true, false);
+            Assert.Equal(((300 + 200 + 400 + 500 + 500) / 5.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            tabela.DeleteRows();
+            Assert.Equal(((200 + 400 + 500 + 500) / 4.0).ToString("F"), wyniki.SumUpEntitiesCollection[0].Value);
+            Assert.Equal((200 / 400.0).ToString("F"), wyniki.SumUpEntitiesCollection[1].Value);
+        }
+
+        [Fact]
         public void RowsAreInsertedDeletedAndMovedInPlace()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);
@@ -143,6 +161,24 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void AKeyTypedIntoACellGivesOneCharacter()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            using (Form okno = new Form { Text = "typing-test", ClientSize = new Size(900, 500) })
+            {
+                okno.Controls.Add(tabela);
+                okno.Show();
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+                okno.ActiveControl = tabela.dataGridView;
+                using (System.Diagnostics.Process uzytkownik = System.Diagnostics.Process.Start("xdotool", "search --sync --name typing-test windowfocus --sync type --delay 100 12"))
+                    for (int i = 0; i < 40; i++, System.Threading.Thread.Sleep(50))
+                        Application.DoEvents();
+                tabela.dataGridView.EndEdit();
+                Assert.Equal("12", Reading(tabela, 0));
+            }
+        }
+
+        [Fact]
         public void CutRowsArePastedBack()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);
@@ -168,6 +204,41 @@ namespace Tests.Tables
             Assert.Equal("≥", srednie.ConditionString);
             Assert.True(srednie.IsCorrect(300));
             Assert.False(srednie.IsCorrect(49));
+        }
+
+        [Fact]
+        public void ASubtypeOtherThanTheFirstIsPickedAndItsRequirementsAreUsed()
+        {
+            NewProtocol();
+            DataRow norma = Program.protokol.norms.NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'")[0];
+            DataRow typ = Program.protokol.norms.NormsData_GetTypesForNorm(norma["NORk_1_ID"].ToString()).Select("TYP_Name = 'Klasa C'")[0];
+            DataTable podtypy = Program.protokol.norms.NormsData_GetSubtypesForType(typ["TYPk_1_ID"].ToString());
+            foreach (KeyValuePair<BasicSettingControls, object> w in new Dictionary<BasicSettingControls, object> { { BasicSettingControls.BasicSettingNormId, norma["NORk_1_ID"] }, { BasicSettingControls.BasicSettingTypeId, typ["TYPk_1_ID"] }, { BasicSettingControls.BasicSettingSubtypeId, podtypy.Rows[0]["SUBk_1_ID"] } })
+                Program.protokol.ustawienia.SetCustomControlValue(room, TableAndElements.TableR01, w.Key.ToString(), w.Value.ToString());
+            using (Form okno = new Form { ClientSize = new Size(1000, 600) })
+            using (Timer uzytkownik = new Timer { Interval = 200 })
+            {
+                tableR01Form tabela = new tableR01Form(room) { Dock = DockStyle.Fill };
+                okno.Controls.Add(tabela);
+                okno.Show();
+                Application.DoEvents();
+                BasicMeasurementSettingsForm ustawienia = (BasicMeasurementSettingsForm)typeof(tableR01Form).GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                Button wybierz = (Button)ustawienia.Controls.Find("btnDataPicker", true)[0];
+                Assert.True(wybierz.Height >= wybierz.Font.Height);
+                uzytkownik.Tick += (s, e) =>
+                {
+                    foreach (comboBoxForm lista in Application.OpenForms.OfType<comboBoxForm>().ToList())
+                    {
+                        ((ListBox)lista.Controls.Find("listBoxWartosci", true)[0]).SelectedIndex = 2;
+                        lista.DialogResult = DialogResult.OK;
+                    }
+                };
+                uzytkownik.Start();
+                wybierz.PerformClick();
+                string wymagane = Program.protokol.norms.NormsData_GetRequiredValuesForSubtype(podtypy.Rows[2]["SUBk_1_ID"].ToString()).Select("REQ_TagName = 'ROW_AverageE'")[0]["REQ_Value"].ToString();
+                Assert.Equal(double.Parse(wymagane.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture), ustawienia.RequiredValuesCollection.Cast<RequiredValueCondition>().Single(w => w.TagName == "ROW_AverageE").ConditionValue);
+                tabela.Zamknij();
+            }
         }
 
         [Fact]
@@ -199,6 +270,31 @@ namespace Tests.Tables
             tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
             Program.bazaDanych.oknoDanych.funckja_DodajPomiarClick(new EventArgDaneZmiernika(wezel.model.ToString(), wiersze, ""));
             Assert.Equal(new[] { 412.5m.ToString(), "87" }, new[] { Reading(tabela, 1), Reading(tabela, 2) });
+        }
+
+        [Fact]
+        public void InspectorsAddedOnTheDefinitionsPageShowInItsListWithOrWithoutASignature()
+        {
+            NewProtocol();
+            MemoryStream podpis = new MemoryStream();
+            new Bitmap(20, 20).Save(podpis, System.Drawing.Imaging.ImageFormat.Bmp);
+            Program.bazaDanych.Zasoby.DodajOsobe("Kowalski", "Jan", "", "", "", null, DateTime.MaxValue, null);
+            Program.bazaDanych.Zasoby.DodajOsobe("Nowak", "Anna", "", "", "", podpis.ToArray(), DateTime.MaxValue, null);
+            using (Form okno = new Form())
+            {
+                controlDefinicje definicje = new controlDefinicje();
+                okno.Controls.Add(definicje);
+                okno.Show();
+                ComboBox osoby = (ComboBox)definicje.Controls.Find("comboInstalatorzy", true)[0];
+                foreach (string nazwisko in new[] { "Kowalski", "Nowak" })
+                {
+                    osoby.SelectedValue = Program.bazaDanych.Zasoby.DajOsoby(null).Select("OSO_Nazwisko = '" + nazwisko + "'").Max(r => (long)r["OSOk_1_ID"]);
+                    ((Button)definicje.Controls.Find("buttonAddInstalator", true)[0]).PerformClick();
+                }
+                DataGridViewRow[] lista = ((DataGridView)definicje.Controls.Find("gridInstalatorzy", true)[0]).Rows.Cast<DataGridViewRow>().Reverse().Take(2).Reverse().ToArray();
+                Assert.Equal(new object[] { "Kowalski", "Nowak" }, lista.Select(w => w.Cells["OSO_Nazwisko"].FormattedValue));
+                Assert.All(lista, w => Assert.IsAssignableFrom<Image>(w.Cells["OSO_Podpis"].FormattedValue));
+            }
         }
 
         [Fact]

@@ -27,6 +27,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         public parentTableForm()
         {
             InitializeComponent();
+            // Mono raises CellMouseDown for cells only, never for a row header, so the switch to
+            // full-row selection there is made on MouseDown, which Mono raises before it selects.
+            dataGridView.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left && dataGridView.HitTest(e.X, e.Y).Type == DataGridViewHitTestType.RowHeader) dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect; };
         }
 
         /// <summary>
@@ -395,6 +398,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (dataGridView.Rows.Count > 0)
                 SetCurrentRow(Math.Min(position.Y, dataGridView.Rows.Count - 1), position.X);
             gridUpdate();
+            protocolTable.CalculateField(-1, new Dictionary<string, object>());
             dataGridView.ResumeLayout();
             this.Cursor = Cursors.Default;
         }
