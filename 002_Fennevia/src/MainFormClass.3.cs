@@ -86,7 +86,8 @@ namespace Fennevia
 
         private void itemAktyPrawneOpenInWord_Click(object sender, EventArgs e)
         {
-            Process.Start(new ProcessStartInfo("Explorer.exe", Program.bazaDanych.defaultProtocolSetting.GetAktyPrawnePath()));
+            // A full, quoted path, as WordPad gets it above: outside Windows the arguments lose a '\'.
+            Process.Start(new ProcessStartInfo("Explorer.exe", "\"" + System.IO.Path.GetFullPath(Program.bazaDanych.defaultProtocolSetting.GetAktyPrawnePath()) + "\""));
         }
 
         private void itemAktyPrawneSelectFile_Click(object sender, EventArgs e)
@@ -106,8 +107,8 @@ namespace Fennevia
         private void itemAktyPrawneShowFile_Click(object sender, EventArgs e)
         {
             // The "/select," prefix makes Explorer open the containing folder with the file
-            // highlighted.
-            System.Diagnostics.Process.Start("explorer.exe", "/select," + Program.bazaDanych.defaultProtocolSetting.GetAktyPrawnePath());
+            // highlighted. Named and given its path as in "open in text editor": outside Windows names are case-sensitive.
+            System.Diagnostics.Process.Start("Explorer.exe", "/select,\"" + System.IO.Path.GetFullPath(Program.bazaDanych.defaultProtocolSetting.GetAktyPrawnePath()) + "\"");
         }
 
 
