@@ -165,6 +165,61 @@ namespace Tests.FenneviaWydruk
             Program.protokol = null;
         }
 
+        /// <summary>
+        /// The box of a page's dark pixels above its footer.
+        /// </summary>
+        static Rectangle Tusz(Bitmap strona)
+        {
+            int l = strona.Width, t = strona.Height, r = 0, b = 0;
+            for (int y = 0; y < strona.Height - 140; y++)
+                for (int x = 0; x < strona.Width; x++)
+                    if (strona.GetPixel(x, y).GetBrightness() < 0.5f) { l = Math.Min(l, x); t = Math.Min(t, y); r = Math.Max(r, x); b = Math.Max(b, y); }
+            return Rectangle.FromLTRB(l, t, r, b);
+        }
+
+        /// <summary>
+        /// The pages a printer gets (under Mono a PostScript file of libgdiplus) carry their ink where
+        /// the preview's pages do, the legal acts' text included.
+        /// </summary>
+        [Fact]
+        public void PrinterPagesLieWhereThePreviewShowsThem()
+        {
+            Otworz();
+            string akty = Path.GetTempFileName();
+            File.WriteAllText(akty, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs20 " + string.Join(" ", Enumerable.Repeat("Act on the technical conditions that buildings must meet.", 30)) + @"\par\par End.\par}");
+            Program.protokol.Zasoby.AktyPrawneInsert(akty);
+            File.Delete(akty);
+            Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
+            parametry.PrepareSpisTresci();
+            PrintDocument dokument = parametry.GenerateDocumentRenderer();
+            PreviewPrintController podglad = new PreviewPrintController();
+            dokument.PrintController = podglad;
+            dokument.Print();
+            // The same pages through the standard controller to the printer, kept in a PostScript
+            // file and rendered at the preview's 100 dpi.
+            string ps = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            dokument = parametry.GenerateDocumentRenderer();
+            dokument.PrinterSettings.PrintToFile = true;
+            dokument.PrinterSettings.PrintFileName = ps + ".ps";
+            dokument.PrintController = new StandardPrintController();
+            dokument.Print();
+            using (System.Diagnostics.Process gs = System.Diagnostics.Process.Start("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=pnggray -r100 -sOutputFile=" + ps + "-%d.png " + ps + ".ps"))
+                gs.WaitForExit();
+            PreviewPageInfo[] strony = podglad.GetPreviewPageInfo();
+            for (int i = 0; i < strony.Length; i++)
+                using (Bitmap wydruk = new Bitmap(ps + "-" + (i + 1) + ".png"))
+                {
+                    Rectangle oczekiwany = Tusz((Bitmap)strony[i].Image), wydrukowany = Tusz(wydruk);
+                    Assert.True(Math.Abs(oczekiwany.Left - wydrukowany.Left) < 4 && Math.Abs(oczekiwany.Top - wydrukowany.Top) < 4
+                        && Math.Abs(oczekiwany.Right - wydrukowany.Right) < 4 && Math.Abs(oczekiwany.Bottom - wydrukowany.Bottom) < 4, "page " + (i + 1) + ": " + oczekiwany + " printed " + wydrukowany);
+                }
+            Assert.False(File.Exists(ps + "-" + (strony.Length + 1) + ".png"));
+            foreach (string plik in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(ps) + "*"))
+                File.Delete(plik);
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
         [Fact]
         public void RichTextGoesOnWhereThePreviousPageStopped()
         {

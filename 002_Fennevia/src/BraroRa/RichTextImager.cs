@@ -11,6 +11,19 @@ namespace BraroRa
     public class RichTextImager : RichTextBox
     {
         /// <summary>
+        /// Lines are measured on a 100 dpi bitmap, as PrintInstruction.TextSize measures: Mono's
+        /// printer graphics give them another height than the preview's, and the pages broke elsewhere.
+        /// </summary>
+        static readonly Graphics pomiar = Pomiar();
+
+        static Graphics Pomiar()
+        {
+            Bitmap bitmapa = new Bitmap(1, 1);
+            bitmapa.SetResolution(100, 100);
+            return Graphics.FromImage(bitmapa);
+        }
+
+        /// <summary>
         /// Draws the characters from charFrom up to charTo that fit into rect, whole lines only; with
         /// measureOnly nothing is drawn. Returns the index of the first character that did not fit,
         /// or charTo when all of them did.
@@ -29,7 +42,7 @@ namespace BraroRa
                 Select(i, 0);
                 Font font = SelectionFont ?? Font;
                 int fitted, lines;
-                SizeF size = graphics.MeasureString(paragraph.Length == 0 ? " " : paragraph, font, new SizeF(rect.Width, Math.Max(0, rect.Bottom - y)), format, out fitted, out lines);
+                SizeF size = pomiar.MeasureString(paragraph.Length == 0 ? " " : paragraph, font, new SizeF(rect.Width, Math.Max(0, rect.Bottom - y)), format, out fitted, out lines);
                 if (lines == 0) return i;
                 fitted = Math.Min(fitted, paragraph.Length);
                 if (!measureOnly)

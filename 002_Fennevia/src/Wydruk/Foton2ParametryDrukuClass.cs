@@ -133,7 +133,7 @@ namespace Fennevia.Wydruk
             Font czcionka = new Font("Arial", 8);
             float wysokosc = PrintInstruction.kartka.Graphics.MeasureString(tekst, czcionka).Height;
             RectangleF obszar = PrintInstruction.obszarZadruku;
-            PrintInstruction.kartka.Graphics.DrawString(tekst, czcionka, Brushes.DarkGray, new RectangleF(obszar.X, obszar.Y - wysokosc - 2, obszar.Width, wysokosc), PrintInstruction.Unclipped(null));
+            PrintInstruction.kartka.Graphics.DrawString(tekst, czcionka, Brushes.DarkGray, new RectangleF(obszar.X, obszar.Y - wysokosc - 2, obszar.Width, wysokosc));
             PrintInstruction.kartka.Graphics.DrawLine(Pens.DarkGray, obszar.X, obszar.Y - 1, obszar.Right, obszar.Y - 1);
         }
     }

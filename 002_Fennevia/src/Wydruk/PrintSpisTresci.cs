@@ -257,10 +257,10 @@ namespace Fennevia.Wydruk
                     }
 
                     RectangleF bounds = new RectangleF(x, prcessY, textSize.Width, textSize.Height);
-                    PrintInstruction.kartka.Graphics.DrawString(elem.text, font, new SolidBrush(Color.Black), bounds, PrintInstruction.Unclipped(style));
+                    PrintInstruction.kartka.Graphics.DrawString(elem.text, font, new SolidBrush(Color.Black), bounds, style);
 
                     bounds = new RectangleF(correctedx - pageSize.Width, prcessY, pageSize.Width, pageSize.Height);
-                    PrintInstruction.kartka.Graphics.DrawString(elem.page.ToString(), font, new SolidBrush(Color.Black), bounds, PrintInstruction.Unclipped(style));
+                    PrintInstruction.kartka.Graphics.DrawString(elem.page.ToString(), font, new SolidBrush(Color.Black), bounds, style);
 
                     // draw dotes
                     Pen pen = new Pen(Color.Black);
@@ -379,7 +379,7 @@ namespace Fennevia.Wydruk
 
                 RectangleF bounds = new RectangleF(x, prcessY, textSize.Width, textSize.Height);
 
-                PrintInstruction.kartka.Graphics.DrawString(text, font, new SolidBrush(Color.Black), bounds, PrintInstruction.Unclipped(style));
+                PrintInstruction.kartka.Graphics.DrawString(text, font, new SolidBrush(Color.Black), bounds, style);
 
                 PrintInstruction.CursorY += textSize.Height;
 

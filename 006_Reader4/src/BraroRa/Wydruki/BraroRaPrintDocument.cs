@@ -53,6 +53,15 @@ namespace BraroRa.Wydruki
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             pageCount++;
+            // Under Mono the standard controller hands every page the one PostScript graphics of
+            // libgdiplus, which places text in points but lines in hundredths of an inch: drawn in
+            // points, scaled to hundredths, the page is laid out as the preview's.
+            if (Type.GetType("Mono.Runtime") != null && PrintController is StandardPrintController)
+            {
+                e.Graphics.ResetTransform();
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                e.Graphics.ScaleTransform(0.72f, 0.72f);
+            }
             PrintInstruction.kartka = e;
             PrintInstruction.pageNumber = pageCount;
 

@@ -29,20 +29,6 @@ namespace BraroRa.Wydruki
         static int FootHeight = 10;         //w mm
         static Font FooterFont = new Font("Arial", 8F);
 
-        static readonly bool onMono = Type.GetType("Mono.Runtime") != null;
-
-        /// <summary>
-        /// Mono's printer graphics draw no text that is clipped to its layout box (the printer gets
-        /// the lines only); there the text is drawn unclipped. Elsewhere the format is unchanged.
-        /// </summary>
-        public static StringFormat Unclipped(StringFormat format)
-        {
-            if (!onMono) return format;
-            StringFormat unclipped = format == null ? new StringFormat() : (StringFormat)format.Clone();
-            unclipped.FormatFlags |= StringFormatFlags.NoClip;
-            return unclipped;
-        }
-
         public static string trueChar = "☑";
         public static string falseChar = "☐";
 
@@ -138,7 +124,7 @@ namespace BraroRa.Wydruki
             RectangleF dim = new RectangleF(obszarZadruku.Right - siz.Width, obszarZadruku.Bottom, siz.Width, BraroRaTools.ConvertToPixelY(FootHeight));
             StringFormat format = new StringFormat();
             format.Alignment = StringAlignment.Far;
-            kartka.Graphics.DrawString(pageNumber, FooterFont, new SolidBrush(Color.Black), dim, Unclipped(format));
+            kartka.Graphics.DrawString(pageNumber, FooterFont, new SolidBrush(Color.Black), dim, format);
 
             // The product and registration text gets the rest of the width, less a 20 pixel gap,
             // so it does not run into the page number.
@@ -147,7 +133,7 @@ namespace BraroRa.Wydruki
             kartka.Graphics.DrawString(Application.ProductName + " v" + Application.ProductVersion + " - " + printLang.ReadString("Print", "RegisterFor", "RegisteFor") + " " + Registration.UserName + "; "
                 + Registration.Address.Replace("\n", " ") + "; "
                 + Registration.PhoneNumber + "; " + Registration.Mail,
-                FooterFont, new SolidBrush(Color.DarkGray), dim, Unclipped(format));
+                FooterFont, new SolidBrush(Color.DarkGray), dim, format);
 
         }
 
@@ -280,7 +266,7 @@ namespace BraroRa.Wydruki
                 // The background is filled only behind the text areas, not in the padding;
                 // Color.Empty fills with a transparent brush.
                 kartka.Graphics.FillRectangle(new SolidBrush(backgroundColor), TextArea);
-                kartka.Graphics.DrawString(parametry[i].text, parametry[i].czcionka, new SolidBrush(parametry[i].kolor), TextArea, Unclipped(parametry[i].format));
+                kartka.Graphics.DrawString(parametry[i].text, parametry[i].czcionka, new SolidBrush(parametry[i].kolor), TextArea, parametry[i].format);
 
                 TOP_LINE += TextHeight;
             }
@@ -361,7 +347,7 @@ namespace BraroRa.Wydruki
             obszar.Width -= padding * 2;
 
             kartka.Graphics.DrawString(parametry.text, parametry.czcionka,
-                new SolidBrush(parametry.kolor), obszar, Unclipped(parametry.format));
+                new SolidBrush(parametry.kolor), obszar, parametry.format);
             return obszar.Bottom;
 
         }
@@ -381,10 +367,10 @@ namespace BraroRa.Wydruki
             }
 
             RectangleF labelArea = new RectangleF(startX, startY, labelSize.Width, labelSize.Height);
-            kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), labelArea, Unclipped(label.format));
+            kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), labelArea, label.format);
 
             labelArea = new RectangleF(startX + labelSize.Width, startY, textSize.Width, textSize.Height);
-            kartka.Graphics.DrawString(text.text, text.czcionka, new SolidBrush(text.kolor), labelArea, Unclipped(text.format));
+            kartka.Graphics.DrawString(text.text, text.czcionka, new SolidBrush(text.kolor), labelArea, text.format);
 
             PrintBorder(new RectangleF(startX, startY, dimensions.Width, dimensions.Height), border);
 
@@ -410,7 +396,7 @@ namespace BraroRa.Wydruki
 
             RectangleF labelArea = new RectangleF(startX, startY, labelSize.Width, labelSize.Height);
             kartka.Graphics.FillRectangle(new SolidBrush(backColor), labelArea);
-            kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), labelArea, Unclipped(label.format));
+            kartka.Graphics.DrawString(label.text, label.czcionka, new SolidBrush(label.kolor), labelArea, label.format);
 
             PrintBorder(new RectangleF(startX, startY, labelSize.Width, labelSize.Height), border);
 
@@ -626,7 +612,7 @@ namespace BraroRa.Wydruki
                     textArea = new RectangleF(textArea.Right + secendElementOffset, startY, size.Width, size.Height);
                     text.format.Alignment = StringAlignment.Near;
                 }
-                kartka.Graphics.DrawString(str, text.czcionka, new SolidBrush(text.kolor), textArea, Unclipped(text.format));
+                kartka.Graphics.DrawString(str, text.czcionka, new SolidBrush(text.kolor), textArea, text.format);
             }
 
             PrintBorder(new RectangleF(startX, startY, dimensions.Width, dimensions.Height), border);
@@ -681,7 +667,7 @@ namespace BraroRa.Wydruki
                     float kolumnaSzerokoscWPiskach = listaKolumn[i].MinimumWidth * przelicznik;
                     RectangleF labelArea = new RectangleF(XPosition, YPosition, kolumnaSzerokoscWPiskach, Height);
                     kartka.Graphics.DrawString(listaKolumn[i].HeaderText, staticTableStyle.tableHeaderFont, new SolidBrush(staticTableStyle.tableHeaderFontColor),
-                        labelArea, Unclipped(staticTableStyle.tableHeaderFormat));
+                        labelArea, staticTableStyle.tableHeaderFormat);
                     XPosition += kolumnaSzerokoscWPiskach;
                     kartka.Graphics.DrawLine(new Pen(staticTableStyle.tableHederBorderColor), XPosition, YPosition, XPosition, YPosition + Height);
                 }
@@ -875,7 +861,7 @@ namespace BraroRa.Wydruki
                         {
                             string dana = DataForEachColumn[kolumna].ToString();
                             kartka.Graphics.DrawString(dana, staticTableStyle.tableFont, new SolidBrush(staticTableStyle.tableFontColor),
-                                labelArea, Unclipped(frm));
+                                labelArea, frm);
                         }
                         else if (DataForEachColumn[kolumna] is Image)
                         {
