@@ -137,6 +137,9 @@ public static class Logger
     {
         System.Threading.ThreadStart job = new System.Threading.ThreadStart(() =>
         {
+            // Pins en-US on the writer thread so the DateTime.Now timestamp format stays the same
+            // whatever the user's regional settings.
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
             if (pathToErrorLog != null)
             {
                 // Serializes all appends to the one file, including LogBinaryData, which takes the
@@ -160,9 +163,6 @@ public static class Logger
             }
         });
         Thread t = new Thread(job);
-        // Pins en-US on the writer thread so the DateTime.Now timestamp format stays the same
-        // whatever the user's regional settings.
-        t.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
         t.Start();
     }
 
