@@ -171,6 +171,25 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void NormChosenInATableIsSelectedAgainWhenTheTableIsReopened()
+        {
+            NewProtocol();
+            Program.protokol.norms.AddNorm(Program.protokol.norms.NormsData_GetCopyOfNorm(Program.protokol.norms.NormsData_GetNormsList().Rows[0]["NORk_1_ID"].ToString()));
+            object[] wybor = null;
+            for (int i = 0; i < 2; i++)
+            {
+                tableR01Form tabela = TableWithReadings();
+                ComboBox[] listy = new[] { "comboBox1", "comboBox2" }.Select(n => (ComboBox)tabela.Controls.Find(n, true)[0]).ToArray();
+                if (i == 0)
+                    foreach (ComboBox lista in listy)
+                        lista.SelectedIndex = lista.Items.Count - 1;
+                wybor = wybor ?? listy.Select(l => l.SelectedValue).ToArray();
+                Assert.Equal(wybor, listy.Select(l => l.SelectedValue).ToArray());
+                tabela.Zamknij();
+            }
+        }
+
+        [Fact]
         public void LightMeterReadingsFromAReadingsFileEndUpInTheTable()
         {
             tableR01Form tabela = TableWithReadings(300m);

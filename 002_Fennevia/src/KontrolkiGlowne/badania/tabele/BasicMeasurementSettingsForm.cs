@@ -66,12 +66,15 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
 
         /// <summary>
-        /// Selects the stored value, else the first item.
+        /// Selects the stored value, else the first item. The ids are Int64 while the stored value
+        /// is text, so the item is found by its id's text.
         /// </summary>
         private static void SelectValue(ComboBox comboBox, string value)
         {
             if (!string.IsNullOrEmpty(value) && comboBox.DataSource != null)
-                comboBox.SelectedValue = value;
+                for (int i = 0; i < comboBox.Items.Count; i++)
+                    if (((DataRowView)comboBox.Items[i])[comboBox.ValueMember].ToString() == value)
+                        comboBox.SelectedIndex = i;
             if (comboBox.SelectedIndex < 0 && comboBox.Items.Count > 0)
                 comboBox.SelectedIndex = 0;
         }
