@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Fennevia;
 using Fennevia.DastawcyDanych;
@@ -73,8 +74,29 @@ namespace Tests.FenneviaBazy
                 Pole<Control>(okno, "textNowyPodtyp").Text = "S";
                 Wywolaj(okno, "buttonDodajPodtyp_Click");
                 DataTable wartosci = (DataTable)Pole<DataGridView>(okno, "dataGridWartosci").DataSource;
-                Assert.Equal("2", Assert.Single(wartosci.Select("REQ_TagName = 'ROW_AverageE'"))["REQ_Sign"]);
+                Assert.Equal("≥", Assert.Single(wartosci.Select("REQ_TagName = 'ROW_AverageE'"))["REQ_Sign"]);
             }
+        }
+
+        [Fact]
+        public void NormEditorShowsAndTakesConditionsAsSigns()
+        {
+            string normId = Program.bazaDanych.normsDatabase.NormsData_InsertIntoNorms("Norma W", "1", false);
+            string podtyp = Program.bazaDanych.normsDatabase.NormsData_InsertIntoSubTypes(Program.bazaDanych.normsDatabase.NormsData_InsertIntoTypes(normId, "T"), "S");
+            Program.bazaDanych.normsDatabase.NormsData_GenerateRequiredValuesFromProgramTemplate(podtyp, "1");
+            using (EditNormForm okno = new EditNormForm(normId, EditNormForm.NormSource.Program))
+            {
+                okno.Show();
+                DataGridView siatka = Pole<DataGridView>(okno, "dataGridWartosci");
+                DataGridViewRow wiersz = siatka.Rows.Cast<DataGridViewRow>().Single(w => ((DataRowView)w.DataBoundItem)["REQ_TagName"].ToString() == "ROW_AverageE");
+                Assert.Equal("≥", wiersz.Cells["REQ_Sign"].FormattedValue);
+                Assert.Equal(siatka.Columns["REQ_Description"].DisplayIndex + 1, siatka.Columns["REQ_Sign"].DisplayIndex);
+                siatka.CurrentCell = wiersz.Cells["REQ_Sign"];
+                siatka.BeginEdit(true);
+                ((ComboBox)siatka.EditingControl).SelectedItem = "≤";
+                siatka.EndEdit();
+            }
+            Assert.Equal("3", Program.bazaDanych.normsDatabase.NormsData_GetRequiredValuesForSubtype(podtyp).Select("REQ_TagName = 'ROW_AverageE'")[0]["REQ_Sign"]);
         }
 
         [Fact]

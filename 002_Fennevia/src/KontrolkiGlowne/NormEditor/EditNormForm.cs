@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.DastawcyDanych.BazaDanych.NormsData;
+using Fennevia.Wydruk.WzorceTabel;
 
 namespace Fennevia.KontrolkiGlowne.NormEditor
 {
@@ -21,6 +22,9 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
         private readonly ProgramNormsDataHandler baza;
         private readonly string normId;
         private readonly string nazwaNormy;
+        // The conditions as the tables and the printout show them, indexed by their EnumSign code
+        // (REQ_Sign); the grid shows and takes these signs.
+        private static readonly string[] znaki = { "<", ">", "≥", "≤" };
 
         public EditNormForm(string normId, NormSource source)
         {
@@ -62,6 +66,13 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             DataTable wartosci = listBoxPodtypy.SelectedValue == null ? null : baza.NormsData_GetRequiredValuesForSubtype(listBoxPodtypy.SelectedValue.ToString());
             if (wartosci != null)
             {
+                foreach (DataRow wiersz in wartosci.Rows)
+                {
+                    int kod;
+                    if (int.TryParse(wiersz["REQ_Sign"].ToString(), out kod) && kod >= 0 && kod < znaki.Length)
+                        wiersz["REQ_Sign"] = znaki[kod];
+                }
+                wartosci.AcceptChanges();
                 wartosci.RowChanged += new DataRowChangeEventHandler(wartosci_RowChanged);
                 wartosci.RowDeleting += new DataRowChangeEventHandler(wartosci_RowDeleting);
             }
@@ -78,13 +89,29 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
                 kolumna.Visible = kolumna.Name == "REQ_Description" || kolumna.Name == "REQ_Sign" || kolumna.Name == "REQ_Value";
                 kolumna.ReadOnly = kolumna.Name == "REQ_Description";
             }
+            // The condition column is a list of the signs after the description. Mono puts a column
+            // added here first when it builds the columns again, and then scrolls it out of view.
+            DataGridViewColumn znak = dataGridWartosci.Columns["REQ_Sign"];
+            if (znak != null && (!(znak is DataGridViewComboBoxColumn) || znak.DisplayIndex != dataGridWartosci.Columns["REQ_Description"].DisplayIndex + 1))
+            {
+                DataGridViewComboBoxColumn lista = znak as DataGridViewComboBoxColumn ?? new DataGridViewComboBoxColumn { Name = znak.Name, DataPropertyName = znak.DataPropertyName, HeaderText = znak.HeaderText };
+                if (lista.Items.Count == 0)
+                {
+                    lista.Items.Add("");
+                    lista.Items.AddRange(znaki);
+                }
+                dataGridWartosci.Columns.Remove(znak);
+                dataGridWartosci.Columns.Insert(dataGridWartosci.Columns["REQ_Description"].Index + 1, lista);
+                lista.DisplayIndex = dataGridWartosci.Columns["REQ_Description"].DisplayIndex + 1;
+            }
         }
 
         private void wartosci_RowChanged(object sender, DataRowChangeEventArgs e)
         {
             if (e.Action == DataRowAction.Change)
             {
-                baza.NormsData_UpdateRequiredValues(e.Row["REQk_1_ID"].ToString(), e.Row["REQ_Sign"].ToString(), e.Row["REQ_Value"].ToString(), null);
+                int kod = Array.IndexOf(znaki, e.Row["REQ_Sign"].ToString());
+                baza.NormsData_UpdateRequiredValues(e.Row["REQk_1_ID"].ToString(), kod < 0 ? e.Row["REQ_Sign"].ToString() : kod.ToString(), e.Row["REQ_Value"].ToString(), null);
             }
         }
 
