@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
 using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.BazaDanych;
@@ -97,6 +100,41 @@ namespace Tests.FenneviaBazy
                 siatka.EndEdit();
             }
             Assert.Equal("3", Program.bazaDanych.normsDatabase.NormsData_GetRequiredValuesForSubtype(podtyp).Select("REQ_TagName = 'ROW_AverageE'")[0]["REQ_Sign"]);
+        }
+
+        [Fact]
+        public void FusesWindowFromTheAutofillShowsNoNameInItsTitleOrRibbon()
+        {
+            List<string> nazwy = new List<string>();
+            using (frmAutoWypelnienie okno = new frmAutoWypelnienie())
+            {
+                okno.Show();
+                Odpowiedz<frmFuses>(d =>
+                {
+                    List<object> elementy = new List<object>();
+                    foreach (KryptonRibbonTab zakladka in Pole<KryptonRibbon>(d, "kryptonRibbon1").RibbonTabs)
+                    {
+                        elementy.Add(zakladka);
+                        foreach (KryptonRibbonGroup grupa in zakladka.Groups)
+                        {
+                            elementy.Add(grupa);
+                            foreach (KryptonRibbonGroupTriple trojka in grupa.Items.OfType<KryptonRibbonGroupTriple>())
+                                elementy.AddRange(trojka.Items);
+                        }
+                    }
+                    foreach (object e in elementy)
+                    {
+                        PropertyInfo tekst = e.GetType().GetProperty("TextLine1") ?? e.GetType().GetProperty("Text");
+                        if (Equals(tekst.GetValue(e), e.GetType().GetProperty("Tag").GetValue(e)))
+                            nazwy.Add(tekst.GetValue(e).ToString());
+                    }
+                    if (d.Text == d.Name)
+                        nazwy.Add(d.Name);
+                    d.DialogResult = DialogResult.Cancel;
+                });
+                Wywolaj(okno, "buttonFuse_Click");
+            }
+            Assert.Empty(nazwy);
         }
 
         [Fact]

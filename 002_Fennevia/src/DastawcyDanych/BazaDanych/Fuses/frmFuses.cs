@@ -324,6 +324,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
         public void LoadLangAndText()
         {
             Program.interfaceLang.WczytajAutoDlaKontenera(this.Controls, true, this.Name);
+            Program.interfaceLang.LoadGlobalString(Program.kryptonManager, "Ribbon");
+            this.Text = Program.interfaceLang.ReadString(this.Name, "Title", this.Text);
             itemImport.Text = Program.interfaceLang.ReadString(this.Name, "itemImport", "itemImport");
             this.itemClear.Text = Program.interfaceLang.ReadString(this.Name, "itemClear", "itemClear");
             this.labelInfo.Text = "";
