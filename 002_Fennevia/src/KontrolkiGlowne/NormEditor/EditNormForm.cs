@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Fennevia.DastawcyDanych.BazaDanych.NormsData;
-using Fennevia.Wydruk.WzorceTabel;
 
 namespace Fennevia.KontrolkiGlowne.NormEditor
 {
