@@ -111,6 +111,33 @@ namespace Tests.GarveRia
         }
 
         [Fact]
+        public void DeletingTheLastNameOfAListLeavesItOneShorterWithTheNameBeforeChosen()
+        {
+            File.Delete(Path.Combine(meters, "MPI500-C5.xml"));
+            Func<Form, bool> search = Answers.Clicks("buttonStartSearch", "MPI_530");
+            DataGridView objects = null;
+            using (Answers answers = new Answers(("frmKonfiguracja", form =>
+            {
+                if ((objects = Answers.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Name == "dataGridViewObiects")) == null)
+                {
+                    Answers.All(form).OfType<ComboBox>().Single().SelectedIndex = 3;
+                    return search(form) && false;
+                }
+                objects.CurrentCell = objects.Rows[1].Cells[0];
+                Answers.All(form).OfType<Button>().Single(b => b.Name == "buttonDeleteObuectName").PerformClick();
+                Assert.Equal(new[] { "Kitchen" }, objects.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(0, objects.CurrentCell.RowIndex);
+                Assert.True(form.Visible);
+                form.DialogResult = DialogResult.Cancel;
+                return true;
+            })))
+            {
+                Answers.Press(window, "buttonConfiguration");
+                Assert.Equal(0, answers.Left);
+            }
+        }
+
+        [Fact]
         public void TheMpi525SampleIsConfiguredWithThePinTheCallbackGives()
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meters", "MPI525-B7.xml"), Path.Combine(meters, "MPI525-B7.xml"));

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -9,6 +11,7 @@ using Reader4.DostawcaDanych;
 using Reader4.Konfiguracja;
 using Reader4.OdczytZMiernika;
 using Reader4.SendStructure;
+using Reader4.Wydruki;
 using Reader5;
 using Reader5.SendStructure;
 using Telbetor;
@@ -154,6 +157,45 @@ namespace Tests.Reader
                 Assert.Equal("0.4 Ohm", points.Rows.Cast<DataRow>().Single()["MIE_ZS_Zs"]);
                 file.Close();
             }
+        }
+
+        /// <summary>The page of the selected-data print, as its preview shows it.</summary>
+        private static Bitmap PrintSelectData(string obiect, string meter)
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("RowType", typeof(int));
+            rows.Columns.Add("Col0", typeof(string));
+            rows.Rows.Add(0, "MPI_530\\Shop");
+            parametryWydruku_PrintSelectData druk = new parametryWydruku_PrintSelectData { title = "Results", obiectName = obiect, wykonawca = "", meterName = meter, fileName = "a.val5", dataGridviewtoPrint = rows };
+            druk.ustawieniaDrukarki = new PrinterSettings();
+            druk.ustawieniaStrony = druk.ustawieniaDrukarki.DefaultPageSettings;
+            BraroRa.Wydruki.PrintInstruction.printLang = lang;
+            PrintDocument document = druk.GenerateDocumentRenderer();
+            PreviewPrintController preview = new PreviewPrintController();
+            document.PrintController = preview;
+            document.Print();
+            return (Bitmap)preview.GetPreviewPageInfo()[0].Image;
+        }
+
+        /// <summary>The first and last pixel rows of the page's top third in which two pages differ.</summary>
+        private static (int top, int bottom) Difference(Bitmap a, Bitmap b)
+        {
+            int top = a.Height, bottom = -1;
+            for (int y = 0; y < a.Height / 3; y++)
+                for (int x = 0; x < a.Width; x++)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y)) { top = Math.Min(top, y); bottom = y; }
+            return (top, bottom);
+        }
+
+        [Fact]
+        public void TheSelectedDataPrintPutsTheMeterLineBelowAThreeLineObject()
+        {
+            string obiect = "Shop\nMain 1\n00-001 Town";
+            Bitmap page = PrintSelectData(obiect, "MPI_530");
+            // Each line lies where the page differs from one with another text in it.
+            (int top, int bottom) lastLine = Difference(page, PrintSelectData(obiect.Replace("Town", "City"), "MPI_530"));
+            (int top, int bottom) meterLine = Difference(page, PrintSelectData(obiect, "PQM_701"));
+            Assert.True(meterLine.top > lastLine.bottom, "meter line " + meterLine + ", object's last line " + lastLine);
         }
 
         [Fact]

@@ -232,8 +232,10 @@ namespace Reader4.Konfiguracja
                 List<NameList> l = (List<NameList>)this.dataGridViewObiects.DataSource;
                 l.RemoveAt(_selectIndex);
                 // Rebinding through null makes the grid rebuild its rows from the shortened list;
-                // the list object itself is kept.
+                // the list object itself is kept. The list's position may still be the removed
+                // last row, which Mono's grid would take as its current row, so it is refreshed first.
                 this.dataGridViewObiects.DataSource = null;
+                ((CurrencyManager)this.dataGridViewObiects.BindingContext[l]).Refresh();
                 this.dataGridViewObiects.DataSource = l;
 
                 // Clamp the remembered row to the new last row. For example, with three rows,
@@ -299,6 +301,7 @@ namespace Reader4.Konfiguracja
                 List<NameList> l = (List<NameList>)this.dataGridViewPointName.DataSource;
                 l.RemoveAt(_selectIndex);
                 this.dataGridViewPointName.DataSource = null;
+                ((CurrencyManager)this.dataGridViewPointName.BindingContext[l]).Refresh();
                 this.dataGridViewPointName.DataSource = l;
 
                 // Same clamping as for object names: deleting the last of three rows moves the

@@ -92,12 +92,13 @@ namespace Reader4.Wydruki
                 tekstparametry.czcionka = czcionkaSmall;
                 tekstparametry.format.Alignment = StringAlignment.Near;
                 tekstparametry.width_pix = szerokoscNaglowkaPionowa - 30;
-                PrintText(obszarZadruku.X + 20, CursorY, tekstparametry, BorderTyp.Empty, 10, 0);
+                float obiectBottom = PrintText(obszarZadruku.X + 20, CursorY, tekstparametry, BorderTyp.Empty, 10, 0);
                 tekstparametry.text = _parametry.wykonawca;
                 tekstparametry.czcionka = czcionkaSmall;
                 tekstparametry.format.Alignment = StringAlignment.Near;
                 tekstparametry.width_pix = szerokoscNaglowkaPionowa - 30;
-                CursorY = PrintText(obszarZadruku.X + szerokoscNaglowkaPionowa + 20, CursorY, tekstparametry, BorderTyp.Empty, 10, 0);
+                // The lines below start under the taller of the two columns.
+                CursorY = Math.Max(obiectBottom, PrintText(obszarZadruku.X + szerokoscNaglowkaPionowa + 20, CursorY, tekstparametry, BorderTyp.Empty, 10, 0));
 
                 // Podtytuł
                 tekstparametry.text = printLang.ReadString("print", "meterName", "meterName") + _parametry.meterName;
