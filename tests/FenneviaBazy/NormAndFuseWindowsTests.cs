@@ -11,6 +11,7 @@ using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.BazaDanych;
 using Fennevia.DastawcyDanych.BazaDanych.Fuses;
 using Fennevia.DastawcyDanych.BazaDanych.NormsData;
+using Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.KontrolkiGlowne.NormEditor;
 using Fennevia.KontrolkiGlowne.badania.tabele;
@@ -147,6 +148,29 @@ namespace Tests.FenneviaBazy
                 Wywolaj(okno, "buttonFuse_Click");
                 Assert.Equal(FuseType.Przetezeniowy, Pole<Fuse>(okno, "fuse").Typ);
             }
+        }
+
+        [Fact]
+        public void FusePickerOpensOnTheFuseChosenBefore()
+        {
+            bazaFuses baza = Program.bazaDanych.Bezpieczniki = new bazaFuses(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenneviaFuses" + Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar);
+            long b, c;
+            baza.AddCharacteristic("B", FuseType.Przetezeniowy, out b);
+            baza.AddCharacteristic("C", FuseType.Przetezeniowy, out c);
+            foreach (long id in new[] { b, c })
+                foreach (decimal prad in new[] { 10m, 16m })
+                    baza.AddCharacteristicValue(id, prad, new List<decimal>());
+            baza.AddFuse("S301", FuseType.Przetezeniowy, new List<long> { b, c });
+            string wybor = null;
+            using (frmAutoWypelnienie okno = new frmAutoWypelnienie())
+            {
+                okno.Show();
+                Odpowiedz<frmFuses>(d => { Pole<controlFusesTable>(d, "kontrolkaChild").selectedCharName = "C"; Pole<controlFusesTable>(d, "kontrolkaChild").selectedIn = 16m; d.DialogResult = DialogResult.OK; });
+                Wywolaj(okno, "buttonFuse_Click");
+                Odpowiedz<frmFuses>(d => { controlFusesTable t = Pole<controlFusesTable>(d, "kontrolkaChild"); wybor = t.selectedFuseName + " " + t.selectedCharName + " " + t.selectedIn; d.DialogResult = DialogResult.Cancel; });
+                Wywolaj(okno, "buttonFuse_Click");
+            }
+            Assert.Equal("S301 C 16", wybor);
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +20,7 @@ using MeterReader;
 using Reader4.DostawcaDanych;
 using Reader5;
 using Xunit;
+using static Tests.FenneviaBazy.DatabaseWindowsTests;
 
 namespace Tests.Tables
 {
@@ -289,6 +291,26 @@ namespace Tests.Tables
             tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
             Program.bazaDanych.oknoDanych.funckja_DodajPomiarClick(new EventArgDaneZmiernika(wezel.model.ToString(), wiersze, ""));
             Assert.Equal(new[] { 412.5m.ToString(), "87" }, new[] { Reading(tabela, 1), Reading(tabela, 2) });
+        }
+
+        [Fact]
+        public void OldLightMeterShowsItsNameAndItsAutoPortRunsTheAutomaticSearch()
+        {
+            NewProtocol();
+            string plik = Path.Combine(Path.GetTempPath(), "tables-auto-Luxmeter.val5"), port = null, nazwa = null;
+            frmMiernikiWyb.UtworzPlikWynikow(plik, "Luxmeter");
+            Odpowiedz<frmMiernikiOld>(d =>
+            {
+                Pole<ComboBox>(d, "comboBoxCOM").SelectedIndex = 0;
+                Wywolaj(d, "onButtonStart_Click");
+                port = Pole<string>(d, "comPort");
+                nazwa = Pole<Label>(d, "LabMeterName").Text;
+                d.DialogResult = DialogResult.Cancel;
+            });
+            DialogResult wynik = DialogResult.None;
+            frmMiernikiOld.showWindow("Luxmeter", plik, ref wynik);
+            Assert.Contains(port, SerialPort.GetPortNames());
+            Assert.Equal("Luxmeter", nazwa);
         }
 
         [Fact]

@@ -176,6 +176,7 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
         public void setMiernik(string miernik)
         {
             this.miernikTyp = miernik;
+            LabMeterName.Text = miernikTyp;
         }
         /// <summary>
         ///   Visual Studio Constructor Wrapper
@@ -194,7 +195,6 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
             Text = Program.Lang.ReadString(Name, "Title", Text);
 
             FillComListInCombobox();
-            LabMeterName.Text = miernikTyp;
             this.Focus();
         }
 
@@ -231,6 +231,7 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
             // The localized "Auto" entry always takes index 0, so real port names start at index
             // 1.
             comboBoxCOM.Items.Insert(0, Program.Lang.ReadString(Name, "Auto", ""));
+            comboBoxCOM.SelectedIndex = Math.Min(i, comboBoxCOM.Items.Count - 1);
             return true;
         }
 

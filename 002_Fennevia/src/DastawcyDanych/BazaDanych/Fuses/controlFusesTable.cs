@@ -104,9 +104,9 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses
             decimal prad = selectedIn;
             listBoxFuses.DataSource = Program.bazaDanych.Bezpieczniki.GetFuses(typ, textFiltr.Text);
             selectedFuseName = nazwa;
+            listBoxFuses_SelectedIndexChanged(null, null);
             selectedCharName = charakterystyka;
             selectedIn = prad;
-            listBoxFuses_SelectedIndexChanged(null, null);
         }
 
         public void AddNewFuse()
