@@ -342,11 +342,11 @@ private void RefreshClippboardData()
 /// <summary>
 /// Formats are matched by prefix. Any format beginning with "TelbetorPE5.protocolData" or with
 /// "Text" counts, so both table data copied in this program and plain text enable paste. An empty
-/// format list returns false.
+/// format list, or an empty clipboard (Mono gives no data object then), returns false.
 /// </summary>
 public bool ClipboardContainsTableData()
 {
-    string[] formats = Clipboard.GetDataObject().GetFormats();
+    string[] formats = Clipboard.GetDataObject()?.GetFormats() ?? new string[0];
     bool returnResult = false;
     for (int ii = 0; ii < formats.Length; ii++)
     {

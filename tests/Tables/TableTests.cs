@@ -179,6 +179,40 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void AKeyTypedAfterEscapeReachesTheTable()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            using (Form okno = new Form { Text = "escape-test", ClientSize = new Size(900, 500) })
+            using (Timer koniec = new Timer { Interval = 3000 })
+            {
+                okno.Controls.Add(tabela);
+                okno.Shown += (s, e) =>
+                {
+                    tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+                    okno.ActiveControl = tabela.dataGridView;
+                    System.Diagnostics.Process.Start("xdotool", "search --sync --name escape-test windowfocus --sync key --delay 300 3 5 Escape 4").Dispose();
+                    koniec.Start();
+                };
+                koniec.Tick += (s, e) => { tabela.dataGridView.EndEdit(); okno.Close(); };
+                okno.ShowDialog();
+                Assert.Equal("4", Reading(tabela, 0));
+            }
+        }
+
+        [Fact]
+        public void TheCellMenuOpensWithAnEmptyClipboardAndReadsItsTexts()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            Clipboard.Clear();
+            typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela.dataGridView, new object[] { new DataGridViewCellMouseEventArgs(tabela.dataGridView.CurrentCell.ColumnIndex, 0, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)) });
+            KryptonContextMenuItem[] pozycje = new[] { "contexMenuCopy", "contextMenuPast" }.Select(n => (KryptonContextMenuItem)typeof(parentTableForm).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela)).ToArray();
+            ((KryptonContextMenu)typeof(parentTableForm).GetField("parentTableFormDataGridViewcontextMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela)).Close();
+            Assert.Equal(new[] { "Kopiuj", "Wklej" }, pozycje.Select(p => p.Text));
+            Assert.False(pozycje[1].Enabled);
+        }
+
+        [Fact]
         public void CutRowsArePastedBack()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);

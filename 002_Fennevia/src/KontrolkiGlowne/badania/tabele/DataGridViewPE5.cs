@@ -23,6 +23,14 @@ namespace Fennevia
                 EndEdit();
                 return true;
             }
+            if (keyData == Keys.Escape && IsCurrentCellInEditMode)
+            {
+                // Mono cancels the edit by disposing the editor that held the focus, which then
+                // goes to no control: the grid keeps the keyboard, as after Enter.
+                bool handled = base.ProcessDialogKey(keyData);
+                Focus();
+                return handled;
+            }
             return base.ProcessDialogKey(keyData);
         }
     }

@@ -51,6 +51,15 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             Program.mainForm.ShowZakladkaEditProtocolTable(this);
         }
 
+        /// <summary>
+        /// Also reads the texts of the cells' right-click menu, from the section named by its Tag.
+        /// </summary>
+        public override void ReloadLang()
+        {
+            base.ReloadLang();
+            Program.interfaceLang.ReadKryptonContextMenu(parentTableFormDataGridViewcontextMenu);
+        }
+
         public override void UpdateColumnListAndConfig()
         {
             Program.protokol.TableAndProtocolElements.LoadColumns(dataGridView, protocolTable, zoom);
