@@ -166,20 +166,21 @@ namespace Tests.FenneviaWydruk
         }
 
         /// <summary>
-        /// The box of a page's dark pixels above its footer.
+        /// The box of a page's dark pixels above its footer, and those pixels.
         /// </summary>
-        static Rectangle Tusz(Bitmap strona)
+        static Rectangle Tusz(Bitmap strona, out bool[,] ciemne)
         {
             int l = strona.Width, t = strona.Height, r = 0, b = 0;
+            ciemne = new bool[strona.Width, strona.Height - 140];
             for (int y = 0; y < strona.Height - 140; y++)
                 for (int x = 0; x < strona.Width; x++)
-                    if (strona.GetPixel(x, y).GetBrightness() < 0.5f) { l = Math.Min(l, x); t = Math.Min(t, y); r = Math.Max(r, x); b = Math.Max(b, y); }
+                    if (strona.GetPixel(x, y).GetBrightness() < 0.5f) { l = Math.Min(l, x); t = Math.Min(t, y); r = Math.Max(r, x); b = Math.Max(b, y); ciemne[x, y] = true; }
             return Rectangle.FromLTRB(l, t, r, b);
         }
 
         /// <summary>
         /// The pages a printer gets (under Mono a PostScript file of libgdiplus) carry their ink where
-        /// the preview's pages do, the legal acts' text included.
+        /// the preview's pages do, the legal acts' text and a table's two-line header included.
         /// </summary>
         [Fact]
         public void PrinterPagesLieWhereThePreviewShowsThem()
@@ -189,6 +190,7 @@ namespace Tests.FenneviaWydruk
             File.WriteAllText(akty, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs20 " + string.Join(" ", Enumerable.Repeat("Act on the technical conditions that buildings must meet.", 30)) + @"\par\par End.\par}");
             Program.protokol.Zasoby.AktyPrawneInsert(akty);
             File.Delete(akty);
+            new ProtocolTableR02(Program.protokol.ObiectTree.AddChild(0, "Road", 0, TreeElements.Room, "")).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
             PrintDocument dokument = parametry.GenerateDocumentRenderer();
@@ -209,13 +211,58 @@ namespace Tests.FenneviaWydruk
             for (int i = 0; i < strony.Length; i++)
                 using (Bitmap wydruk = new Bitmap(ps + "-" + (i + 1) + ".png"))
                 {
-                    Rectangle oczekiwany = Tusz((Bitmap)strony[i].Image), wydrukowany = Tusz(wydruk);
+                    bool[,] w1, w2;
+                    Rectangle oczekiwany = Tusz((Bitmap)strony[i].Image, out w1), wydrukowany = Tusz(wydruk, out w2);
                     Assert.True(Math.Abs(oczekiwany.Left - wydrukowany.Left) < 4 && Math.Abs(oczekiwany.Top - wydrukowany.Top) < 4
                         && Math.Abs(oczekiwany.Right - wydrukowany.Right) < 4 && Math.Abs(oczekiwany.Bottom - wydrukowany.Bottom) < 4, "page " + (i + 1) + ": " + oczekiwany + " printed " + wydrukowany);
+                    // On the table's page each dark pixel of the preview, the header's second line too,
+                    // has one on the printed page within 2 pixels.
+                    Func<bool[,], int, int, bool> blisko = (c, x, y) => Enumerable.Range(0, 25).Any(k => c[x - 2 + k % 5, y - 2 + k / 5]);
+                    for (int y = 2; i == 3 && y < w1.GetLength(1) - 2; y++)
+                        for (int x = 2; x < Math.Min(w1.GetLength(0), w2.GetLength(0)) - 2; x++)
+                            Assert.False(w1[x, y] && !blisko(w2, x, y), "page 4: " + x + ", " + y);
                 }
             Assert.False(File.Exists(ps + "-" + (strony.Length + 1) + ".png"));
             foreach (string plik in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(ps) + "*"))
                 File.Delete(plik);
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
+        /// <summary>
+        /// The table's summary prints each value on its requirement's line: PN-EN 13201:2016, class C,
+        /// C0 lists Eśr, fTi and Uo, and fTi has no measured value; the luminaires' luminance follows.
+        /// </summary>
+        [Fact]
+        public void SummaryValuesStandBesideTheirRequirements()
+        {
+            Otworz();
+            int pokoj = Program.protokol.ObiectTree.AddChild(0, "Room", 0, TreeElements.Room, "");
+            new ProtocolTableR01(pokoj).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
+            DataRow norma = Program.protokol.norms.NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'")[0];
+            DataRow typ = Program.protokol.norms.NormsData_GetTypesForNorm(norma["NORk_1_ID"].ToString()).Select("TYP_Name = 'Klasa C'")[0];
+            DataRow podtyp = Program.protokol.norms.NormsData_GetSubtypesForType(typ["TYPk_1_ID"].ToString()).Select("SUB_Name = 'C0'")[0];
+            foreach (KeyValuePair<string, object> w in new Dictionary<string, object> { { "BasicSettingNormId", norma["NORk_1_ID"] }, { "BasicSettingTypeId", typ["TYPk_1_ID"] },
+                { "BasicSettingSubtypeId", podtyp["SUBk_1_ID"] }, { "ROW_AverageE", "52,5" }, { "ROW_Uy", "0,76" }, { "ROW_LumOpr", "Tak" } })
+                Program.protokol.ustawienia.SetCustomControlValue(pokoj, TableAndElements.TableR01, w.Key, w.Value.ToString());
+            Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
+            parametry.PrepareSpisTresci();
+            PrintDocument dokument = parametry.GenerateDocumentRenderer();
+            PreviewPrintController podglad = new PreviewPrintController();
+            dokument.PrintController = podglad;
+            dokument.Print();
+            // The middles of the last three runs of ink in the values' half of the table's page
+            // (border lines left out): Eśr's value, then two lines lower Uo's, then the luminance.
+            Bitmap strona = (Bitmap)podglad.GetPreviewPageInfo()[3].Image;
+            List<int> od = new List<int>(), srodki = new List<int>();
+            for (int y = 0; y < strona.Height - 140; y++)
+            {
+                int tusz = Enumerable.Range(strona.Width / 2, strona.Width / 2 - 100).Count(x => strona.GetPixel(x, y).GetBrightness() < 0.5f);
+                if (tusz > 0 && tusz < 100 && od.Count == srodki.Count) od.Add(y);
+                else if ((tusz == 0 || tusz >= 100) && od.Count > srodki.Count) srodki.Add((od[od.Count - 1] + y) / 2);
+            }
+            int[] v = srodki.Skip(srodki.Count - 3).ToArray();
+            Assert.True(Math.Abs(v[1] - v[0] - 2 * (v[2] - v[1])) <= 2, string.Join(", ", v));
             Program.protokol.Close(false);
             Program.protokol = null;
         }

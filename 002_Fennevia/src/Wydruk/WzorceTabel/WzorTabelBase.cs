@@ -180,7 +180,10 @@ namespace Fennevia.Wydruk.WzorceTabel
             format.LineAlignment = StringAlignment.Center;
          
             format.FormatFlags = StringFormatFlags.DisplayFormatControl;
-            format.Trimming = StringTrimming.EllipsisWord;
+            // Under Mono the printer's page is drawn through a world scale of 0.72 (BraroRaPrintDocument),
+            // and libgdiplus' text layout (pango) then takes each line of a height-limited ellipsis for
+            // 1/0.72 as tall: a header that fits its cell lost its last line to "…" and left its centre.
+            format.Trimming = Type.GetType("Mono.Runtime") == null ? StringTrimming.EllipsisWord : StringTrimming.Word;
 
             // Each list holds the running bottom edges of one column's stacked header cells. The
             // last entry is the height that column has used so far. A spanning cell appends the
@@ -1019,8 +1022,8 @@ namespace Fennevia.Wydruk.WzorceTabel
 
 
                 // Extra label/value pairs specific to the table type go between the requirements
-                // and the evaluation line. Double line breaks are then collapsed so the two
-                // columns keep the same line count.
+                // and the evaluation line. Neither column is collapsed: the values keep the empty
+                // line of a requirement with no measured value, so each stands beside its own.
                 string[] rest = restValues(typTabeli);
                 if (string.IsNullOrEmpty(rest[0]))
                 {
@@ -1030,9 +1033,7 @@ namespace Fennevia.Wydruk.WzorceTabel
                 else
                 {
                     text += "\n" + rest[0] + Program.interfaceLang.ReadString("RaportLang", "Evaluate", "") + result;
-                    text1 += "\n" + rest[1] + "\n";
-                    text = text.Replace("\n\n", "\n");
-                    text1 = text1.Replace("\n\n", "\n");
+                    text1 += "\n" + rest[1];
                 }
         
                 // Descriptions and values each take half of the print width. Values are right
