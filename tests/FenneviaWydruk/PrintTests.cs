@@ -180,7 +180,7 @@ namespace Tests.FenneviaWydruk
 
         /// <summary>
         /// The pages a printer gets (under Mono a PostScript file of libgdiplus) carry their ink where
-        /// the preview's pages do, the legal acts' text and a table's two-line header included.
+        /// the preview's pages do, the legal acts' text, a table's two-line header and its summary included.
         /// </summary>
         [Fact]
         public void PrinterPagesLieWhereThePreviewShowsThem()
@@ -190,7 +190,7 @@ namespace Tests.FenneviaWydruk
             File.WriteAllText(akty, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs20 " + string.Join(" ", Enumerable.Repeat("Act on the technical conditions that buildings must meet.", 30)) + @"\par\par End.\par}");
             Program.protokol.Zasoby.AktyPrawneInsert(akty);
             File.Delete(akty);
-            new ProtocolTableR02(Program.protokol.ObiectTree.AddChild(0, "Road", 0, TreeElements.Room, "")).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
+            Tabela(pokoj => new ProtocolTableR02(pokoj), TableAndElements.TableR02);
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
             PrintDocument dokument = parametry.GenerateDocumentRenderer();
@@ -215,8 +215,8 @@ namespace Tests.FenneviaWydruk
                     Rectangle oczekiwany = Tusz((Bitmap)strony[i].Image, out w1), wydrukowany = Tusz(wydruk, out w2);
                     Assert.True(Math.Abs(oczekiwany.Left - wydrukowany.Left) < 4 && Math.Abs(oczekiwany.Top - wydrukowany.Top) < 4
                         && Math.Abs(oczekiwany.Right - wydrukowany.Right) < 4 && Math.Abs(oczekiwany.Bottom - wydrukowany.Bottom) < 4, "page " + (i + 1) + ": " + oczekiwany + " printed " + wydrukowany);
-                    // On the table's page each dark pixel of the preview, the header's second line too,
-                    // has one on the printed page within 2 pixels.
+                    // On the table's page each dark pixel of the preview, the header's second line and
+                    // the summary's values too, has one on the printed page within 2 pixels.
                     Func<bool[,], int, int, bool> blisko = (c, x, y) => Enumerable.Range(0, 25).Any(k => c[x - 2 + k % 5, y - 2 + k / 5]);
                     for (int y = 2; i == 3 && y < w1.GetLength(1) - 2; y++)
                         for (int x = 2; x < Math.Min(w1.GetLength(0), w2.GetLength(0)) - 2; x++)
@@ -230,21 +230,29 @@ namespace Tests.FenneviaWydruk
         }
 
         /// <summary>
-        /// The table's summary prints each value on its requirement's line: PN-EN 13201:2016, class C,
-        /// C0 lists Eśr, fTi and Uo, and fTi has no measured value; the luminaires' luminance follows.
+        /// A room with a table of one row under PN-EN 13201:2016, class C, C0, whose summary lists Eśr,
+        /// fTi and Uo: Eśr and Uo have measured values, fTi has none, the luminaires' luminance is Tak.
         /// </summary>
-        [Fact]
-        public void SummaryValuesStandBesideTheirRequirements()
+        static void Tabela(Func<long, ProtocolTableBase> nowa, TableAndElements typTabeli)
         {
-            Otworz();
             int pokoj = Program.protokol.ObiectTree.AddChild(0, "Room", 0, TreeElements.Room, "");
-            new ProtocolTableR01(pokoj).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
+            nowa(pokoj).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
             DataRow norma = Program.protokol.norms.NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'")[0];
             DataRow typ = Program.protokol.norms.NormsData_GetTypesForNorm(norma["NORk_1_ID"].ToString()).Select("TYP_Name = 'Klasa C'")[0];
             DataRow podtyp = Program.protokol.norms.NormsData_GetSubtypesForType(typ["TYPk_1_ID"].ToString()).Select("SUB_Name = 'C0'")[0];
             foreach (KeyValuePair<string, object> w in new Dictionary<string, object> { { "BasicSettingNormId", norma["NORk_1_ID"] }, { "BasicSettingTypeId", typ["TYPk_1_ID"] },
                 { "BasicSettingSubtypeId", podtyp["SUBk_1_ID"] }, { "ROW_AverageE", "52,5" }, { "ROW_Uy", "0,76" }, { "ROW_LumOpr", "Tak" } })
-                Program.protokol.ustawienia.SetCustomControlValue(pokoj, TableAndElements.TableR01, w.Key, w.Value.ToString());
+                Program.protokol.ustawienia.SetCustomControlValue(pokoj, typTabeli, w.Key, w.Value.ToString());
+        }
+
+        /// <summary>
+        /// The table's summary prints each value on its requirement's line, the luminance after them.
+        /// </summary>
+        [Fact]
+        public void SummaryValuesStandBesideTheirRequirements()
+        {
+            Otworz();
+            Tabela(pokoj => new ProtocolTableR01(pokoj), TableAndElements.TableR01);
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
             PrintDocument dokument = parametry.GenerateDocumentRenderer();

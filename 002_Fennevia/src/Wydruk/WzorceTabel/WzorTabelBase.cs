@@ -1035,6 +1035,14 @@ namespace Fennevia.Wydruk.WzorceTabel
                     text += "\n" + rest[0] + Program.interfaceLang.ReadString("RaportLang", "Evaluate", "") + result;
                     text1 += "\n" + rest[1];
                 }
+                // Under Mono pango sizes an empty line by the font's metrics, which the printer's page
+                // (drawn through a world scale of 0.72) makes 1/0.72 too tall: a zero-width space at
+                // each line's start keeps every line of both columns a text line's height.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    text = "\u200B" + text.Replace("\n", "\n\u200B");
+                    text1 = "\u200B" + text1.Replace("\n", "\n\u200B");
+                }
         
                 // Descriptions and values each take half of the print width. Values are right
                 // aligned in the right half, both in black on white.
