@@ -192,7 +192,8 @@ namespace Tests.Tables
                 {
                     tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
                     okno.ActiveControl = tabela.dataGridView;
-                    System.Diagnostics.Process.Start("xdotool", "search --sync --name escape-test windowfocus --sync key --delay 300 3 5 Escape 4").Dispose();
+                    // xdotool ends on an X error when another window closes while it searches: it tries again.
+                    System.Diagnostics.Process.Start("sh", "-c \"for i in $(seq 5); do xdotool search --sync --name escape-test windowfocus --sync key --delay 300 3 5 Escape 4 && exit 0; done\"").Dispose();
                     koniec.Start();
                 };
                 koniec.Tick += (s, e) => { tabela.dataGridView.EndEdit(); okno.Close(); };
