@@ -180,7 +180,8 @@ namespace Tests.FenneviaWydruk
 
         /// <summary>
         /// The pages a printer gets (under Mono a PostScript file of libgdiplus) carry their ink where
-        /// the preview's pages do, the legal acts' text, a table's two-line header and its summary included.
+        /// the preview's pages do, the legal acts' text, the information page's table headers, a table's
+        /// two-line header and its summary included.
         /// </summary>
         [Fact]
         public void PrinterPagesLieWhereThePreviewShowsThem()
@@ -215,12 +216,14 @@ namespace Tests.FenneviaWydruk
                     Rectangle oczekiwany = Tusz((Bitmap)strony[i].Image, out w1), wydrukowany = Tusz(wydruk, out w2);
                     Assert.True(Math.Abs(oczekiwany.Left - wydrukowany.Left) < 4 && Math.Abs(oczekiwany.Top - wydrukowany.Top) < 4
                         && Math.Abs(oczekiwany.Right - wydrukowany.Right) < 4 && Math.Abs(oczekiwany.Bottom - wydrukowany.Bottom) < 4, "page " + (i + 1) + ": " + oczekiwany + " printed " + wydrukowany);
-                    // On the table's page each dark pixel of the preview, the header's second line and
-                    // the summary's values too, has one on the printed page within 2 pixels.
-                    Func<bool[,], int, int, bool> blisko = (c, x, y) => Enumerable.Range(0, 25).Any(k => c[x - 2 + k % 5, y - 2 + k / 5]);
-                    for (int y = 2; i == 3 && y < w1.GetLength(1) - 2; y++)
-                        for (int x = 2; x < Math.Min(w1.GetLength(0), w2.GetLength(0)) - 2; x++)
-                            Assert.False(w1[x, y] && !blisko(w2, x, y), "page 4: " + x + ", " + y);
+                    // On the information and the table's pages each dark pixel of the preview, the
+                    // headers' accents and second line and the summary's values too, has one on the printed
+                    // page within 2 pixels across and 1 up or down, ruled lines left out.
+                    Func<bool[,], int, int, bool> linia = (c, x, y) => Enumerable.Range(-5, 11).All(k => c[x + k, y]);
+                    Func<bool[,], int, int, bool> blisko = (c, x, y) => Enumerable.Range(0, 15).Any(k => c[x - 2 + k % 5, y - 1 + k / 5] && !linia(c, x - 2 + k % 5, y - 1 + k / 5));
+                    for (int y = 2; (i == 2 || i == 3) && y < w1.GetLength(1) - 2; y++)
+                        for (int x = 7; x < Math.Min(w1.GetLength(0), w2.GetLength(0)) - 7; x++)
+                            Assert.False(w1[x, y] && !linia(w1, x, y) && !blisko(w2, x, y), "page " + (i + 1) + ": " + x + ", " + y);
                 }
             Assert.False(File.Exists(ps + "-" + (strony.Length + 1) + ".png"));
             foreach (string plik in Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(ps) + "*"))

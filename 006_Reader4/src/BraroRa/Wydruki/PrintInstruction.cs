@@ -666,6 +666,17 @@ namespace BraroRa.Wydruki
                 {
                     float kolumnaSzerokoscWPiskach = listaKolumn[i].MinimumWidth * przelicznik;
                     RectangleF labelArea = new RectangleF(XPosition, YPosition, kolumnaSzerokoscWPiskach, Height);
+                    // Under Mono the printer's page (drawn in points, BraroRaPrintDocument) gets its text from
+                    // libgdiplus, which centres a text by its ink but places its layout's top there: ink above
+                    // that top (the accent of "Nr uprawnień") stood in the cell's top border. The text is moved
+                    // down by that overhang, the height measured beyond the layout's own (FitBlackBox).
+                    if (Type.GetType("Mono.Runtime") != null && kartka.Graphics.PageUnit == GraphicsUnit.Point)
+                    {
+                        StringFormat bezTuszu = new StringFormat(staticTableStyle.tableHeaderFormat);
+                        bezTuszu.FormatFlags |= StringFormatFlags.FitBlackBox;
+                        labelArea.Y += kartka.Graphics.MeasureString(listaKolumn[i].HeaderText, staticTableStyle.tableHeaderFont, new SizeF(labelArea.Width, 0), staticTableStyle.tableHeaderFormat).Height
+                            - kartka.Graphics.MeasureString(listaKolumn[i].HeaderText, staticTableStyle.tableHeaderFont, new SizeF(labelArea.Width, 0), bezTuszu).Height;
+                    }
                     kartka.Graphics.DrawString(listaKolumn[i].HeaderText, staticTableStyle.tableHeaderFont, new SolidBrush(staticTableStyle.tableHeaderFontColor),
                         labelArea, staticTableStyle.tableHeaderFormat);
                     XPosition += kolumnaSzerokoscWPiskach;
