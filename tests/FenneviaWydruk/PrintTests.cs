@@ -30,13 +30,13 @@ namespace Tests.FenneviaWydruk
         /// <summary>
         /// Lays the pages out as the preview does; Mono needs an installed printer for it.
         /// </summary>
-        static int Drukuj(Foton2ParametryDrukuClass parametry)
+        static PreviewPageInfo[] Drukuj(Foton2ParametryDrukuClass parametry)
         {
             PrintDocument dokument = parametry.GenerateDocumentRenderer();
             PreviewPrintController podglad = new PreviewPrintController();
             dokument.PrintController = podglad;
             dokument.Print();
-            return podglad.GetPreviewPageInfo().Length;
+            return podglad.GetPreviewPageInfo();
         }
 
         /// <summary>
@@ -73,10 +73,10 @@ namespace Tests.FenneviaWydruk
             Assert.Equal(new[] { staleElementy.stronaTytulowa, staleElementy.spisTresci, staleElementy.informacjeDodatkowe, staleElementy.tabelePomiarowe, staleElementy.legenda }, parametry.elementy.ToArray());
             Assert.Equal(ZalcznikiType.Ogledziny, Assert.Single(parametry.protokoly).zalacznikiZNormy[0]);
             parametry.PrepareSpisTresci();
-            int strony = Drukuj(parametry);
+            int strony = Drukuj(parametry).Length;
             // Title, contents, information, two pages of table rows with the attachment after them, the legend.
             Assert.Equal(6, strony);
-            Assert.Equal(strony, Drukuj(parametry));
+            Assert.Equal(strony, Drukuj(parametry).Length);
             PrintSpisTresci.classSpisTresciElement tabele = PrintSpisTresci.DrzewoSpisuTresci.node[1];
             Assert.Equal(4, tabele.page);
             Assert.Equal(4, tabele.node[0].page);
@@ -128,7 +128,7 @@ namespace Tests.FenneviaWydruk
             Assert.NotEqual(obwody.Single(), Kontrolki("buttonPrintObwody", okno => okno.Controls.Find("textBoxObwody", true)[0].Text = "Circuit 1\nFuse\tC20").Single());
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
-            Assert.True(Drukuj(parametry) > 0);
+            Assert.True(Drukuj(parametry).Length > 0);
             Program.protokol.Close(false);
             Program.protokol = null;
         }
@@ -194,21 +194,17 @@ namespace Tests.FenneviaWydruk
             Tabela(pokoj => new ProtocolTableR02(pokoj), TableAndElements.TableR02);
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
-            PrintDocument dokument = parametry.GenerateDocumentRenderer();
-            PreviewPrintController podglad = new PreviewPrintController();
-            dokument.PrintController = podglad;
-            dokument.Print();
+            PreviewPageInfo[] strony = Drukuj(parametry);
             // The same pages through the standard controller to the printer, kept in a PostScript
             // file and rendered at the preview's 100 dpi.
             string ps = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            dokument = parametry.GenerateDocumentRenderer();
+            PrintDocument dokument = parametry.GenerateDocumentRenderer();
             dokument.PrinterSettings.PrintToFile = true;
             dokument.PrinterSettings.PrintFileName = ps + ".ps";
             dokument.PrintController = new StandardPrintController();
             dokument.Print();
             using (System.Diagnostics.Process gs = System.Diagnostics.Process.Start("gs", "-q -dNOPAUSE -dBATCH -sDEVICE=pnggray -r100 -sOutputFile=" + ps + "-%d.png " + ps + ".ps"))
                 gs.WaitForExit();
-            PreviewPageInfo[] strony = podglad.GetPreviewPageInfo();
             for (int i = 0; i < strony.Length; i++)
                 using (Bitmap wydruk = new Bitmap(ps + "-" + (i + 1) + ".png"))
                 {
@@ -258,13 +254,9 @@ namespace Tests.FenneviaWydruk
             Tabela(pokoj => new ProtocolTableR01(pokoj), TableAndElements.TableR01);
             Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
             parametry.PrepareSpisTresci();
-            PrintDocument dokument = parametry.GenerateDocumentRenderer();
-            PreviewPrintController podglad = new PreviewPrintController();
-            dokument.PrintController = podglad;
-            dokument.Print();
             // The middles of the last three runs of ink in the values' half of the table's page
             // (border lines left out): Eśr's value, then two lines lower Uo's, then the luminance.
-            Bitmap strona = (Bitmap)podglad.GetPreviewPageInfo()[3].Image;
+            Bitmap strona = (Bitmap)Drukuj(parametry)[3].Image;
             List<int> od = new List<int>(), srodki = new List<int>();
             for (int y = 0; y < strona.Height - 140; y++)
             {
