@@ -51,7 +51,10 @@ namespace fennevia.resource
 
             if (str != null)
             {
-                png = Image.FromStream(str);
+                using (Image tmp = Image.FromStream(str))
+                {
+                    png = new Bitmap(tmp);
+                }
                 str.Close();
                 str.Dispose();
             }
