@@ -174,9 +174,10 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
         /// Returns new norm ID
         /// </summary>
         /// <param name="dataSet"></param>
-        /// <returns>New norm ID</returns>
+        /// <returns>New norm ID, or null when the add failed and was rolled back</returns>
         public string AddNorm(DataSet dataSet)
         {
+            string newNormId = null;
             try
             {
                 BeginTransaction();
@@ -215,6 +216,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
                     // The id is read right after this INSERT, before any child row is written.
                     // That way it is the new norm's rowid.
                     string normId = LastInsertedRowId("NORMS");
+                    newNormId = normId;
 
                     // Children are matched on the ids stored in the incoming DataSet, which can
                     // come from another file. They are re-parented to the ids just generated here.
@@ -251,32 +253,35 @@ namespace Fennevia.DastawcyDanych.BazaDanych.NormsData
                         }
                     }
                 }
-                // All inserts commit together. On any exception the catch rolls them back and the
-                // exception is not passed on, so the caller only sees the return value.
+                // All inserts commit together. On any exception the catch rolls them back, logs
+                // the error and returns null, so the caller sees that no norm was added.
                 CommitTransaction();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 RollBackTransaction();
+                Logger.WriteError("Problem z dodawaniem normy.\nMESSAGE:" + ex.Message + "\nSOURCE:" + ex.Source);
+                return null;
             }
-            // This runs after commit or rollback. It returns the connection's last inserted rowid,
-            // which after a full copy is the last REQUIREDVALUES row written, read through the
-            // NORMS table.
-            return LastInsertedRowId("NORMS");
+            // This runs after commit. It returns the id of the last norm inserted above.
+            return newNormId;
         }
 
         /// <summary>
-        /// Replaces a norm by deleting it and then adding the DataSet as a new norm. The norm and
-        /// its children get new ids rather than keeping the old ones. RemoveNorm commits before
-        /// AddNorm begins, so the two run as separate transactions.
+        /// Replaces a norm by adding the DataSet as a new norm and then deleting the old one. The
+        /// norm and its children get new ids rather than keeping the old ones. AddNorm commits
+        /// before RemoveNorm begins, so the two run as separate transactions; when the add fails
+        /// the old norm is kept.
         /// </summary>
         public void UpdateDatabaseWithDataSet(DataSet dataSet)
         {
             // Only the first NORMS row is used to decide what to delete. AddNorm still inserts
             // every NORMS row in the DataSet.
             string normId = dataSet.Tables["NORMS"].Rows[0]["NORk_1_ID"].ToString();
-            RemoveNorm(normId);
-            AddNorm(dataSet);
+            if (AddNorm(dataSet) != null)
+            {
+                RemoveNorm(normId);
+            }
         }
 
         /// <summary>
