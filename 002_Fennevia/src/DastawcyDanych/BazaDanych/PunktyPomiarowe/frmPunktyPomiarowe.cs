@@ -403,16 +403,6 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            // When the active table form is a tableR02eForm, the name from the current point grid
-            // cell is pushed into TAB_Name of that table's current row.
-            if (null != Program.mainForm.formaZTabela && Program.mainForm.formaZTabela is tableR02eForm)
-            {
-                int numberOfRow = Program.mainForm.formaZTabela.dataGridView.CurrentCell.RowIndex;
-                var textPunktu = this.dataGridViewPunkty.CurrentCell.Value.ToString();
-
-                Program.mainForm.formaZTabela.valuePush(numberOfRow, "TAB_Name", this.dataGridViewPunkty.CurrentCell.Value);
-            }
-
             // Enter arrives here through KeyPress as well as through the button, so the disabled
             // state has to be checked in code.
             if (this.buttonOK.Enabled == false) { return; }
@@ -429,6 +419,15 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
             {
                 buttonEditGroup.Checked = false;
                 buttonEditGroup_Click(null, null);
+            }
+            // When the active table form is a tableR02eForm, the name from the current point grid
+            // cell is pushed into TAB_Name of that table's current row.
+            if (null != Program.mainForm.formaZTabela && Program.mainForm.formaZTabela is tableR02eForm && this.dataGridViewPunkty.CurrentCell != null)
+            {
+                int numberOfRow = Program.mainForm.formaZTabela.dataGridView.CurrentCell.RowIndex;
+                var textPunktu = this.dataGridViewPunkty.CurrentCell.Value.ToString();
+
+                Program.mainForm.formaZTabela.valuePush(numberOfRow, "TAB_Name", this.dataGridViewPunkty.CurrentCell.Value);
             }
             this.DialogResult = DialogResult.OK;
         }
