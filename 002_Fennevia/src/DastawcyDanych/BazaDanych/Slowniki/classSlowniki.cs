@@ -144,9 +144,11 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
         /// </summary>
         private void ClearAll()
         {
-            // Only Dictionary is cleared here. KgTable rows are left in place, so a reset that
-            // reseeds the Kg list adds to the rows already there.
+            // Both Dictionary and KgTable are cleared here, so a reset that reseeds the Kg list
+            // starts from an empty table.
             SQLiteCommand cs = new SQLiteCommand() { Connection = connection, CommandText = "DELETE FROM `Dictionary`" };
+            cs.ExecuteNonQuery();
+            cs.CommandText = "DELETE FROM `KgTable`";
             cs.ExecuteNonQuery();
             cs.Dispose();
             Defragmentacja();
@@ -200,10 +202,10 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
                     restoreDefault();
                     versionDetect();
                 }
-                // Each step only applies when the XML is exactly that version. For example, an XML
-                // at version 5 with a database at 2 skips the Kg and Metryka steps and runs only
-                // the version 5 step.
-                if (xmlVersion == 3 && currentVersion <= 2)
+                // Each step applies when the XML is at least that version. For example, an XML
+                // at version 5 with a database at 2 runs the Kg, Metryka and version 5 steps in
+                // order.
+                if (xmlVersion >= 3 && currentVersion <= 2)
                 {
                     string xmlFile = Program.katalogEXE + "Data\\" + Program.interfaceLang.WczytajJezyk() + "\\dictionary.xml";
                     if (File.Exists(xmlFile))
@@ -224,11 +226,11 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
                             }
                         }
                         this.CommitTransaction();
-                        versionSet(xmlVersion);
+                        versionSet(3);
                         versionDetect();
                     }
                 }
-                if (xmlVersion == 4 && currentVersion <= 3)
+                if (xmlVersion >= 4 && currentVersion <= 3)
                 {
                     string xmlFile = Program.katalogEXE + "Data\\" + Program.interfaceLang.WczytajJezyk() + "\\dictionary.xml";
                     if (File.Exists(xmlFile))
@@ -260,7 +262,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
                             // versionSet commits the transaction opened above. The
                             // CommitTransaction after it then does nothing, and a failure inside
                             // versionSet can no longer be rolled back.
-                            this.versionSet(xmlVersion);
+                            this.versionSet(4);
                             this.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -273,7 +275,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Slowniki
                         versionDetect();
                     }
                 }
-                if (xmlVersion == 5 && currentVersion <= 4)
+                if (xmlVersion >= 5 && currentVersion <= 4)
                 {
                     string xmlFile = Program.katalogEXE + "Data\\" + Program.interfaceLang.WczytajJezyk() + "\\dictionary.xml";
                     if (File.Exists(xmlFile))
