@@ -44,7 +44,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         {
             get
             {
-                object tmp = new SQLiteCommand() { Connection = connection, CommandText = "SELECT MAX(`FAK_Numer`) FROM `FAKTURY`" }.ExecuteScalar();
+                object tmp = new SQLiteCommand() { Connection = connection, CommandText = "SELECT MAX(CAST(`FAK_Numer` AS INTEGER)) FROM `FAKTURY`" }.ExecuteScalar();
                 Int64 vers;
                 if (tmp != null && Int64.TryParse(tmp.ToString(), out vers))
                 {
