@@ -472,7 +472,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych
 
                 if (!String.IsNullOrEmpty(filtr))
                 {
-                    commander.CommandText += " AND `FUS_Name` LIKE @FUS_Name;";
+                    commander.CommandText += " AND `FUS_Name` LIKE @FUS_Name";
                     commander.Parameters.Add("@FUS_Name", DbType.String);
                     commander.Parameters["@FUS_Name"].Value = filtr + "%";
                 }
@@ -713,8 +713,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych
 
         /// <summary>
         /// decimal.MinValue means no current filter. The filter value goes into the SQL through
-        /// decimal.ToString, which follows the current culture, so a decimal comma gives invalid
-        /// SQL; the error is only logged and an empty table is returned.
+        /// decimal.ToString with the invariant culture, so it always uses a decimal point; an
+        /// error is only logged and an empty table is returned.
         /// </summary>
         public DataTable GetIn(Int64 charID, decimal filtr)
         {
@@ -730,7 +730,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych
 
                 if (filtr != decimal.MinValue)
                 {
-                    commander.CommandText += " AND (`Value`.`CHA_In` = " + filtr.ToString() + ")";
+                    commander.CommandText += " AND (`Value`.`CHA_In` = " + filtr.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                 }
 
                 commander.CommandText += " ORDER BY `Value`.`CHA_In`;";
@@ -1196,16 +1196,15 @@ namespace Fennevia.DastawcyDanych.BazaDanych
         }
 
         /// <summary>
-        /// In is written into the SQL through ToString, so a culture with a decimal comma turns 2.5
-        /// into "2,5", which SQLite fails to read as one number; the error is swallowed and false
-        /// is returned.
+        /// In is written into the SQL through ToString with the invariant culture, so 2.5 stays
+        /// "2.5" under any culture; an error is swallowed and false is returned.
         /// </summary>
         public bool DeleteCharacteristicIn(long charID, decimal In)
         {
             try
             {
                 SQLiteCommand commander = new SQLiteCommand();
-                commander.CommandText = @"DELETE FROM `" + tableValue + @"` WHERE ((`CHA_ID`=" + charID.ToString() + @") AND (`CHA_In`=" + (In).ToString() + "))";
+                commander.CommandText = @"DELETE FROM `" + tableValue + @"` WHERE ((`CHA_ID`=" + charID.ToString() + @") AND (`CHA_In`=" + (In).ToString(System.Globalization.CultureInfo.InvariantCulture) + "))";
                 commander.Connection = _connection;
                 commander.ExecuteNonQuery();
                 commander.Dispose();
