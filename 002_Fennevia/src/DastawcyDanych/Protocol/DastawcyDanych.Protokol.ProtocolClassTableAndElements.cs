@@ -1051,13 +1051,13 @@ namespace Fennevia.DastawcyDanych.Protocol
                     wartosci.Append(",");
                 wartosci.Append("`" + parametr.Key + "`=@" + parametr.Key);
                 // ustawianie parametru
-                if ((parametr.Value.GetType() == typeof(int)))
+                if ((parametr.Value != null) && (parametr.Value.GetType() == typeof(int)))
                 {
                     command.Parameters.Add("@" + parametr.Key, DbType.Int32);
                     command.Parameters["@" + parametr.Key].Value = parametr.Value;
                 }
                 else
-                    if ((parametr.Value.GetType() == typeof(long)))
+                    if ((parametr.Value != null) && (parametr.Value.GetType() == typeof(long)))
                 {
                     command.Parameters.Add("@" + parametr.Key, DbType.Int64);
                     command.Parameters["@" + parametr.Key].Value = parametr.Value;
@@ -1066,7 +1066,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                 else
                 {
                     command.Parameters.Add("@" + parametr.Key, DbType.String);
-                    command.Parameters["@" + parametr.Key].Value = parametr.Value;
+                    command.Parameters["@" + parametr.Key].Value = parametr.Value ?? "";
                 }
             }
             if (command.Parameters.Count > 0)
@@ -1121,6 +1121,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand();
 
             // usunięcie wierszy tytułowych 
+            List<long> indeksyTytulowe = new List<long>();
             for (int i = listaDoUsuniecia.Count - 1; i >= 0; i--)
             {
                 if (listaDoUsuniecia[i].typ == Table.ProtocolTableBase.rowType.TitleRow)
@@ -1139,6 +1140,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                         TREk_1_ID + ") AND (TAB_Index>= " + listaDoUsuniecia[i].index + ") AND (`TAB_Index` IS NOT NULL))";
                     owner.ExecuteNonQuery(command);
                     // usuniecie wiersza z tablicy
+                    indeksyTytulowe.Add(listaDoUsuniecia[i].index);
                     listaDoUsuniecia.RemoveAt(i);
                 }
             }
@@ -1149,6 +1151,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             // the list being sorted by index, which CompareTo on rowIndex only provides if
             // rowIndex and index rise together.
             List<paraIdTypWiersza> usuwanieZRzedu = new List<paraIdTypWiersza>();
+            long przesuniecie = 0;
             for (int i = 0; i < listaDoUsuniecia.Count; i++)
             {
                 usuwanieZRzedu.Add(listaDoUsuniecia[i]);
@@ -1175,7 +1178,11 @@ namespace Fennevia.DastawcyDanych.Protocol
                     UndoString = null;
 
                     //przesuwanie indexów w tabeli po usunięcia zadania i jego badań typu INTEGER tab = tab-1
-                    string IndexZacznijOd = usuwanieZRzedu[0].index.ToString();
+                    long indexPoczatku = usuwanieZRzedu[0].index - przesuniecie;
+                    foreach (long indeksTytulu in indeksyTytulowe)
+                        if (indeksTytulu < usuwanieZRzedu[0].index)
+                            indexPoczatku--;
+                    string IndexZacznijOd = indexPoczatku.ToString();
 
                     // przesuwanie zadan i badan
 
@@ -1188,6 +1195,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                             "` IS NOT NULL))";
                         owner.ExecuteNonQuery(command);
                     }
+                    przesuniecie += usuwanieZRzedu.Count;
                     usuwanieZRzedu.Clear();
                 }
             }
