@@ -670,8 +670,10 @@ namespace Fennevia.DastawcyDanych.Protocol
                 if (fileStream != null)
                     fileStream.Close();
                 if (zipStream != null)
+                {
                     zipStream.Close();
-                zipStream.Dispose();
+                    zipStream.Dispose();
+                }
 
                 return null;
             }
@@ -1079,7 +1081,9 @@ namespace Fennevia.DastawcyDanych.Protocol
             if (value is byte[])
             {
                 MemoryStream ms = new MemoryStream((Byte[])value);
-                Image img = (Image)Image.FromStream(ms);
+                Image src = Image.FromStream(ms);
+                Image img = new Bitmap(src);
+                src.Dispose();
                 ms.Close();
                 ms.Dispose();
                 return img;
