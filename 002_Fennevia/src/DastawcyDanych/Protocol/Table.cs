@@ -38,7 +38,8 @@ namespace Fennevia.DastawcyDanych.Protocol
                 if (string.IsNullOrEmpty(round)) return 0;
 
                 int max = round.LastIndexOf('.');
-                max = round.Length - max;
+                if (max < 0) return 0;
+                max = round.Length - max - 1;
                 if (max < 0) max = 0;
                 return max;
             }
