@@ -969,15 +969,19 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
             {
                 dane = new Dictionary<string, object>();
             }
+            else
+            {
+                dane = new Dictionary<string, object>(dane);
+            }
 
-            // Title-row helpers add straight into the caller's dictionary and change it; the
-            // data-row helpers work on a copy instead.
+            // The after title-row helper adds straight into the caller's dictionary and changes
+            // it; the end and before title-row helpers and the data-row helpers work on a copy.
             dane.Add("TAB_TreID", this.TREk_1_ID);
 
 
 
             // Row type 2 is rowType.TitleRow.
-            dane.Add("TAB_RowTyp", 2L);
+            dane["TAB_RowTyp"] = 2L;
             dane.Add("TAB_Index", this.LastIndex + 1);
 
             return dane;
@@ -1013,6 +1017,10 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
             if (dane == null)
             {
                 dane = new Dictionary<string, object>();
+            }
+            else
+            {
+                dane = new Dictionary<string, object>(dane);
             }
 
             dane.Add("TAB_TreID", this.TREk_1_ID);
@@ -1120,13 +1128,15 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
         public virtual void UpdateDataRow(int updateRowIndex, List<Dictionary<string, object>> ListNowychDanychWierszy, bool updateOnlyEmpty, List<string> updateIfNoEmpty, string undoString)
         {
             bool zmieniona = false;
+            int pierwszyDoWstawienia = 0;
             for (int i = 0; i < ListNowychDanychWierszy.Count; i++)
             {
-                // When the list runs past the last existing row, the whole list is inserted as new
-                // rows instead, including the entries already used for updates.
+                // When the list runs past the last existing row, the remaining entries are
+                // inserted as new rows instead.
                 if (updateRowIndex + i >= CacheRow.Count)
                 {
                     zmieniona = true;
+                    pierwszyDoWstawienia = i;
                     break;
                 }
 
@@ -1151,7 +1161,7 @@ namespace Fennevia.DastawcyDanych.Protocol.Table
 
             if (zmieniona)
             {
-                this.InsertDataRow(null, ListNowychDanychWierszy, undoString);
+                this.InsertDataRow(null, ListNowychDanychWierszy.GetRange(pierwszyDoWstawienia, ListNowychDanychWierszy.Count - pierwszyDoWstawienia), undoString);
             }
         }
 
