@@ -1087,6 +1087,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                     // plik must change before the connection string is rebuilt, because PlikKopi
                     // is derived from plik.
                     plik = newFile;
+                    System.IO.File.Copy(plik, PlikKopi, true);
                     Conneciton.ConnectionString = generateConnectionString(PlikKopi );
                     ApplicationDataAndAccesInSystem.SetFileAttributes(PlikKopi );
                     
