@@ -221,26 +221,35 @@ namespace Fennevia.DastawcyDanych.Protocol
                             bool index_w_is2 = false;
 
                             // The three BasicSetting keys of the old table are copied unchanged to
-                            // each new table. ExecuteScalar returns null when a key is absent, so
-                            // each key must exist before ToString is called on the result.
+                            // each new table. ExecuteScalar returns null when a key is absent, and
+                            // such a key is not copied.
                             command.CommandText = "Select `SET_Value` from `Settings` where `SET_Key` = 'TableR03." + r3id["TAB_TreID"].ToString() + ".BasicSettingNormId'";
                             ret = command.ExecuteScalar();
+                            if (ret != null)
+                            {
                             SetValue("TableR03a." + r3id["TAB_TreID"].ToString() + ".BasicSettingNormId", ret.ToString());
                             SetValue("TableR03b." + r3id["TAB_TreID"].ToString() + ".BasicSettingNormId", ret.ToString());
                             SetValue("TableR03c." + r3id["TAB_TreID"].ToString() + ".BasicSettingNormId", ret.ToString());
+                            }
 
                             command.CommandText = "Select `SET_Value` from `Settings` where `SET_Key` = 'TableR03." + r3id["TAB_TreID"].ToString() + ".BasicSettingTypeId'";
                             ret = command.ExecuteScalar();
+                            if (ret != null)
+                            {
                             SetValue("TableR03a." + r3id["TAB_TreID"].ToString() + ".BasicSettingTypeId", ret.ToString());
                             SetValue("TableR03b." + r3id["TAB_TreID"].ToString() + ".BasicSettingTypeId", ret.ToString());
                             SetValue("TableR03c." + r3id["TAB_TreID"].ToString() + ".BasicSettingTypeId", ret.ToString());
+                            }
 
 
                             command.CommandText = "Select `SET_Value` from `Settings` where `SET_Key` = 'TableR03." + r3id["TAB_TreID"].ToString() + ".BasicSettingSubtypeId'";
                             ret = command.ExecuteScalar();
+                            if (ret != null)
+                            {
                             SetValue("TableR03a." + r3id["TAB_TreID"].ToString() + ".BasicSettingSubtypeId", ret.ToString());
                             SetValue("TableR03b." + r3id["TAB_TreID"].ToString() + ".BasicSettingSubtypeId", ret.ToString());
                             SetValue("TableR03c." + r3id["TAB_TreID"].ToString() + ".BasicSettingSubtypeId", ret.ToString());
+                            }
 
                             // Rows arrive ordered by TAB_Index, which the index_w resets depend
                             // on. The strict comparisons leave the marker rows themselves out of
