@@ -346,7 +346,7 @@ namespace Fennevia.KontrolkiGlowne.ImportOldFiles
 
                             // "Insert or ignore" keeps the first value written for a Settings key,
                             // so repeated rows of the same table do not overwrite it.
-                            Sql = "Insert or ignore into `Settings` (`SET_Key`,`SET_Value`) values ('" + tableTempName + "." + tabIndex + 1 + ".BasicSettingNormId','4');";
+                            Sql = "Insert or ignore into `Settings` (`SET_Key`,`SET_Value`) values ('" + tableTempName + "." + tabIndex + ".BasicSettingNormId','4');";
                             cmd.CommandText = Sql;
                             cmd.ExecuteNonQuery();
 
@@ -539,9 +539,9 @@ namespace Fennevia.KontrolkiGlowne.ImportOldFiles
                     if (ds.Rows[i]["WYN_Typ"].ToString().Equals(TypyPol.PunktyOtoczenia) || ds.Rows[i]["WYN_Typ"].ToString().Equals(TypyPol.PunktyStanowiskaPracy))
                     {
                         if (tableTempName.Equals("TableR02"))
-                            Sql = "Insert into `" + tableTempName + "` (`TAB_TreID`, `TAB_RowTyp`,`TAB_Index`,`TAB_1`,`TAB_Name`,`TAB_Middle`,`TAB_Center`) values (" + tabIndex + ",1," + lastId + "," + lastId + 1 + ",'" + Escape(ds.Rows[i]["WYN_Punkt"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc1"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc2"].ToString()) + "');";
+                            Sql = "Insert into `" + tableTempName + "` (`TAB_TreID`, `TAB_RowTyp`,`TAB_Index`,`TAB_1`,`TAB_Name`,`TAB_Middle`,`TAB_Center`) values (" + tabIndex + ",1," + lastId + "," + (lastId + 1) + ",'" + Escape(ds.Rows[i]["WYN_Punkt"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc1"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc2"].ToString()) + "');";
                         else
-                            Sql = "Insert into `" + tableTempName + "` (`TAB_TreID`, `TAB_RowTyp`,`TAB_Index`,`TAB_1`,`TAB_Name`,`TAB_Em`) values (" + tabIndex + ",1," + lastId + "," + lastId + 1 + ",'" + Escape(ds.Rows[i]["WYN_Punkt"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc1"].ToString()) + "');";
+                            Sql = "Insert into `" + tableTempName + "` (`TAB_TreID`, `TAB_RowTyp`,`TAB_Index`,`TAB_1`,`TAB_Name`,`TAB_Em`) values (" + tabIndex + ",1," + lastId + "," + (lastId + 1) + ",'" + Escape(ds.Rows[i]["WYN_Punkt"].ToString()) + "','" + Escape(ds.Rows[i]["WYN_Wartosc1"].ToString()) + "');";
 
                         cmd.CommandText = Sql;
                         cmd.ExecuteNonQuery();
