@@ -49,7 +49,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
 
         /// <summary>
         /// Looks for a list entry whose displayed name equals val by stepping SelectedIndex forward
-        /// from the current selection and reading the shown text. Names are compared, not ids. On a
+        /// from the first item and reading the shown text. Names are compared, not ids. On a
         /// match the original selection is put back before returning true.
         /// </summary>
         private bool CheckIfExist(string val, KryptonListBox l)
@@ -57,6 +57,7 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
             var filterTable = l.SelectedIndex;
             for (var i = 0; i < l.Items.Count; i++)
             {
+                l.SelectedIndex = i;
                 if (l.ContainedControl.Text == val)
                 {
                     l.SelectedIndex = filterTable;
@@ -65,9 +66,10 @@ namespace Fennevia.KontrolkiGlowne.NormEditor
                 // Stops once the last item is selected, so the loop never pushes SelectedIndex
                 // past the end of the list.
                 if (l.SelectedIndex == l.Items.Count - 1)
-                    return false;
+                    break;
                 l.SelectedIndex++;
             }
+            l.SelectedIndex = filterTable;
             return false;
         }
         private void OnCopyToProtocolNormsButtonClick(object sender, System.EventArgs e)
