@@ -428,6 +428,7 @@ namespace Fennevia.KontrolkiGlowne.badania
 				case TableAndElements.DEFINITION:
 				case TableAndElements.MainInfo:
 					{
+						suspend = false;
 						return false;
 					}
 				case TableAndElements.ZalacznikA:
@@ -460,6 +461,7 @@ namespace Fennevia.KontrolkiGlowne.badania
 				case TableAndElements.DEFINITION:
 				case TableAndElements.MainInfo:
 					{
+						suspend = false;
 						return false;
 					}
 				case TableAndElements.ZalacznikA:
