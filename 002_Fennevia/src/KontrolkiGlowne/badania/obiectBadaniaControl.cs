@@ -140,6 +140,7 @@ namespace Fennevia.KontrolkiGlowne.badania
             // Layout stays suspended while all panels and buttons are rebuilt. It resumes once,
             // after the sizes are unified.
             galeryLayout.SuspendLayout();
+            DisposeGalleryControls();
             galeryLayout.Controls.Clear();
 
             //build groups
@@ -256,6 +257,30 @@ namespace Fennevia.KontrolkiGlowne.badania
             this.galeryLayout.ResumeLayout();
         }
 
+        private void DisposeGalleryControls()
+        {
+            var fonts = new List<Font>();
+            for (int i = galeryLayout.Controls.Count - 1; i >= 0; i--)
+            {
+                Control panel = galeryLayout.Controls[i];
+                foreach (Control c in panel.Controls)
+                {
+                    KryptonLabel label = c as KryptonLabel;
+                    if (label != null)
+                    {
+                        if (label.StateCommon.LongText.Font != null) fonts.Add(label.StateCommon.LongText.Font);
+                        if (label.StateCommon.ShortText.Font != null) fonts.Add(label.StateCommon.ShortText.Font);
+                    }
+                }
+                fonts.Add(panel.Font);
+                panel.Dispose();
+            }
+            foreach (Font f in fonts)
+            {
+                f.Dispose();
+            }
+        }
+
         private void ApplyLargestButtonStyle(int height, int width)
         {
             // Later rebuilds size new buttons to the stored maximum instead of auto-sizing them.
@@ -357,6 +382,8 @@ namespace Fennevia.KontrolkiGlowne.badania
             {
                 components.Dispose();
             }
+            if (disposing)
+                DisposeGalleryControls();
             base.Dispose(disposing);
         }
 
