@@ -25,6 +25,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             // This subscribes to a static event, so every print raised through MainFormClass saves
             // this form's basic settings.
             MainFormClass.print += new EventHandler(MainFormClass_print);
+            this.Disposed += (s, args) => MainFormClass.print -= new EventHandler(MainFormClass_print);
             comboBox5.Visible = true;
             comboBox2.Visible = false;
             btnDataPicker.Visible = false;
