@@ -60,8 +60,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             // An empty dictionary has no "TAB_Evaluate" key, so this runs the full calculation. It
             // runs again after sumUpLoad so the saved top values take part.
             RecalculateSumUpForms(-1, new Dictionary<string, object>());
-            // Changes in the top form rerun only CalculateValues, using the readings already
-            // collected from the grid.
+            // Changes in the top form rerun CalculateValues and refresh the bottom form, using the
+            // readings already collected from the grid.
             _sumUpFormTop.AnyValueChanged += new EventHandler(OnSumUpFormTopAnyValueChanged);
 
             settingsGroupBox.Values.Heading = Program.interfaceLang.ReadString("tableR05Form", "settingsGroupBoxHeading", "settingsGroupBoxHeading");
@@ -178,6 +178,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         private void OnSumUpFormTopAnyValueChanged(object sender, EventArgs args)
         {
             CalculateValues(-1);
+            _sumUpFormBottom.RecalculateSumUp();
         }
 
         /// <summary>
@@ -284,11 +285,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         public void CalculateValues(int rowIndex)
         {
-            // This count check keeps the divisions below off an empty line. On this path only the
-            // mark is reset; U1 to LsrValue keep their last values.
+            // This count check keeps the divisions below off an empty line. On this path the mark
+            // and U1 to LsrValue are reset.
             if (Line1Results.Count == 0 || Line2Results.Count == 0 || Line3Results.Count == 0)
             {
                 _mark = false;
+                Uo = U1 = U2 = U3 = Umin = LsrValue = Double.NaN;
                 _sumUpFormBottom.RecalculateSumUp();
                 return;
             }
@@ -307,11 +309,6 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 if (Condition.TagName == "ROW_Lsr")
                     conditionLsr = Condition;
             }
-
-            // When the chosen norm lacks any of the three conditions, this returns without
-            // touching the mark or the bottom form.
-            if (conditionUl == null || conditionUo == null || conditionLsr == null)
-                return;
 
             // Each "max" accumulator starts at Double.MaxValue so the first reading replaces it.
             // It ends as the smallest reading on its line, and the "sr" sums are turned into means
@@ -376,7 +373,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 isSumUpincreaseTrue = isSumUpincreaseTrue && ComboBox.IsTrueOrUnknown;
             }
 
-            if (conditionUl != null && conditionUo != null)
+            // When the chosen norm lacks any of the three conditions, the values are still
+            // computed and the mark is false.
+            if (conditionUl != null && conditionUo != null && conditionLsr != null)
                 if (conditionUl.IsCorrect(Umin) && conditionUo.IsCorrect(Uo) && conditionLsr.IsCorrect(LsrValue) && isSumUpincreaseTrue && !IsNegative())
                     _mark = true;
                 else
