@@ -175,7 +175,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             contextMenuPast.Enabled = Program.mainForm.ClipboardContainsTableData();
             // The menu item and its separator appear only when the current column is the number
             // column.
-            kryptonContextMenuItems5.Visible = kryptonContextMenuSeparator3.Visible = (protocolTable.SpecyficzneKolumny.ColumnNo == dataGridView.Columns[dataGridView.CurrentCell.ColumnIndex].DataPropertyName);
+            kryptonContextMenuItems5.Visible = kryptonContextMenuSeparator3.Visible = (dataGridView.CurrentCell != null && protocolTable.SpecyficzneKolumny.ColumnNo == dataGridView.Columns[dataGridView.CurrentCell.ColumnIndex].DataPropertyName);
         }
 
         private void contexMenuCopy_Click(object sender, EventArgs e)
@@ -349,9 +349,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 MessageBox.Show(ex.Message);
             }
-            // Always reset, even after an error, so the next edit that does not end with Enter
-            // does not trigger the move.
-            dataGridView.endEditOnPressEnter = false;
+            finally
+            {
+                // Always reset, even after an error, so the next edit that does not end with Enter
+                // does not trigger the move.
+                dataGridView.endEditOnPressEnter = false;
+            }
 
         }
 
