@@ -158,7 +158,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     // The table model is reloaded first, then the grid gets the same number of
                     // blank rows so its row count matches the model.
                     protocolTable.ReLoadRow();
-                    if (dataGridView.Rows.Count == 0)
+                    if (dataGridView.CurrentCell == null || dataGridView.Rows.Count == 0)
                     {
                         dataGridView.Rows.Add(nowe.Count);
                         dataGridView.CurrentCell = dataGridView.FirstDisplayedCell;
@@ -192,11 +192,16 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 if (dataGridView.CurrentCell != null)
                 {
-                    // With a multi-cell selection the current cell is moved up by the number of
-                    // selected cells.
+                    // With a multi-cell selection the current cell is moved to the topmost
+                    // selected cell.
                     if (dataGridView.SelectedCells.Count > 1)
                     {
-                        dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, dataGridView.CurrentCell.RowIndex - dataGridView.SelectedCells.Count];
+                        int gornyWiersz = dataGridView.CurrentCell.RowIndex;
+                        foreach (DataGridViewCell komorka in dataGridView.SelectedCells)
+                        {
+                            gornyWiersz = Math.Min(gornyWiersz, komorka.RowIndex);
+                        }
+                        dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, gornyWiersz];
                     }
                 }
                 if (dataGridView.CurrentCell != null)
@@ -548,7 +553,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
         /// <summary>
         /// Builds rows holding only the schematic fields and inserts them before the current row.
-        /// Unlike the append path, valueToColumn is not checked for empty here.
+        /// As in the append path, the value is skipped when valueToColumn is empty.
         /// </summary>
         protected virtual void WstawDaneZSS(EventArgDaneZSS dane)
         {
@@ -574,7 +579,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     }
                     nowe[i].Add(protocolTable.SpecyficzneKolumny.ColumnTitleText, dane.dane[i][EventArgDaneZSS.EnumValueType.Punkt]);
                 }
-                if (dane.dane[i].ContainsKey(EventArgDaneZSS.EnumValueType.Value))
+                if (!String.IsNullOrEmpty(dane.valueToColumn) && dane.dane[i].ContainsKey(EventArgDaneZSS.EnumValueType.Value))
                 {
                     if (nowe[i].ContainsKey(dane.valueToColumn))
                     {
