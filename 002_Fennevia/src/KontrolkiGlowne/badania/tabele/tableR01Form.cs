@@ -331,6 +331,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
 		public override void Zamknij()
 		{
+			MainFormClass.print -= new EventHandler(MainFormClass_print);
 			this._basicSettingsForm.SaveBasicSettings();
 
 			// This saves the average after any maintenance factor is applied. Values are written
@@ -367,6 +368,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 			{
 				components.Dispose();
 			}
+			MainFormClass.print -= new EventHandler(MainFormClass_print);
 			base.Dispose(disposing);
 		}
 
