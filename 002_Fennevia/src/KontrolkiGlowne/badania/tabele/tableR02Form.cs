@@ -264,10 +264,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 _intensityMiddle = double.NaN;
                 _eMaxOverMinMiddle = double.NaN;
+                _minimalMiddle = double.NaN;
             }
             else
             {
                 _intensityMiddle = valuesSum / countMiddle;
+                _minimalMiddle = minMiddle;
                 // A negative minimum is raised to 0. Since this is double division, a positive
                 // maximum then gives a ratio of positive infinity rather than an exception.
                 if (minMiddle < 0) minMiddle = 0;
@@ -295,14 +297,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 _intensityCenter = double.NaN;
                 _eMaxOverMinCenter = double.NaN;
                 _minimalCenter = double.NaN;
-                _minimalMiddle = double.NaN;
             }
             else
             {
                 _intensityCenter = valuesSum/countCenter;
                 _eMaxOverMinCenter = maxCenter/minCenter;
                 _minimalCenter = minCenter;
-                _minimalMiddle = minMiddle;
             }
 
             // This is a point-by-point check in which each centre reading must satisfy the
@@ -394,8 +394,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (intensityCenterRequiredValueCondition != null && intensityMiddleRequiredValueCondition != null && eMaxOverMinMiddleRequiredValueCondition != null)
             {
                 // The mark is set only when all three norms are present and met, every point
-                // passed, and IsNegative is false.
-                if (intensityCenterRequiredValueCondition.IsCorrect(_intensityCenter) && intensityMiddleRequiredValueCondition.IsCorrect(_intensityMiddle) && _isIntensityOK == true && eMaxOverMinMiddleRequiredValueCondition.IsCorrect(_eMaxOverMinMiddle) && !IsNegative())
+                // passed, the combined criterion holds, and IsNegative is false.
+                if (intensityCenterRequiredValueCondition.IsCorrect(_intensityCenter) && intensityMiddleRequiredValueCondition.IsCorrect(_intensityMiddle) && _isIntensityOK == true && eMaxOverMinMiddleRequiredValueCondition.IsCorrect(_eMaxOverMinMiddle) && criterionPassed && !IsNegative())
                 {
                     _mark = true;
                 }
@@ -494,6 +494,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         public override void Zamknij()
         {
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             // The basic settings are saved first, then the top choices, then the bottom values,
             // and the tab is closed last.
             _basicSettingsForm.SaveBasicSettings();
