@@ -359,6 +359,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
     public override void Zamknij ()
     {
+      MainFormClass.print -= MainFormClass_print;
       _basicSettingsForm.SaveBasicSettings ();
       foreach (ValueSumUpEntityForm entityForm in _sumUpFormTop.SumUpEntitiesCollection)
       {
