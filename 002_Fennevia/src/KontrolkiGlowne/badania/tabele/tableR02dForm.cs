@@ -269,27 +269,27 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         {
           case RequiredValueCondition.ConditionType.Equal:
             {
-              trueCondition = (emin == averageRVC.ConditionValue);
+              trueCondition = trueCondition && (emin == averageRVC.ConditionValue);
               break;
             }
           case RequiredValueCondition.ConditionType.Greater:
             {
-              trueCondition = (emin > averageRVC.ConditionValue);
+              trueCondition = trueCondition && (emin > averageRVC.ConditionValue);
               break;
             }
           case RequiredValueCondition.ConditionType.GreaterOrEqual:
             {
-              trueCondition = (emin >= averageRVC.ConditionValue);
+              trueCondition = trueCondition && (emin >= averageRVC.ConditionValue);
               break;
             }
           case RequiredValueCondition.ConditionType.Lesser:
             {
-              trueCondition = (emin < averageRVC.ConditionValue);
+              trueCondition = trueCondition && (emin < averageRVC.ConditionValue);
               break;
             }
           case RequiredValueCondition.ConditionType.LesserOrEqual:
             {
-              trueCondition = (emin <= averageRVC.ConditionValue);
+              trueCondition = trueCondition && (emin <= averageRVC.ConditionValue);
               break;
             }
           default:
@@ -359,6 +359,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
     public override void Zamknij ()
     {
+      MainFormClass.print -= MainFormClass_print;
       _basicSettingsForm.SaveBasicSettings ();
       foreach (ValueSumUpEntityForm entityForm in _sumUpFormTop.SumUpEntitiesCollection)
       {
