@@ -83,8 +83,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             sumUpGroupBox.Values.Heading = Program.interfaceLang.ReadString("tableR02Form", "sumUpGroupBoxHeading", "sumUpGroupBoxHeading");
 
             // This runs after the first recalculation, so values stored in settings overwrite the
-            // computed fields. An empty stored value gets the ComboBoxDescription_1 text from the
-            // TableR01SumUpTop section.
+            // computed fields. An empty stored value keeps the computed bottom field, and in the top
+            // section gets the ComboBoxDescription_1 text from the TableR01SumUpTop section.
             this.sumUpLoad(_sumUpFormTop);
             this.sumUpLoad(_sumUpFormBottom);
 
@@ -116,7 +116,10 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         {
             foreach (ValueSumUpEntityForm x in f.SumUpEntitiesCollection)
             {
-                x.Value = Program.protokol.ustawienia.GetCustomControlValue(protocolTable.TREk_1_ID, protocolTable.TypProtokolu, x.ControlName);
+                String stored = Program.protokol.ustawienia.GetCustomControlValue(protocolTable.TREk_1_ID, protocolTable.TypProtokolu, x.ControlName);
+                if (String.IsNullOrEmpty(stored) && f == _sumUpFormBottom)
+                    continue;
+                x.Value = stored;
                 try
                 {
                     if (String.IsNullOrEmpty(x.Value))
@@ -414,11 +417,16 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 throw exc;
             }
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             Program.mainForm.CloseZakladkaEditionProtocolTable();
         }
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MainFormClass.print -= new EventHandler(MainFormClass_print);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
