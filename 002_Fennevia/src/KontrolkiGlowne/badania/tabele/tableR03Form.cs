@@ -516,15 +516,14 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 //jako wartości nie odczytanej jeszcze z głównej tabeli.                
                 if (rowIndex > this.indexOfFirstArea && rowIndex < this.indexOfSecoundArea && data.ContainsKey("TAB_Em"))
                 {
-                    // The offset counts rows after the section title. With the title at row 0 and
-                    // the edited row at 3, list index 2 is dropped. Remove takes out the first
-                    // equal string, which has the same effect on the sum and the minimum. The new
-                    // value is appended at the end, since order doesn't matter for the average or
-                    // the minimum. If the offset is past the end of the list, the catch only
-                    // appends.
+                    // The old reading still shown in the edited grid row is dropped. Remove takes
+                    // out the first equal string, which has the same effect on the sum and the
+                    // minimum; an empty old reading is not in the list, so nothing is dropped. The
+                    // new value is appended at the end, since order doesn't matter for the average
+                    // or the minimum. If the row cannot be read, the catch only appends.
                     try
                     {
-                        this._resultsOfFirstArea.Remove(this._resultsOfFirstArea[rowIndex - this.indexOfFirstArea - 1]);
+                        this._resultsOfFirstArea.Remove(dataGridView.Rows[rowIndex].Cells["TAB_EM"].Value.ToString());
                         this._resultsOfFirstArea.Add(data["TAB_Em"].ToString());
                     }
                     catch { this._resultsOfFirstArea.Add(data["TAB_Em"].ToString()); };
@@ -533,7 +532,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 {
                     try
                     {
-                        this._resultsOfSecondArea.Remove(this._resultsOfSecondArea[rowIndex - this.indexOfSecoundArea - 1]);
+                        this._resultsOfSecondArea.Remove(dataGridView.Rows[rowIndex].Cells["TAB_EM"].Value.ToString());
                         this._resultsOfSecondArea.Add(data["TAB_Em"].ToString());
                     }
                     catch { this._resultsOfSecondArea.Add(data["TAB_Em"].ToString()); }
@@ -542,7 +541,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 {
                     try
                     {
-                        this._resultsOfThirdArea.Remove(this._resultsOfThirdArea[rowIndex - indexOfThirdArea - 1]);
+                        this._resultsOfThirdArea.Remove(dataGridView.Rows[rowIndex].Cells["TAB_EM"].Value.ToString());
                         this._resultsOfThirdArea.Add(data["TAB_Em"].ToString());
                     }
                     catch { this._resultsOfThirdArea.Add(data["TAB_Em"].ToString()); }
@@ -1246,6 +1245,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
          */
         public override void Zamknij()
         {
+            MainFormClass.print -= new System.EventHandler(MainFormClass_print);
 
             // Basic settings are saved outside the try, so they are stored even if saving the
             // summaries fails.
