@@ -110,8 +110,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -130,12 +130,20 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
             //update _results with what was in data
             if (data != null && data.ContainsKey("TAB_Em")) {
-                // A negative rowIndex appends the pending value; any other index replaces that
-                // entry of _results.
+                // A negative rowIndex appends the pending value; any other index is a grid row,
+                // whose entry of _results is replaced (an omitted row has none).
                 if (rowIndex < 0)
                     _results.Add(data["TAB_Em"].ToString());
-                else
-                    _results[rowIndex] = data["TAB_Em"].ToString();
+                else if (rowIndex >= dataGridView.Rows.Count || !this.IsOmitted(rowIndex)) {
+                    int filteredIndex = 0;
+                    for (int i = 0; i < rowIndex && i < dataGridView.Rows.Count; i++)
+                        if (!this.IsOmitted(i))
+                            filteredIndex++;
+                    if (filteredIndex < _results.Count)
+                        _results[filteredIndex] = data["TAB_Em"].ToString();
+                    else
+                        _results.Add(data["TAB_Em"].ToString());
+                }
             }
 
             // An empty dictionary, as passed on every settings or top-control change, triggers a
@@ -269,7 +277,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if(_basicSettingsForm.isMaintenanceCoefficient)
             {
                 double averageWithCoefficient = _average * _basicSettingsForm.maintenanceCoefficienValue;
-                if(!kontrolkaWarunkowaOgolnychG.IsCorrect(averageWithCoefficient) && _mark)
+                if(kontrolkaWarunkowaOgolnychG != null && !kontrolkaWarunkowaOgolnychG.IsCorrect(averageWithCoefficient) && _mark)
                     _mark = false;
                 _average = averageWithCoefficient;
             }
@@ -352,6 +360,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
 
         protected override void Dispose(bool disposing) {
+            if (disposing) {
+                MainFormClass.print -= new EventHandler(MainFormClass_print);
+            }
             if (disposing && components != null) {
                 components.Dispose();
             }
