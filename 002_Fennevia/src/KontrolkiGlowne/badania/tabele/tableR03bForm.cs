@@ -267,7 +267,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if(_basicSettingsForm.isMaintenanceCoefficient)
             {
                 double averageWithCoefficient = _average * _basicSettingsForm.maintenanceCoefficienValue;
-                if(!kontrolkaWarunkowaOgolnychG.IsCorrect(averageWithCoefficient) && _mark)
+                if(kontrolkaWarunkowaOgolnychG != null && !kontrolkaWarunkowaOgolnychG.IsCorrect(averageWithCoefficient) && _mark)
                     _mark = false;
                 _average = averageWithCoefficient;
             }
@@ -350,6 +350,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
 
         protected override void Dispose(bool disposing) {
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             if (disposing && components != null) {
                 components.Dispose();
             }
