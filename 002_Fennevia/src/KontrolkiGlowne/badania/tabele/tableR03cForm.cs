@@ -289,7 +289,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 			{
 				double averageByCoefficency = _average * _basicSettingsForm.maintenanceCoefficienValue;
 
-				if (!averageE.IsCorrect(averageByCoefficency) && _mark)
+				if (averageE != null && !averageE.IsCorrect(averageByCoefficency) && _mark)
 					_mark = false;
 
 				// This does not compound over repeated calls, because _average is computed again
@@ -389,6 +389,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		{
 			if (disposing)
 			{
+				MainFormClass.print -= MainFormClass_print;
 				if (!(components == null))
 				{
 					components.Dispose();
