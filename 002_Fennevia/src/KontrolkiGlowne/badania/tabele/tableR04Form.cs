@@ -318,7 +318,12 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 // selection. A selection made only of titles deletes nothing.
                 if (para.typ != ProtocolTableBase.rowType.TitleRow) listWithoutTitles.Add(para);
             }
-            if (listWithoutTitles.Count == 0) return;
+            if (listWithoutTitles.Count == 0)
+            {
+                this.dataGridView.ResumeLayout();
+                this.Cursor = Cursors.Default;
+                return;
+            }
 
             string nazwaOperacji = Program.interfaceLang.ReadString("Undo", "DeleteRows", "DeleteRows");
 
@@ -982,6 +987,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 throw exc;
             }
+            MainFormClass.print -= MainFormClass_print;
             Program.mainForm.CloseZakladkaEditionProtocolTable();
         }
 
