@@ -124,7 +124,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
 		/// <summary>
 		/// Rebuilds _results from the grid on every call. A TAB_Em value in data is appended when
-		/// rowIndex is negative, or replaces that position of _results otherwise. Recalculation
+		/// rowIndex is negative, or replaces the reading of that grid row otherwise. Recalculation
 		/// runs only when data is not null and has no TAB_Evaluate key, so an empty dictionary
 		/// always recalculates.
 		/// </summary>
@@ -132,10 +132,13 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		{
 
 			_results = new List<string>();
+			int resultIndex = -1;
 			foreach (DataGridViewRow dr in dataGridView.Rows)
 			{
 				if (!this.IsOmitted(dr.Cells["TAB_Em"].RowIndex))
 				{
+					if (dr.Index == rowIndex)
+						resultIndex = _results.Count;
 					_results.Add(dr.Cells["TAB_Em"].Value.ToString());
 				}
 			}
@@ -147,9 +150,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 				{
 					_results.Add(data["TAB_Em"].ToString());
 				}
-				else
+				else if (resultIndex >= 0)
 				{
-					_results[rowIndex] = data["TAB_Em"].ToString();
+					_results[resultIndex] = data["TAB_Em"].ToString();
 				}
 			}
 
@@ -367,6 +370,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		{
 			if (disposing)
 			{
+				MainFormClass.print -= MainFormClass_print;
 				if (!(components == null))
 				{
 					components.Dispose();
