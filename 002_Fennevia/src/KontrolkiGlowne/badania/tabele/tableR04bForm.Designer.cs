@@ -102,8 +102,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             {
                 if (rowIndex < 0)
                     _results.Add(data["TAB_Em"].ToString());
-                else
-                    _results[rowIndex] = data["TAB_Em"].ToString();
+                else if (!IsOmitted(rowIndex))
+                    _results[CountNotOmittedBefore(rowIndex)] = data["TAB_Em"].ToString();
             }
             if (data != null && !data.ContainsKey("TAB_Evaluate"))
             {
@@ -111,6 +111,17 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 _sumUpFormBottom.RecalculateSumUp();
                 _sumUpFormTop.RecalculateSumUp();
             }
+        }
+
+        private int CountNotOmittedBefore(int rowIndex)
+        {
+            int count = 0;
+            for (int i = 0; i < rowIndex; i++)
+            {
+                if (!IsOmitted(i))
+                    count++;
+            }
+            return count;
         }
 
         private void ConfigureSumUp()
@@ -254,6 +265,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         public override void Zamknij()
         {
+            MainFormClass.print -= MainFormClass_print;
             _basicSettingsForm.SaveBasicSettings();
             Program.protokol.ustawienia.SetCustomControlValue(protocolTable.TREk_1_ID, protocolTable.TypProtokolu, "ROW_AverageE", _average.ToString());
             Program.protokol.ustawienia.SetCustomControlValue(protocolTable.TREk_1_ID, protocolTable.TypProtokolu, "ROW_Uy", _minimalOverAverage.ToString());
