@@ -349,6 +349,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 					components.Dispose();
 				}
 			}
+			MainFormClass.print -= new System.EventHandler(this.MainFormClass_print);
 			base.Dispose(disposing);
 		}
 
@@ -668,6 +669,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 					components.Dispose();
 				}
 			}
+			MainFormClass.print -= new System.EventHandler(this.MainFormClass_print);
 			base.Dispose(disposing);
 		}
 		
