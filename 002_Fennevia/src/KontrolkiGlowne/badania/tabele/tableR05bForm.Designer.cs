@@ -91,10 +91,13 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
         {
             _results = new List<string>();
+            int resultIndex = -1;
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 if (!IsOmitted(row.Cells["TAB_Em"].RowIndex))
                 {
+                    if (row.Index == rowIndex)
+                        resultIndex = _results.Count;
                     _results.Add(row.Cells["TAB_Em"].Value.ToString());
                 }
             }
@@ -104,9 +107,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 {
                     _results.Add(data["TAB_Em"].ToString());
                 }
-                else
+                else if (resultIndex >= 0)
                 {
-                    _results[rowIndex] = data["TAB_Em"].ToString();
+                    _results[resultIndex] = data["TAB_Em"].ToString();
                 }
             }
             if (data != null && !data.ContainsKey("TAB_Evaluate"))
@@ -304,6 +307,10 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MainFormClass.print -= MainFormClass_print;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
