@@ -324,6 +324,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		/// </summary>
 		public override void Zamknij()
 		{
+			MainFormClass.print -= new EventHandler(MainFormClass_print);
 			_basicSettingsForm.SaveBasicSettings();
 
 			// Stored with plain ToString, so unrounded and culture-formatted, unlike the "F"
