@@ -110,28 +110,33 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             this.sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
         /// <summary>
         /// With a TAB_Em value in data, a negative rowIndex appends it and any other index replaces
-        /// that position. Omitted rows are skipped.
+        /// the reading of that grid row. Omitted rows are skipped.
         /// </summary>
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
         {
             _results = new List<string>();
+            int listIndex = -1;
 
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 if(!IsOmitted(row.Cells["TAB_Em"].RowIndex))
+                {
+                    if (row.Index == rowIndex)
+                        listIndex = _results.Count;
                     _results.Add(row.Cells["TAB_Em"].Value.ToString());
+                }
             }
             if (data != null && data.ContainsKey("TAB_Em"))
             {
                 if (rowIndex < 0)
                     _results.Add((data["TAB_Em"]).ToString());
-                else
-                    _results[rowIndex] = (data["TAB_Em"]).ToString();
+                else if (listIndex >= 0)
+                    _results[listIndex] = (data["TAB_Em"]).ToString();
             }
 
             // Null data only rebuilds _results, and data holding TAB_Evaluate skips the
@@ -259,7 +264,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (_basicSettingsForm.isMaintenanceCoefficient)
             {
                 double tmp = this._average * this._basicSettingsForm.maintenanceCoefficienValue;
-                if (!conditionAverage.IsCorrect(tmp) && _mark)
+                if (_mark && !conditionAverage.IsCorrect(tmp))
                     _mark = false;
                 // From here on, the displayed and saved ROW_AverageE is the scaled value.
                 _average = tmp;
@@ -315,6 +320,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         public override void Zamknij()
         {
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             this._basicSettingsForm.SaveBasicSettings();
             Program.protokol.ustawienia.SetCustomControlValue(this.protocolTable.TREk_1_ID, this.protocolTable.TypProtokolu, "ROW_AverageE", _average.ToString());
             Program.protokol.ustawienia.SetCustomControlValue(this.protocolTable.TREk_1_ID, this.protocolTable.TypProtokolu, "ROW_Uy", _minimalOverAverage.ToString());
