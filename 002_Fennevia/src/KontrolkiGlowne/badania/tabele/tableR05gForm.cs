@@ -337,6 +337,10 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                MainFormClass.print -= new EventHandler(MainFormClass_print);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
