@@ -46,7 +46,7 @@ namespace Fennevia.KontrolkiGlowne.definitinControl {
         }
 
         private void DestroyTmpFile() {
-            File.Delete(rtfFile);
+            if (!string.IsNullOrEmpty(rtfFile)) File.Delete(rtfFile);
             //jeżeli zmieniane by igły to zostają pliczki tmp
             for (int i = 0; i < warunki.Rows.Count; i++) {
                 string towrm = warunki.Rows[i]["rtfFile"].ToString();
