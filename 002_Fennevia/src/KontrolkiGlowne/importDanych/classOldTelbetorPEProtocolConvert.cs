@@ -135,7 +135,11 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                         Program.interfaceLang.ReadString("classOldTelbetorPEProtocolConvert", "errorOpenOldProtocol", "errorOpenOldProtocol"),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     protokolPE4.Dispose();
+                    protokolPE4 = null;
                     newFile = null;
+                    Program.bazaDanych.userProgramSetting.AutoSymbol = b;
+                    oknoPostepu.DialogResult = DialogResult.Cancel;
+                    return;
                 }
                 //tworzenie protokolu rozszeżenia peX
                 protokolPE5 = new classProtokol(newFile);
@@ -145,6 +149,11 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                     protokolPE5.Close(false);
                     protokolPE5 = null;
                     newFile = null;
+                    protokolPE4.Dispose();
+                    protokolPE4 = null;
+                    Program.bazaDanych.userProgramSetting.AutoSymbol = b;
+                    oknoPostepu.DialogResult = DialogResult.Cancel;
+                    return;
                 }
                 // The new protocol is the current program protocol only while the import runs. It
                 // is cleared after closing.
@@ -480,6 +489,9 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                     protokolPE5.Close(false);
                     protokolPE5 = null;
                     newFile = null;
+                    Program.bazaDanych.userProgramSetting.AutoSymbol = b;
+                    oknoPostepu.DialogResult = DialogResult.Cancel;
+                    return;
                 }
 
                 //otwarcie starego
@@ -490,7 +502,13 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                         Program.interfaceLang.ReadString("classOldTelbetorPEProtocolConvert", "errorOpenOldProtocol", "errorOpenOldProtocol"),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     protokolPE3.Dispose();
+                    protokolPE3 = null;
+                    protokolPE5.Close(false);
+                    protokolPE5 = null;
                     newFile = null;
+                    Program.bazaDanych.userProgramSetting.AutoSymbol = b;
+                    oknoPostepu.DialogResult = DialogResult.Cancel;
+                    return;
                 }
                 Program.protokol = protokolPE5;
 
