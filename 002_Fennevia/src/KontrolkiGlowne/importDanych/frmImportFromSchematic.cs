@@ -219,6 +219,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                     // LoadColumn. The Y offset is relative to the cell height, not CellBounds.Top,
                     // which works because the header row starts at the grid's top.
                     Rectangle gdzie = new Rectangle(new Point(e.CellBounds.Left + 5, (e.CellBounds.Height - 15) / 2), rozmiarCheckbox);
+                    e.Paint(e.CellBounds, DataGridViewPaintParts.All);
                     if (dataGridView.Columns[e.ColumnIndex].HeaderCell.Tag is bool && (bool)dataGridView.Columns[e.ColumnIndex].HeaderCell.Tag)
                     {
                         ControlPaint.DrawCheckBox(e.Graphics, gdzie, ButtonState.Checked);
@@ -227,6 +228,7 @@ namespace Fennevia.KontrolkiGlowne.importDanych
                     {
                         ControlPaint.DrawCheckBox(e.Graphics, gdzie, ButtonState.Normal);
                     }
+                    e.Handled = true;
                 }
             }
         }
