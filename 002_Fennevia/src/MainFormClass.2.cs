@@ -355,8 +355,10 @@ namespace Fennevia
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.WriteError(Name + ".OtworzProtokol:" + ex.Message);
+                MessageBox.Show(Program.interfaceLang.ReadString("Other", "ErrorInOpenNewProtocol", "ErrorInOpenNewProtocol"), Application.ProductName);
                 result = false;
                 if (Program.protokol != null)
                 {
@@ -552,8 +554,8 @@ namespace Fennevia
         {
             bool result = false;
 
-            // Auto-save is switched off before anything is closed. This happens even if the user
-            // later cancels, so a cancelled close leaves auto-save off.
+            // Auto-save is switched off before anything is closed. If the user later cancels,
+            // auto-save is switched back on for the protocol that stays open.
             OffAutoSave();
 
             if (Program.protokol != null)
@@ -572,6 +574,7 @@ namespace Fennevia
                     }
                     if (questionSaveChange == DialogResult.Cancel)
                     {
+                        InitialiseAutoSave();
                         return false;
                     }
                 }
