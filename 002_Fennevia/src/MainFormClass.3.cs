@@ -395,11 +395,12 @@ namespace Fennevia
         }
 
         /// <summary>
-        /// The checkbox in the autofinger menu reuses the AutoSymbol handler, but that handler
-        /// reads itemCheckButtonAutoSymbolEnable, not this checkbox.
+        /// The checkbox in the autofinger menu copies its state to itemCheckButtonAutoSymbolEnable
+        /// and then reuses the AutoSymbol handler, which reads that item.
         /// </summary>
         private void autoSymbolCheckBox_Click(object sender, EventArgs e)
         {
+            itemCheckButtonAutoSymbolEnable.Checked = autoSymbolCheckBox.Checked;
             itemCheckButtonAutoSymbolEnable_Click(null,null);
         }
 
