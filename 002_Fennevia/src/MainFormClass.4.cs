@@ -281,14 +281,17 @@ private void AddNewRowBefore_Click(object sender, EventArgs e)
 
 private void buttonAddTitleOnEnd_Click(object sender, EventArgs e)
 {
+    if (formaZTabela == null) return;
     formaZTabela.AddNewTitleRowInEndTable();
 }
 private void buttonAddTitleBefore_Click(object sender, EventArgs e)
 {
+    if (formaZTabela == null) return;
     formaZTabela.AddNewTitleRowBeforeCurrentRow();
 }
 private void buttonAddTitleAfter_Click(object sender, EventArgs e)
 {
+    if (formaZTabela == null) return;
     formaZTabela.AddNewTitleRowAfterCurrentRow();
 }
 
