@@ -105,6 +105,13 @@ namespace Fennevia.Wydruk
             tPar.format.Alignment = StringAlignment.Center;
             tPar.format.LineAlignment = StringAlignment.Center;
 
+            if (zalaczniki.Count <= 0)
+            {
+                zalaczniki = null;
+                currentIndex = -1;
+                return true;
+            }
+
             int index = 0;
             for (int i = 0; i < 6; i++)
             {
@@ -112,7 +119,7 @@ namespace Fennevia.Wydruk
                 float scrix_x = szerokoscZalacznika * index;
 
                 RectangleF area = new RectangleF(obszarZadruku.X + scrix_x, CursorY, szerokoscZalacznika, wysokoscZalacznika);
-                // Throws if the list is empty when this grid is reached.
+                // The list is not empty when this grid is reached.
                 tPar.text = zalaczniki[currentIndex].description;
 
                 float hecT = PrintTextHeight(area.X, tPar, BorderTyp.Empty, 0.0f, 0.0f); ;
