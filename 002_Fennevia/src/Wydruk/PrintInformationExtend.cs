@@ -38,6 +38,7 @@ namespace Fennevia.Wydruk
 
             tabelaPomiarowcy = null;
             tabelaPomiarowcy_StartIndex = -1;
+            uwagiDoOrzeczenia = null;
         }
 
         //informacje instalatorzy
