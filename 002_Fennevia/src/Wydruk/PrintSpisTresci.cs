@@ -247,7 +247,7 @@ namespace Fennevia.Wydruk
                     SizeF pageSize = PrintInstruction.TextSize(elem.page.ToString(), font, new SizeF(), style);
                     // Text width leaves room for the page number plus a 30-pixel gap for the
                     // dotted leader.
-                    SizeF textSize = PrintInstruction.TextSize(elem.text, font, new SizeF(correctedx - pageSize.Width - 30, 0), style);
+                    SizeF textSize = PrintInstruction.TextSize(elem.text, font, new SizeF(correctedx - x - pageSize.Width - 30, 0), style);
 
                     // An entry that does not fit is left for the next page, where the path still
                     // points at it.
