@@ -369,12 +369,15 @@ namespace Fennevia.Wydruk.WzorceTabel
                     switch (int.Parse(data.Rows[i]["REQ_SIGN"].ToString()))
                     {
                         case (int)EnumSign.More:
-                            text += data.Rows[i]["REQ_DESCRIPTION"].ToString() + " > " + data.Rows[i]["REQ_VALUE"].ToString();
                             if ((areas["area1" + data.Rows[i]["REQ_TAGNAME"].ToString()].Equals(Program.interfaceLang.ReadString("TableR02SumUpTop", "ComboBoxDescription_3", "")))
                             || (areas["area2" + data.Rows[i]["REQ_TAGNAME"].ToString()].Equals(Program.interfaceLang.ReadString("TableR02SumUpTop", "ComboBoxDescription_3", "")))
                             || (areas.ContainsKey("area3" + data.Rows[i]["REQ_TAGNAME"].ToString()) && areas["area3" + data.Rows[i]["REQ_TAGNAME"].ToString()].Equals(Program.interfaceLang.ReadString("TableR02SumUpTop", "ComboBoxDescription_3", ""))))
                             {
                                 not = true;
+                            }
+                            else
+                            {
+                                text += data.Rows[i]["REQ_DESCRIPTION"].ToString() + " > " + data.Rows[i]["REQ_VALUE"].ToString();
                             }
                             break;
                         case (int)EnumSign.MoreOrEqual:
