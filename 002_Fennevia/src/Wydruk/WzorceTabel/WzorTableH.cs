@@ -334,9 +334,9 @@ namespace Fennevia.Wydruk.WzorceTabel
             // dividers come from each cell's Soft border.
             PrintInstruction.PrintLineH(PrintInstruction.obszarZadruku.X, PrintInstruction.CursorY, (rowHeight- PrintInstruction.CursorY), PrintInstruction.BorderTyp.Normal);
             PrintInstruction.PrintLineH(PrintInstruction.obszarZadruku.Right, PrintInstruction.CursorY, (rowHeight - PrintInstruction.CursorY), PrintInstruction.BorderTyp.Normal);
-            // CursorY is not moved to rowHeight before this 10-unit gap, so the gap is counted
-            // from the top of the numbering row, not from its bottom.
-            PrintInstruction.CursorY += 10;
+            // CursorY is moved to rowHeight before this 10-unit gap, so the gap is counted
+            // from the bottom of the numbering row.
+            PrintInstruction.CursorY = rowHeight + 10;
             
         }
  
