@@ -58,6 +58,14 @@ namespace Fennevia.Wydruk
             currentLegendaIndex = 0;
             currentListaTeoriiIndex = 0;
             mainHeaderLegendPrint = false;
+            kolumny = null;
+            kolumnyIndex = 0;
+            lastChar = 0;
+            if (rtf != null)
+            {
+                rtf.Dispose();
+                rtf = null;
+            }
             listaTabelTeoria.Clear();
             listaTabelLegenda.Clear();
         }
@@ -178,7 +186,7 @@ namespace Fennevia.Wydruk
             // próbujemy wydrukować
             if (rtf != null)
             {
-                Rectangle r = new Rectangle(Convert.ToInt32(x + 10), Convert.ToInt32(y + 10), Convert.ToInt32(PrintInstruction.obszarZadruku.Width - 20), Convert.ToInt32(PrintInstruction.obszarZadruku.Height - 20));
+                Rectangle r = new Rectangle(Convert.ToInt32(x + 10), Convert.ToInt32(y + 10), Convert.ToInt32(PrintInstruction.obszarZadruku.Width - 20), Convert.ToInt32(PrintInstruction.obszarZadruku.Bottom - y - 20));
                 lastChar = rtf.Print(false, PrintInstruction.kartka.Graphics, r, lastChar, rtf.TextLength);
                 // druk zakończony
                 end = lastChar >= rtf.TextLength;
@@ -341,6 +349,7 @@ namespace Fennevia.Wydruk
                 kolumnyIndex = 0;
                 kolumny = null;
             }
+            currentLegendaIndex = listaTabelLegenda.Count;
             // wygeneruj info z tabel
             PrintAktyPrawne.PrintPageAboveLegend(out end, (int)PrintInstruction.obszarZadruku.X, (int)PrintInstruction.CursorY);
         }
