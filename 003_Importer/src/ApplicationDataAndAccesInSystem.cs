@@ -150,7 +150,7 @@ class ApplicationDataAndAccesInSystem
             if (!Directory.Exists(Path.GetDirectoryName(current_directory + destinationFile)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(current_directory + destinationFile));
-                SetFileAttributes(Path.GetDirectoryName(current_directory + destinationFile));
+                SetDirectoryAttributes(Path.GetDirectoryName(current_directory + destinationFile));
             }
             File.Copy(sourceFile, current_directory + destinationFile);
             SetFileAttributes(current_directory + destinationFile);
