@@ -88,9 +88,9 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
 
             _isDisposing = true;
 
-            if (!_isProcedureInProgress)
+            if (_isProcedureInProgress)
             {
-                // When no procedure is running, the wait gives the pending stage timer up to 500
+                // When a procedure is running, the wait gives the pending stage timer up to 500
                 // ms to see _isDisposing and signal completion.
                 _disposedManualResetEvent.WaitOne(500);
             }
@@ -945,12 +945,12 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
                                 break;
                             }
 
-                            // Process status 4 goes on to the start command only when no prepare
-                            // frame is pending. Otherwise readiness is announced once, and polling
+                            // Process status 4 goes on to the start command only when a start
+                            // has been triggered. Otherwise readiness is announced once, and polling
                             // goes on until a start is triggered.
                             if (processStatus == 4)
                             {
-                                if (_forcePrepareMeasurementCommand == false)
+                                if (_triggerMeasurementStart == true)
                                 {
                                     _retransmissionCounter = 0;
                                     _procedureStage = ProcedureStage.PreparingMeasurementFinished;
