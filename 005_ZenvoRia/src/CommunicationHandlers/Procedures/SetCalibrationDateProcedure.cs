@@ -9,7 +9,7 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
     /// <summary>
     /// Sets the calibration date in three steps, each waiting for the meter's reply: switch to
     /// Locked1 mode, send the date, then return to Default mode. A NOT_ACK at any step raises
-    /// ProcedureError and stops the sequence without detaching the handler.
+    /// ProcedureError and stops the sequence, detaching the handler.
     /// </summary>
     internal class SetCalibrationDateProcedure : Procedure
     {
@@ -42,6 +42,8 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
             // subscriptions, which would advance the stage twice per frame.
             if (_isOperationInProgress == false)
             {
+                _isOperationInProgress = true;
+                frameHandler.DataFrame = new SendDataFrameBuilder().ChangeMeterModeFrame(CommunicationHandler.MeterMode.Locked1);
                 _serialPort.DataFrameReceived -= new EventHandler<PATSerialPortFrameEventArgs>(OnSerialPortDataFrameReceived);
                 _procedureStage = ProcedureStage.ChangingMeterModeInitiated;
                 _serialPort.DataFrameReceived += new EventHandler<PATSerialPortFrameEventArgs>(OnSerialPortDataFrameReceived);
@@ -86,6 +88,8 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
                 case ProcedureStage.ChangingMeterModeInitiated:
                     if (_parser.IsNotAcknowledge(e.Data))
                     {
+                        _isOperationInProgress = false;
+                        _serialPort.DataFrameReceived -= new EventHandler<PATSerialPortFrameEventArgs>(OnSerialPortDataFrameReceived);
                         if (ProcedureError != null)
                             ProcedureError(this, new ProcedureErrorEventArgs(ProcedureErrorEventArgs.ProcedureErrorType.MeterModeCouldNotBeChanged));
                         return;
@@ -101,6 +105,8 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
                 case ProcedureStage.StartingMeasurementInitiated:
                     if (_parser.IsNotAcknowledge(e.Data))
                     {
+                        _isOperationInProgress = false;
+                        _serialPort.DataFrameReceived -= new EventHandler<PATSerialPortFrameEventArgs>(OnSerialPortDataFrameReceived);
                         if (ProcedureError != null)
                             ProcedureError(this, new ProcedureErrorEventArgs(ProcedureErrorEventArgs.ProcedureErrorType.ProcedureInitializationError));
                         return;
@@ -116,6 +122,8 @@ namespace ZenvoRia.CommunicationHandlers.Procedures
                 case ProcedureStage.ReturningToMonitorModeInitiated:
                     if (_parser.IsNotAcknowledge(e.Data))
                     {
+                        _isOperationInProgress = false;
+                        _serialPort.DataFrameReceived -= new EventHandler<PATSerialPortFrameEventArgs>(OnSerialPortDataFrameReceived);
                         if (ProcedureError != null)
                             ProcedureError(this, new ProcedureErrorEventArgs(ProcedureErrorEventArgs.ProcedureErrorType.MeterModeCouldNotBeChanged));
                         return;
