@@ -626,10 +626,11 @@ namespace BraroRa.Wydruki
             Image returnImage = null;
             try
             {
-            // The image is loaded from the stream, and the stream is closed after the bitmap is
-            // created.
+            // The image is loaded from the stream and copied into a new bitmap, so the stream can
+            // be closed after the bitmap is created.
             ms.Write(byteArray, 0, byteArray.Length);
-            returnImage = new Bitmap(ms);
+            using (Bitmap tmp = new Bitmap(ms))
+                returnImage = new Bitmap(tmp);
             }
             finally
             {
@@ -737,9 +738,9 @@ namespace BraroRa.Wydruki
             pioro.Width = 1;
 
             if (startRow < 0) startRow = 0;
-            // lastRow stays 0 when no row fits, which cannot be told apart from having drawn only
-            // row 0.
-            lastRow = 0;
+            // lastRow stays one before startRow when no row fits, so the caller starts the next
+            // page at the same row.
+            lastRow = startRow - 1;
 
             for (int tableRow = startRow; tableRow < tabela.Rows.Count; tableRow++)
             {
@@ -929,6 +930,7 @@ namespace BraroRa.Wydruki
             {
                 DataGridViewColumn columna = new DataGridViewColumn();
                 columna.Name = kolumna.ColumnName;
+                columna.HeaderText = kolumna.ColumnName;
                 columnsList.Add(columna);
             }
             return PrintStaticTableMultiPage(columnsList, dataTable, null, startX, startY, Width, minimumRowHeight, startWithRow, out lastRow);
@@ -952,9 +954,9 @@ namespace BraroRa.Wydruki
         public static float PrintStaticTable2(List<DataGridViewColumn> ColumnsList, DataTable dataTable, Dictionary<string, string[]> PodpowiedziDoComboBox, float startX, float startY, float Width, float minimumRowHeight, int startRow, out int lastRow)
         {
             // The hint dictionary is kept in a static field for PrintRows to read, and is cleared
-            // and released after the table is drawn. Clear() empties the caller's own dictionary,
-            // so it cannot be reused for a second table.
-            podpowiedziDataGridComboBox = PodpowiedziDoComboBox;
+            // and released after the table is drawn. A copy is kept, so Clear() leaves the
+            // caller's own dictionary intact for a second table.
+            podpowiedziDataGridComboBox = PodpowiedziDoComboBox == null ? null : new Dictionary<string, string[]>(PodpowiedziDoComboBox);
 
             // pamietaj szerokość kolumn wyrażona w pikselach i przetwórz ja pod obszar zadruku
             float SzerokoscCalkowitaSkalibrowana = 0;
