@@ -360,6 +360,7 @@ namespace BraroRa.Wydruki
             // Assign the PrinterSettings and the PageSettings to the PageSetupDialog.
             setupDialog.PrinterSettings = parametry.ustawieniaDrukarki;
             setupDialog.PageSettings = parametry.ustawieniaStrony;
+            Margins originalMargins = parametry.ustawieniaStrony.Margins;
 
             // Under metric regions the margins are converted from hundredths of an inch to tenths
             // of a millimetre before the dialog opens. For example, 100 becomes 254.
@@ -374,6 +375,8 @@ namespace BraroRa.Wydruki
                 // The preview is re-rendered only when the dialog is accepted.
                 printPreviewControl1.InvalidatePreview();
             }
+            else
+                setupDialog.PageSettings.Margins = originalMargins;
             setupDialog.Dispose();
         }
 
