@@ -26,7 +26,7 @@ enum EnumPrefix
     /// <summary>
     /// deka
     /// </summary>
-    d = 2,
+    d = 1,
 
     /// <summary>
     /// bez przedrostka
@@ -41,12 +41,12 @@ enum EnumPrefix
     /// <summary>
     /// nano
     /// </summary>
-    n = -6,
+    n = -9,
 
     /// <summary>
     /// mikro
     /// </summary>
-    μ = -9,
+    μ = -6,
 
     /// <summary>
     /// piko
