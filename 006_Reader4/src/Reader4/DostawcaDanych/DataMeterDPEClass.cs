@@ -356,6 +356,11 @@ namespace Reader4.DostawcaDanych
                                             query.Parameters["@" + col].Value = linia.Value[j].value.ToString();
                                         }
                                     }
+                                    else
+                                    {
+                                        query.Parameters.Add("@" + col, OleDbType.LongVarWChar);
+                                        query.Parameters["@" + col].Value = linia.Value[j].value == null ? (object)DBNull.Value : operatorZ + linia.Value[j].value.ToString();
+                                    }
                                     #endregion
                                 }
 
