@@ -57,8 +57,7 @@ namespace Reader4.DostawcaDanych
             else if (!createNew && !File.Exists(_val5FilePath))
                 return false;
 
-            // A failure to connect or to create the tables is logged only. The method still
-            // returns true after the file checks above.
+            // A failure to connect or to create the tables is logged and reported as false.
             try
             {
                 // EXCLUSIVE locking mode keeps the file locked for the lifetime of this
@@ -70,6 +69,7 @@ namespace Reader4.DostawcaDanych
             catch (Exception ex)
             {
                 Logger.WriteError("OPEN:\n" + ex);
+                return false;
             }
 
             return true;
@@ -466,7 +466,7 @@ namespace Reader4.DostawcaDanych
             string zipCode)
         {
             string tableName = generateMeterTableName(miernik.miernik);
-            long ret = getMeterLoggerID(miernik.miernik, miernik.serial);
+            long ret = -1;
             if (ret == -1)
             {
                 TransactionStart();
@@ -541,7 +541,7 @@ namespace Reader4.DostawcaDanych
         internal AdresDocelowy AddNewMesaurmentObiectTree(long parentID, xmlTelbetorFietcherParser.ReadDataInfo miernik, string name, string description)
         {
             string tableName = generateMeterTableName(miernik.miernik);
-            long ret = getMeterLoggerID(miernik.miernik, miernik.serial);
+            long ret = -1;
             if (ret == -1)
             {
                 TransactionStart();
@@ -736,7 +736,10 @@ namespace Reader4.DostawcaDanych
                 if (addColumnIfNotExists(adres.tableName, columnName, pola[i].text))//dodaj jeżeli nie istnieje pierwszy rekod
                     columnMIE += columnName + ",";
                 else
+                {
+                    TransactionRolback();
                     return -1;
+                }
             }
             // HideAlways columns are created on the data table, but no FUNCTIONS row is written
             // for them. The method then returns -1 even though it committed.
@@ -773,17 +776,21 @@ namespace Reader4.DostawcaDanych
             {
                 TransactionStart();
                 string columnMIE = "";
+                SQLiteCommand listCommand = new SQLiteCommand();
+                listCommand.CommandText = "SELECT `FUN_ColumnList` FROM `FUNCTIONS` WHERE `FUNk_1_ID`=" + FUNk_1_ID.ToString();
+                string listed = "," + ExecuteScalar(listCommand);
                 for (int i = 0; i < pola.Count; i++)
                 {
                     string columnName = "MIE_" + pola[i].columnName.ToString();
-                    if (tableColumn == null)
-                        tableColumn = new List<string>();
-                    // A column already in the cache is skipped. Such a column is not appended to
-                    // this function's column list, even if this function has not listed it before.
-                    if (tableColumn.Contains(columnName))
+                    // A column this function already lists is skipped. A column that exists in
+                    // the table but is not yet listed is appended without an ALTER.
+                    if (listed.Contains("," + columnName + ","))
                         continue;
                     if (addColumnIfNotExists(tableName, columnName, pola[i].text))//dodaj jeżeli nie istnieje pierwszy rekod
+                    {
                         columnMIE += columnName + ",";
+                        listed += columnName + ",";
+                    }
                 }
                 if (columnMIE.Length > 0)
                 {
@@ -805,18 +812,20 @@ namespace Reader4.DostawcaDanych
             }
         }
         List<string> tableColumn;
+        string tableColumnTable;
         /// <summary>
         /// Returns false only when ALTER TABLE fails. A column that already exists counts as
         /// success. A new column is stored as TEXT, and its display title is saved in SETTINGS.
         /// </summary>
         private bool addColumnIfNotExists(string table, string name, string headerName)
         {
-            if (tableColumn == null)
+            if (tableColumn == null || tableColumnTable != table)
             {
                 SQLiteCommand command = new SQLiteCommand();
                 command.CommandText = "PRAGMA table_info(`" + table + "`)";
                 DataTable ret = ExecuteTable(command);
                 tableColumn = new List<string>();
+                tableColumnTable = table;
 
                 for (int i = 0; i < ret.Rows.Count; i++)
                     tableColumn.Add(ret.Rows[i]["name"].ToString());
@@ -1159,7 +1168,7 @@ namespace Reader4.DostawcaDanych
             DataTable ret = ExecuteTable(command);
             // Only the "*" query can return HideAlways columns. In the filtered query they are
             // never listed, because no FUNCTIONS row is written for HideAlways.
-            if (columns.ToString() == "*")
+            if (columns.ToString() == "*" && ret != null)
             {
                 string tagName = "MIE_" + specificFunction.HideAlways.ToString();
                 // The loop walks backwards so that removing a column does not shift the indexes
@@ -1478,9 +1487,11 @@ namespace Reader4.DostawcaDanych
                 dane.readData = reader.GetDateTime(5);
                 // MIE_MemoryTyp holds the enum name, as written with ToString by the insert
                 // methods, so it is parsed back by name.
-                dane.memoryTyp = (MemoryType)Enum.Parse(typeof(MemoryType), reader.GetString(9));
+                if (!reader.IsDBNull(9))
+                    dane.memoryTyp = (MemoryType)Enum.Parse(typeof(MemoryType), reader.GetString(9));
                 dane.Text = reader.GetString(10);
-                dane.dataTable = reader.GetString(11);
+                if (!reader.IsDBNull(11))
+                    dane.dataTable = reader.GetString(11);
                 if (dane.typ == treeTypElement.Client)
                 {
                     dane.name = reader.GetString(3);
