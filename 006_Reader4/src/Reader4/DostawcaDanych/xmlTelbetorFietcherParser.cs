@@ -220,7 +220,7 @@ namespace Reader4.DostawcaDanych
                             return true;
                         break;
                     case Telbetor.MemoryType.ProfileStored:
-                        if (rootNodeName == "settingSet")
+                        if (rootNodeName == "settingset")
                             return true;
                         break;
                 }
@@ -870,10 +870,12 @@ namespace Reader4.DostawcaDanych
 
                 if (newRowData != null)
                 {
-                    // Every result ID read from the file must be in the function table. The
-                    // indexer throws for an ID that is not there, and this code runs on the parser
+                    // Every result ID read from the file is looked up in the function table. A
+                    // result whose ID is not there is skipped, because this code runs on the parser
                     // thread.
-                    string[] para = powiazaniaDoFunkcji[newRowData.ID];
+                    string[] para;
+                    if (!powiazaniaDoFunkcji.TryGetValue(newRowData.ID, out para))
+                        continue;
                     string funkcja = para[0];
                     newRowData.columnName = para[1];
                     // Results are grouped by function key, so one row can hold several lists. Flag
@@ -886,7 +888,8 @@ namespace Reader4.DostawcaDanych
                     {
                         for (int index = 0; index < newRowData.subValue.Count; index++)
                         {
-                            para = powiazaniaDoFunkcji[newRowData.subValue[index].ID];
+                            if (!powiazaniaDoFunkcji.TryGetValue(newRowData.subValue[index].ID, out para))
+                                continue;
                             funkcja = para[0];
                             newRowData.subValue[index].columnName = para[1];
                             if (!dane.ContainsKey(funkcja))
@@ -941,7 +944,9 @@ namespace Reader4.DostawcaDanych
                     case "flag":
                         // Flags inside a numeric result become sub-values. AnaliseResultSet files
                         // each of them under its own ID.
-                        podwartosci.Add(AnaliseLogicalResult(node.ChildNodes[i]));
+                        DataMeterVAL5Class.newValue flaga = AnaliseLogicalResult(node.ChildNodes[i]);
+                        if (flaga != null)
+                            podwartosci.Add(flaga);
                         break;
                 }
             }
