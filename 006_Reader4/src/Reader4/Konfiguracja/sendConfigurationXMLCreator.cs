@@ -34,7 +34,7 @@ namespace Reader4.Konfiguracja
 
 		public void CreateMeter(ClassManagerFietchera.MeterDevice meter)
 		{
-			XmlElement xmlElement = this.xml.CreateElement("meter");
+			XmlElement xmlElement = this.xml.CreateElement("meter", "http://www.vendor.example/TelbetorFetcher.xsd");
 			xmlElement.SetAttribute("model", meter.MeterName);
 			xmlElement.SetAttribute("SN", meter.serialNumber);
 			xmlElement.SetAttribute("xmlns", "http://www.vendor.example/TelbetorFetcher.xsd");
@@ -48,24 +48,24 @@ namespace Reader4.Konfiguracja
 		/// </summary>
 		public void SaveObiektList(List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList> lista)
 		{
-			XmlNode xmlNode = this.xml.CreateElement("settingSet");//typ danych
+			XmlNode xmlNode = this.xml.CreateElement("settingSet", this.mainNode.NamespaceURI);//typ danych
 			this.mainNode.AppendChild(xmlNode);
-			XmlNode xmlNode2 = this.xml.CreateElement("name");
+			XmlNode xmlNode2 = this.xml.CreateElement("name", this.mainNode.NamespaceURI);
 			xmlNode2.InnerText = xmlTelbetorFietcherMPI530ConfigurationParser.typDanychObiekty;
 			xmlNode.AppendChild(xmlNode2);
 			for (int i = 0; i < lista.Count; i++)
 			{
-				xmlNode2 = this.xml.CreateElement("textSetting");
+				xmlNode2 = this.xml.CreateElement("textSetting", this.mainNode.NamespaceURI);
 				xmlNode.AppendChild(xmlNode2);
-				XmlNode xmlNode3 = this.xml.CreateElement("name");
+				XmlNode xmlNode3 = this.xml.CreateElement("name", this.mainNode.NamespaceURI);
 				xmlNode3.InnerText = i.ToString();
-				XmlNode xmlNode4 = this.xml.CreateElement("minLength");
+				XmlNode xmlNode4 = this.xml.CreateElement("minLength", this.mainNode.NamespaceURI);
 				xmlNode4.InnerText = lista[i].MinValue.ToString();
-				XmlNode xmlNode5 = this.xml.CreateElement("maxLength");
+				XmlNode xmlNode5 = this.xml.CreateElement("maxLength", this.mainNode.NamespaceURI);
 				xmlNode5.InnerText = lista[i].MaxValue.ToString();
-				XmlNode xmlNode6 = this.xml.CreateElement("text");
+				XmlNode xmlNode6 = this.xml.CreateElement("text", this.mainNode.NamespaceURI);
 				xmlNode6.InnerText = lista[i].Text.ToString();
-				XmlNode xmlNode7 = this.xml.CreateElement("settingID");
+				XmlNode xmlNode7 = this.xml.CreateElement("settingID", this.mainNode.NamespaceURI);
 				xmlNode7.InnerText = i.ToString();
 				xmlNode2.AppendChild(xmlNode3);
 				xmlNode2.AppendChild(xmlNode4);
@@ -80,24 +80,24 @@ namespace Reader4.Konfiguracja
 		/// </summary>
 		public void SavePointNameList(List<xmlTelbetorFietcherMPI530ConfigurationParser.NameList> lista)
 		{
-			XmlNode xmlNode = this.xml.CreateElement("settingSet");//typ danych
+			XmlNode xmlNode = this.xml.CreateElement("settingSet", this.mainNode.NamespaceURI);//typ danych
 			this.mainNode.AppendChild(xmlNode);
-			XmlNode xmlNode2 = this.xml.CreateElement("name");
+			XmlNode xmlNode2 = this.xml.CreateElement("name", this.mainNode.NamespaceURI);
 			xmlNode2.InnerText = xmlTelbetorFietcherMPI530ConfigurationParser.typDanychPunktyPomiarowe;
 			xmlNode.AppendChild(xmlNode2);
 			for (int i = 0; i < lista.Count; i++)
 			{
-				xmlNode2 = this.xml.CreateElement("textSetting");
+				xmlNode2 = this.xml.CreateElement("textSetting", this.mainNode.NamespaceURI);
 				xmlNode.AppendChild(xmlNode2);
-				XmlNode xmlNode3 = this.xml.CreateElement("name");
+				XmlNode xmlNode3 = this.xml.CreateElement("name", this.mainNode.NamespaceURI);
 				xmlNode3.InnerText = i.ToString();
-				XmlNode xmlNode4 = this.xml.CreateElement("minLength");
+				XmlNode xmlNode4 = this.xml.CreateElement("minLength", this.mainNode.NamespaceURI);
 				xmlNode4.InnerText = lista[i].MinValue.ToString();
-				XmlNode xmlNode5 = this.xml.CreateElement("maxLength");
+				XmlNode xmlNode5 = this.xml.CreateElement("maxLength", this.mainNode.NamespaceURI);
 				xmlNode5.InnerText = lista[i].MaxValue.ToString();
-				XmlNode xmlNode6 = this.xml.CreateElement("text");
+				XmlNode xmlNode6 = this.xml.CreateElement("text", this.mainNode.NamespaceURI);
 				xmlNode6.InnerText = lista[i].Text.ToString();
-				XmlNode xmlNode7 = this.xml.CreateElement("settingID");
+				XmlNode xmlNode7 = this.xml.CreateElement("settingID", this.mainNode.NamespaceURI);
 				xmlNode7.InnerText = i.ToString();
 				xmlNode2.AppendChild(xmlNode3);
 				xmlNode2.AppendChild(xmlNode4);
