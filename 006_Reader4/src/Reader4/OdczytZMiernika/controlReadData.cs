@@ -435,9 +435,10 @@ namespace Reader4.OdczytZMiernika
 				bool flag6 = this.xmlFileListToParse.Count > 0;
 				if (flag6)
 				{
-					// The next file reuses the same ReadDataInfo, so it is imported as the same
-					// memory type.
-					Reader4.DostawcaDanych.xmlTelbetorFietcherParser xmlTelbetorFietcherParser = this.AnaliseReadDataFromXML(e.sender.readDataInfo);
+					// The next file reuses the same ReadDataInfo, or a new one of the head area's
+					// type when there is no sender, so it is imported as the same memory type.
+					Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo nextReadDataInfo = e.sender != null ? e.sender.readDataInfo : new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo { analiseStoryedType = this._readConfig.Storage[0].Key };
+					Reader4.DostawcaDanych.xmlTelbetorFietcherParser xmlTelbetorFietcherParser = this.AnaliseReadDataFromXML(nextReadDataInfo);
 					bool flag7 = xmlTelbetorFietcherParser != null;
 					if (flag7)
 					{
