@@ -517,7 +517,7 @@ namespace Reader4.PrzegladanieDanych.LOGGER
                             }
 
                             // parse unit
-                            string unitOfThisParam = BraroraUnit.ParseUnitFromValue(dgv.SelectedRows[0].Cells[columns[i]].Value.ToString()).ToString();
+                            string unitOfThisParam = BraroraUnit.ParseUnitFromValue((dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0] : dgv.Rows[0]).Cells[columns[i]].Value.ToString()).ToString();
                             if (unitOfThisParam.Length > 0)
                             {
                                 serie.text = serie.text + " [" + unitOfThisParam + "]";
