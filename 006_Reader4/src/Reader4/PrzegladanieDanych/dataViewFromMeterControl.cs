@@ -118,7 +118,7 @@ namespace Reader4.PrzegladanieDanych
 			else
 			{
 				kryptonSplitContainer1.Panel1Collapsed = false;
-				if (treeView.Nodes[0].Tag is DataMeterVAL5Class.TreeMeter && ((DataMeterVAL5Class.TreeMeter)treeView.Nodes[0].Tag).model == Telbetor.MeterModel.MRU_200_GPS)
+				if (treeView.Nodes.Count > 0 && treeView.Nodes[0].Tag is DataMeterVAL5Class.TreeMeter && ((DataMeterVAL5Class.TreeMeter)treeView.Nodes[0].Tag).model == Telbetor.MeterModel.MRU_200_GPS)
 				{
 					_owner.buttonExportToProtocol.Enabled = true;
 				}
@@ -324,6 +324,8 @@ namespace Reader4.PrzegladanieDanych
                 // -1 is returned when the data source gives no table.
                 if (dataGridView1.DataSource == null)
                 {
+                    dataGridView1.ResumeLayout();
+                    FindForm().Cursor = Cursors.Default;
                     return -1;
                 }
                 // These two columns must exist in every table GetData returns. Indexing a missing
