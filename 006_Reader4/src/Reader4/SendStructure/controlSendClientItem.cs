@@ -192,8 +192,19 @@ namespace Reader4.SendStructure
         /// </summary>
         public void Start()
         {
+            this.worker.DoWork -= new DoWorkEventHandler(this.StartCommpilingXML);
             this.worker.DoWork += new DoWorkEventHandler(this.StartCommpilingXML);
+            this.worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
+            this.worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
             this.worker.RunWorkerAsync();
+        }
+
+        private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                this.SendEnding(10);
+            }
         }
 
         private void StartCommpilingXML(object sender, DoWorkEventArgs e)
@@ -255,13 +266,8 @@ namespace Reader4.SendStructure
                     // first pass and the loop leaves at once.
                     if (dzieci.Count > 0x3e7)
                     {
-                        // After one Yes, a later list over 999 returns here without writing any of
-                        // its elements.
-                        if (this.canCutSubObjectCount)
-                        {
-                            return;
-                        }
-                        if (KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                        // After one Yes, a later list over 999 is trimmed without asking again.
+                        if (!this.canCutSubObjectCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                         {
                             this.brekWithError = true;
                             return;
@@ -294,11 +300,7 @@ namespace Reader4.SendStructure
                     // question per run.
                     if (list.Count > 0x3e7)
                     {
-                        if (this.canCutTestPointCount)
-                        {
-                            return;
-                        }
-                        if (KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                        if (!this.canCutTestPointCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                         {
                             this.brekWithError = true;
                             return;
