@@ -28,6 +28,7 @@ namespace Reader4.Wydruki
         }
 
         int pageNumber;
+        int pierwszaKomorkaWyniku;
         parametryWydruku_PrintSelectData _parametry;
 
         internal printDocument_printSelectData(ParametryDrukuClass _parametry) : base(_parametry) { }
@@ -37,6 +38,7 @@ namespace Reader4.Wydruki
             base.OnBeginPrint(e);
             parametry.currentElementIndex = 0;
             pageNumber = 0;
+            pierwszaKomorkaWyniku = 0;
             // The parameters passed in must be parametryWydruku_PrintSelectData, or this cast
             // throws when printing starts.
             _parametry = ((parametryWydruku_PrintSelectData)parametry);
@@ -127,8 +129,9 @@ namespace Reader4.Wydruki
 
         private void PrintTestRow()
         {
-            // The loop expects at least one row still to print. If there are no rows, Rows[0]
-            // throws.
+            // The loop expects at least one row still to print, so it is skipped when none
+            // remain.
+            if (_parametry.currentElementIndex >= _parametry.dataGridviewtoPrint.Rows.Count) return;
             do
             {
                 switch (_parametry.dataGridviewtoPrint.Rows[_parametry.currentElementIndex]["rowType"])
@@ -290,19 +293,19 @@ namespace Reader4.Wydruki
                     tekstparametry.format.Alignment = StringAlignment.Near;
                     tekstparametry.width_pix = szer;
 
-                    for (int i = 0; i < wiersze.Length; i++)
+                    for (int i = pierwszaKomorkaWyniku; i < wiersze.Length; i++)
                     {
                         tekstparametry.text = wiersze[i];
 
                         float lewaKolumna = obszarZadruku.X;
-                        if (i % 2 == 1) lewaKolumna = lewaKolumna + szer;
+                        if ((i - pierwszaKomorkaWyniku) % 2 == 1) lewaKolumna = lewaKolumna + szer;
                         SizeF sizeWirsz = PrintTextWithFormatingCalculateSize(tekstparametry);
                         if (CursorY + sizeWirsz.Height < obszarZadruku.Bottom)     // czy mieści się na kartce
                         {
                             float kursorYnaniesienie = PrintTextWithFormating(lewaKolumna, CursorY, tekstparametry, BorderTyp.Empty, 10, Color.White);
                             // The cursor moves down only after the right cell, or after a lone
                             // last cell. The row's height comes from that cell alone.
-                            if ((i % 2 == 1) || (i == (wiersze.Length - 1)))
+                            if (((i - pierwszaKomorkaWyniku) % 2 == 1) || (i == (wiersze.Length - 1)))
                             {
                                 PrintLineH(obszarZadruku.Left, CursorY, sizeWirsz.Height, BorderTyp.Normal);
                                 PrintLineH(obszarZadruku.Right, CursorY, sizeWirsz.Height, BorderTyp.Normal);
@@ -316,21 +319,17 @@ namespace Reader4.Wydruki
                         }
                         else
                         {
-                            // The cells that didn't fit are written back into the row, so the next
+                            // The index of the first cell that didn't fit is kept, so the next
                             // page continues from that cell. The row stays current because false
                             // is returned.
-                            string noweWiersze=String.Empty;
-                            for (int j = i; j < wiersze.Length; j++)
-                            {
-                                noweWiersze = noweWiersze + wiersze[j] + ";";
-                            }
-                            wiersz["Col0"] = noweWiersze;
+                            pierwszaKomorkaWyniku = i;
                             return false;
                         }
                     }
                 }
             }
             // Non-string cells are treated as printed and skipped.
+            pierwszaKomorkaWyniku = 0;
             return true;
         }
 
