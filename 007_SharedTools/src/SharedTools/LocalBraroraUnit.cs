@@ -97,11 +97,11 @@ namespace SharedTools
             if (value.EndsWith("cd/m²"))
                 return EnumUnit.CandelaPerSquareMetre;
 
-            // First suffix match wins, so "VA" is found as Ampere and "mA" as Ampere rather than
-            // Metre.
+            // First suffix match wins, except that "VA" is left for VoltAmpere, so "mA" is found as
+            // Ampere rather than Metre.
             foreach (EnumUnit item in Enum.GetValues(typeof(EnumUnit)))
             {
-                if (value.EndsWith(UnitSymbol(item)))
+                if (value.EndsWith(UnitSymbol(item)) && !(item == EnumUnit.Ampere && value.EndsWith(UnitSymbol(EnumUnit.VoltAmpere))))
                     return item;
             }
 
@@ -121,7 +121,7 @@ namespace SharedTools
 
             foreach (EnumUnit item in Enum.GetValues(typeof(EnumUnit)))
             {
-                if (value.EndsWith(UnitSymbol(item)))
+                if (value.EndsWith(UnitSymbol(item)) && !(item == EnumUnit.Ampere && value.EndsWith(UnitSymbol(EnumUnit.VoltAmpere))))
                     return UnitSymbol(item);
             }
 
@@ -213,7 +213,7 @@ namespace SharedTools
             {
                 foreach (EnumUnit item in Enum.GetValues(typeof(EnumUnit)))
                 {
-                    if (valueString.EndsWith(UnitSymbol(item)))
+                    if (valueString.EndsWith(UnitSymbol(item)) && !(item == EnumUnit.Ampere && valueString.EndsWith(UnitSymbol(EnumUnit.VoltAmpere))))
                     {
                         unit = item;
                         valueString = valueString.Remove(valueString.Length - UnitSymbol(item).Length);
@@ -323,7 +323,7 @@ namespace SharedTools
             {
                 foreach (EnumUnit item in Enum.GetValues(typeof(EnumUnit)))
                 {
-                    if (valueString.EndsWith(UnitSymbol(item)))
+                    if (valueString.EndsWith(UnitSymbol(item)) && !(item == EnumUnit.Ampere && valueString.EndsWith(UnitSymbol(EnumUnit.VoltAmpere))))
                     {
                         valueString = valueString.Remove(valueString.Length - UnitSymbol(item).Length);
                         break;
