@@ -25,6 +25,7 @@ public class ValueOperation
             wartosc = wartosc.Replace("Ω", "Ω");
             // korekta znaków
             wartosc = wartosc.Replace("+", "");
+            bool ujemna = wartosc.IndexOf('-') > -1;
             wartosc = wartosc.Replace("-", "");
             wartosc = wartosc.Replace(">", "");
             wartosc = wartosc.Replace("<", "");
@@ -43,7 +44,7 @@ public class ValueOperation
                     double d;
                     if (i > 0)
                         wartoscTeTmp = wartosc.Insert(wartosc.Length - i, " ");
-                    if (Double.TryParse(wartoscTeTmp.Split(' ')[0], out d))
+                    if (Double.TryParse(wartoscTeTmp.Split(' ')[0].Replace(".", NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator).Replace(",", NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator), out d))
                     {
                         wartosc = wartoscTeTmp;
                         break;
@@ -67,10 +68,9 @@ public class ValueOperation
 
             if (mTmp.Length > 0)
             {
-                // Only the last character is matched, so the "VA" case can never be reached; "mVA"
-                // keeps the unit "A" and leaves "mV" as the prefix text, which then falls to
-                // multiplier 1.
-                switch (mTmp[mTmp.Length - 1].ToString())
+                // Only the last character is matched, except that a trailing "VA" is taken whole;
+                // "mVA" gives the unit "VA" and leaves "m" as the prefix text.
+                switch (mTmp.EndsWith("VA") ? "VA" : mTmp[mTmp.Length - 1].ToString())
                 {
                     case "A":
                         jednostka = "A";
@@ -122,6 +122,8 @@ public class ValueOperation
                 }
             }
             liczba = liczba * mnoznik;
+            if (ujemna)
+                liczba = -liczba;
             // A product that overflows to infinity is reported as failure with 0.
             if (double.IsInfinity(liczba))
             {
