@@ -120,6 +120,8 @@ namespace Tests.SharedToolsTests
             Assert.Equal(new object[] { 2.5m, EnumUnit.Volt, EnumPrefix.Kilo }, new object[] { value, unit, prefix });
             Assert.True(BraroraUnit.ParseToDefaultUnit("150 mA", out value));
             Assert.Equal(0.15m, value);
+            Assert.True(BraroraUnit.ParseToDefaultUnit("2 kVA", out value));
+            Assert.Equal(2000m, value);
             Assert.True(BraroraUnit.ParseToDefaultUnit("12", out value));
             Assert.Equal(12m, value);
             Assert.Equal("1.5 kΩ", LocalBraroraUnit.ConvertString("1500 Ω", EnumPrefix.Kilo, null, "-"));
