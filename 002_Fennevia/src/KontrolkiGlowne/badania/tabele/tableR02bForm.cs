@@ -355,6 +355,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         public override void Zamknij()
         {
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             _basicSettingsForm.SaveBasicSettings();
             foreach (ValueSumUpEntityForm item in _sumUpFormTop.SumUpEntitiesCollection)
             {
