@@ -415,6 +415,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         public override void Zamknij()
         {
+            MainFormClass.print -= new EventHandler(MainFormClass_print);
             _basicSettingsForm.SaveBasicSettings();
 
             foreach (SumUpEntityForm SumUpEntity in _sumUpFormBottom.SumUpEntitiesCollection)
