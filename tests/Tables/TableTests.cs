@@ -403,5 +403,37 @@ namespace Tests.Tables
             }
             Assert.NotEqual(oceny[0], oceny[1]);
         }
+
+        [Fact]
+        public void ATopAnswerOfNoFailsTheVerdictOfTheIlluminanceTables()
+        {
+            NewProtocol();
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR02Form(room), new tableR02dForm(room) })
+            {
+                Type typ = tabela.GetType();
+                tabela.protocolTable.DeleteAllRows(null);
+                tabela.LoadData();
+                tabela.AddNewDataRowInEndTable(2);
+                foreach (string kolumna in tabela is tableR02Form ? new[] { "TAB_Middle", "TAB_Center" } : new[] { "TAB_Em" })
+                    for (int i = 0; i < 2; i++)
+                        tabela.valuePush(i, kolumna, i == 0 ? 300m : 280m);
+                object norma = typ.GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Clear();
+                foreach (KeyValuePair<string, double> w in new Dictionary<string, double> { { "ROW_AverageE", 200 }, { "ROW_Uy", 0.6 }, { "ROW_IntensityMiddle", 200 }, { "ROW_IntensityCenter", 0.5 }, { "ROW_EMaxOverMinMiddle", 0 } })
+                    wymagania.Add(new RequiredValueCondition { TagName = w.Key, Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = w.Value });
+                Func<string, SumUpForm> panel = n => (SumUpForm)typ.GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                string[] oceny = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    if (i == 1)
+                        ((ComboBoxSumUpEntityForm)panel("_sumUpFormTop").SumUpEntitiesCollection[0]).SetChoiceByKey("2");
+                    typ.GetMethod("RecalculateSumUpForms").Invoke(tabela, new object[] { -1, new Dictionary<string, object>() });
+                    oceny[i] = panel("_sumUpFormBottom").SumUpEntitiesCollection.Cast<ValueSumUpEntityForm>().Single(e => e.ControlName == "ROW_Evaluate").Value;
+                }
+                Assert.NotEqual(oceny[0], oceny[1]);
+                tabela.Zamknij();
+            }
+        }
     }
 }
