@@ -105,34 +105,38 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		private void OnBasicSettingsChanged(object sender, EventArgs e)
 		{
 			// Runs sumUpLoad again so that a change of norm re-applies the "PN-G" override.
-			RecalculateSumUpForms(-1, new Dictionary<string, object>());
             sumUpLoad(this._sumUpFormTop);
+			RecalculateSumUpForms(-1, new Dictionary<string, object>());
 		}
 
 		public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
 		{
 			// Rebuilt from the grid on every call, leaving out omitted rows.
 			this._results = new List<string>();
+			int resultIndex = -1;
 			foreach (DataGridViewRow row in dataGridView.Rows)
 			{
 				if (!this.IsOmitted(row.Cells["TAB_Em"].RowIndex))
 				{
+					if (row.Index == rowIndex)
+					{
+						resultIndex = this._results.Count;
+					}
 					this._results.Add(row.Cells["TAB_Em"].Value.ToString());
 				}
 			}
 
 			if (data != null && data.ContainsKey("TAB_Em"))
 			{
-				// A negative rowIndex adds the pending value as a new reading. Otherwise it
-				// replaces the entry at that position in _results, which counts only non-omitted
-				// rows.
+				// A negative rowIndex adds the pending value as a new reading. Otherwise it is a
+				// grid row, whose entry in _results is replaced (an omitted row has none).
 				if (rowIndex < 0)
 				{
 					this._results.Add(data["TAB_Em"].ToString());
 				}
-				else
+				else if (resultIndex >= 0)
 				{
-					this._results[rowIndex] = data["TAB_Em"].ToString();
+					this._results[resultIndex] = data["TAB_Em"].ToString();
 				}
 			}
 
@@ -271,7 +275,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 			if (this._basicSettingsForm.isMaintenanceCoefficient)
 			{
 				double newAverage = this._average * this._basicSettingsForm.maintenanceCoefficienValue;
-				if (!average.IsCorrect(newAverage) && this._mark)
+				if (average != null && !average.IsCorrect(newAverage) && this._mark)
 				{
 					this._mark = false;
 				}
