@@ -103,21 +103,24 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 return;
             }
             _results = new List<string>();
+            int resultIndex = -1;
             
             foreach (DataGridViewRow x in dataGridView.Rows)
             {
                 // Rows flagged by IsOmitted are left out of every statistic.
                 if (!IsOmitted(x.Cells["TAB_Em"].RowIndex))
                 {
+                    if (x.Index == rowIndex)
+                        resultIndex = _results.Count;
                     _results.Add(x.Cells["TAB_Em"].Value.ToString());
                 }
             }
 
-            // This runs only when data carries TAB_Em. Every call in this file passes an empty
-            // dictionary, so the -1 and -2 indexes are never used.
-            if (data != null && data.ContainsKey("TAB_Em"))
+            // This runs only when data carries TAB_Em, as an edit of grid row rowIndex passes it;
+            // that row's entry is replaced (an omitted row has none).
+            if (data != null && data.ContainsKey("TAB_Em") && resultIndex >= 0)
             {
-                _results[rowIndex] = data["TAB_Em"].ToString();
+                _results[resultIndex] = data["TAB_Em"].ToString();
             }
 
             // A change carrying TAB_Evaluate leaves the summary as it is. Otherwise the fields are
