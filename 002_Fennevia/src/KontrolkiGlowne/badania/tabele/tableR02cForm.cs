@@ -123,19 +123,22 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
       if (dataGridView == null || dataGridView.RowCount == 0)
         return;
       _results = new List<string> ();
+      int resultIndex = -1;
       foreach (DataGridViewRow row in dataGridView.Rows)
       {
         if (!IsOmitted (row.Cells["TAB_Em"].RowIndex))
         {
+          if (row.Index == rowIndex)
+            resultIndex = _results.Count;
           _results.Add (row.Cells["TAB_Em"].Value.ToString ());
         }
       }
 
-			// rowIndex is a position in _results, which skips omitted rows, so it can differ from
-			// the grid row number.
-			if((data != null) && data.ContainsKey ("TAB_Em"))
+			// rowIndex is a grid row number; _results skips omitted rows, so that row's entry is
+			// found above (an omitted row has none).
+			if((data != null) && data.ContainsKey ("TAB_Em") && resultIndex >= 0)
 			{
-				_results[rowIndex] = data ["TAB_Em"].ToString ();
+				_results[resultIndex] = data ["TAB_Em"].ToString ();
 			}
 
 			// Data that is null or contains TAB_Evaluate stops here. Values, mark and panels are
