@@ -123,19 +123,22 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
     public void RecalculateSumUpForms (int rowIndex, Dictionary<string, object> data)
     {
       _results = new List<string> ();
+      int resultIndex = -1;
       foreach (DataGridViewRow row in dataGridView.Rows)
       {
         if (!IsOmitted (row.Cells["TAB_Em"].RowIndex))
         {
+          if (row.Index == rowIndex)
+            resultIndex = _results.Count;
           _results.Add (row.Cells["TAB_Em"].Value.ToString ());
         }
       }
 
-			// rowIndex indexes _results, which holds only non-omitted rows. It is a position among
-			// those rows, not a grid row number.
-			if((data != null) && data.ContainsKey ("TAB_Em"))
+			// rowIndex is a grid row number; _results holds only non-omitted rows, so that row's
+			// entry is found above (an omitted row has none).
+			if((data != null) && data.ContainsKey ("TAB_Em") && resultIndex >= 0)
 			{
-				_results[rowIndex] = data ["TAB_Em"].ToString ();
+				_results[resultIndex] = data ["TAB_Em"].ToString ();
 			}
 
 			// Null data, or data carrying a TAB_Evaluate key, only rebuilds _results. The values
