@@ -152,19 +152,22 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             }
 
             _results = new List<string>();
+            int resultIndex = -1;
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 if (!IsOmitted(row.Cells["TAB_Em"].RowIndex))
                 {
+                    if (row.Index == rowIndex)
+                        resultIndex = _results.Count;
                     _results.Add(row.Cells["TAB_Em"].Value.ToString());
                 }
             }
 
-            // _results holds only rows that are not omitted, so rowIndex is a position in that
-            // list. Callers passing -1 must not put TAB_Em in data.
-            if (data.ContainsKey("TAB_Em"))
+            // _results holds only rows that are not omitted, so the entry of grid row rowIndex is
+            // found above (an omitted row has none).
+            if (data.ContainsKey("TAB_Em") && resultIndex >= 0)
             {
-                _results[rowIndex] = data["TAB_Em"].ToString();
+                _results[resultIndex] = data["TAB_Em"].ToString();
             }
 
             // An edit that carries TAB_Evaluate rebuilds _results but leaves the minimum, the mark
