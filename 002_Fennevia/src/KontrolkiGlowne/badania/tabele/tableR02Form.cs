@@ -121,24 +121,27 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (dataGridView == null || dataGridView.RowCount == 0) return;
             _resultsMiddle = new List<string>();
             _resultsCenter = new List<string>();
+            int resultIndex = -1;
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 // Omitted rows are left out, so list positions count kept rows only, not grid row
                 // indices.
                 if (!IsOmitted(row.Index))
                 {
+                    if (row.Index == rowIndex)
+                        resultIndex = _resultsMiddle.Count;
                     _resultsMiddle.Add(row.Cells["TAB_Middle"].Value.ToString());
                     _resultsCenter.Add(row.Cells["TAB_Center"].Value.ToString());
                 }
             }
 
-            // A non-negative rowIndex replaces the stored reading at that list position with the
-            // value carried in data. Callers here pass -1 or -2, which keep the grid values as
-            // read.
-            if (rowIndex >= 0 && data != null && data.ContainsKey("TAB_Middle"))
-                _resultsMiddle[rowIndex] = data["TAB_Middle"].ToString();
-            if (rowIndex >= 0 && data != null && data.ContainsKey("TAB_Center"))
-                _resultsCenter[rowIndex] = data["TAB_Center"].ToString();
+            // A non-negative rowIndex is the grid row whose stored reading is replaced with the
+            // value carried in data (an omitted row has none). Callers here pass -1 or -2, which
+            // keep the grid values as read.
+            if (resultIndex >= 0 && data != null && data.ContainsKey("TAB_Middle"))
+                _resultsMiddle[resultIndex] = data["TAB_Middle"].ToString();
+            if (resultIndex >= 0 && data != null && data.ContainsKey("TAB_Center"))
+                _resultsCenter[resultIndex] = data["TAB_Center"].ToString();
 
             // Null data, or data carrying TAB_Evaluate, skips recalculation.
             if (data != null && !data.ContainsKey("TAB_Evaluate"))
