@@ -102,10 +102,10 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             // A settings change can switch the norm, so the top values are reloaded, including the
-            // PN-G override.
+            // PN-G override, before the verdict is computed.
             sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
