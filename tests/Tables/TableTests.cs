@@ -435,5 +435,33 @@ namespace Tests.Tables
                 tabela.Zamknij();
             }
         }
+
+        [Fact]
+        public void AReadingEditedBesideAnOmittedRowChangesItsOwnResultInTheIlluminanceTables()
+        {
+            NewProtocol();
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR01Form(room), new tableR02Form(room), new tableR02bForm(room), new tableR02cForm(room), new tableR02dForm(room), new tableR02eForm(room) })
+            {
+                Type typ = tabela.GetType();
+                string kolumna = tabela is tableR02Form ? "TAB_Middle" : "TAB_Em";
+                tabela.protocolTable.DeleteAllRows(null);
+                tabela.LoadData();
+                tabela.AddNewDataRowInEndTable(3);
+                for (int i = 0; i < 3; i++)
+                    foreach (string k in tabela is tableR02Form ? new[] { "TAB_Middle", "TAB_Center" } : new[] { kolumna })
+                        tabela.valuePush(i, k, new[] { 300m, 200m, 400m }[i]);
+                tabela.protocolTable.SetWorningToRow(0, "", 3);
+                SumUpForm wyniki = (SumUpForm)typ.GetField("_sumUpFormBottom", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                Func<string> pokazane = () => typ.Name + ": " + string.Join(" ", wyniki.SumUpEntitiesCollection.Cast<ValueSumUpEntityForm>().Select(w => w.Value));
+                foreach (int wiersz in new[] { 1, 0, 2 })
+                {
+                    tabela.valuePush(wiersz, kolumna, 500m + wiersz);
+                    string poEdycji = pokazane();
+                    typ.GetMethod("RecalculateSumUpForms").Invoke(tabela, new object[] { -1, new Dictionary<string, object>() });
+                    Assert.Equal(pokazane(), poEdycji);
+                }
+                tabela.Zamknij();
+            }
+        }
     }
 }
