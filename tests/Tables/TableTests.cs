@@ -463,5 +463,53 @@ namespace Tests.Tables
                 tabela.Zamknij();
             }
         }
+
+        [Fact]
+        public void ASettingsChangeJudgesWithTheTopAnswersItReloads()
+        {
+            NewProtocol();
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR01Form(room), new tableR05Form(room) })
+            {
+                Type typ = tabela.GetType();
+                tabela.protocolTable.DeleteAllRows(null);
+                tabela.LoadData();
+                tabela.AddNewDataRowInEndTable(2);
+                foreach (string kolumna in tabela is tableR05Form ? new[] { "TAB_EmLine1", "TAB_EmLine2", "TAB_EmLine3" } : new[] { "TAB_Em" })
+                    for (int i = 0; i < 2; i++)
+                        tabela.valuePush(i, kolumna, i == 0 ? 300m : 280m);
+                object norma = typ.GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Clear();
+                foreach (KeyValuePair<string, double> w in new Dictionary<string, double> { { "ROW_AverageE", 200 }, { "ROW_Uy", 0.6 }, { "ROW_Ul", 0.6 }, { "ROW_Uo", 0.6 }, { "ROW_Lsr", 200 } })
+                    wymagania.Add(new RequiredValueCondition { TagName = w.Key, Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = w.Value });
+                Func<string, SumUpForm> panel = n => (SumUpForm)typ.GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                ComboBoxSumUpEntityForm odpowiedz = (ComboBoxSumUpEntityForm)panel("_sumUpFormTop").SumUpEntitiesCollection[0];
+                odpowiedz.SetChoiceByKey("2");
+                string nie = odpowiedz.Value;
+                odpowiedz.SetChoiceByKey("1");
+                Action zmiana = () => typ.GetMethod("OnBasicSettingsChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela, new object[] { null, EventArgs.Empty });
+                string[] oceny = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    // The stored answer that the settings change reloads: none (the default yes), then no.
+                    Program.protokol.ustawienia.SetCustomControlValue(room, tabela.protocolTable.TypProtokolu, odpowiedz.ControlName, i == 0 ? "" : nie);
+                    zmiana();
+                    oceny[i] = panel("_sumUpFormBottom").SumUpEntitiesCollection.Single(e => e.ControlName == "ROW_Evaluate").Value;
+                }
+                if (tabela is tableR01Form)
+                {
+                    // The maintenance coefficient on a norm without an average requirement.
+                    CheckBox wspolczynnik = (CheckBox)tabela.Controls.Find("checkBoxMaintenance", true)[0];
+                    wspolczynnik.Checked = true;
+                    wymagania.RemoveAll(w => w.TagName == "ROW_AverageE");
+                    zmiana();
+                    Assert.Equal(oceny[1], panel("_sumUpFormBottom").SumUpEntitiesCollection.Single(e => e.ControlName == "ROW_Evaluate").Value);
+                    wspolczynnik.Checked = false;
+                }
+                tabela.Zamknij();
+                Program.protokol.ustawienia.SetCustomControlValue(room, tabela.protocolTable.TypProtokolu, odpowiedz.ControlName, "");
+                Assert.NotEqual(oceny[0], oceny[1]);
+            }
+        }
     }
 }
