@@ -109,8 +109,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         /// <summary>
@@ -120,21 +120,25 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data) {
             //create _results from what is in dataGridView
             _results = new List<string>();
+            int resultIndex = -1;
             // _results is rebuilt on every call from the non-omitted grid rows, so omitted rows
             // never enter the average or the minimum.
             foreach (System.Windows.Forms.DataGridViewRow row in dataGridView.Rows) {
-                if (!this.IsOmitted(row.Cells["TAB_Em"].RowIndex))
+                if (!this.IsOmitted(row.Cells["TAB_Em"].RowIndex)) {
+                    if (row.Index == rowIndex)
+                        resultIndex = _results.Count;
                     _results.Add(row.Cells["TAB_Em"].Value.ToString());
+                }
             }
 
             //update _results with what was in data
             if (data != null && data.ContainsKey("TAB_Em")) {
-                // A negative rowIndex appends the pending value; any other index replaces that
-                // entry of _results.
+                // A negative rowIndex appends the pending value; any other index is a grid row,
+                // whose entry of _results is replaced (an omitted row has none).
                 if (rowIndex < 0)
                     _results.Add(data["TAB_Em"].ToString());
-                else
-                    _results[rowIndex] = data["TAB_Em"].ToString();
+                else if (resultIndex >= 0)
+                    _results[resultIndex] = data["TAB_Em"].ToString();
             }
 
             // An empty dictionary, as passed on every settings or top-control change, triggers a
