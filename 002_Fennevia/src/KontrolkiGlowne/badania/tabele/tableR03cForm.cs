@@ -119,23 +119,26 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
 		private void OnBasicSettingsChanged(object sender, System.EventArgs e)
 		{
-			this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
 			this.sumUpLoad(this._sumUpFormTop);
+			this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
 		}
 
 		/// <summary>
 		/// _results is rebuilt from the non-omitted grid rows each time. A TAB_Em in data is
-		/// appended for a negative rowIndex, or overwrites that position otherwise. Values are
-		/// recalculated only for non-null data without a TAB_Evaluate key.
+		/// appended for a negative rowIndex, or replaces the reading of that grid row otherwise.
+		/// Values are recalculated only for non-null data without a TAB_Evaluate key.
 		/// </summary>
 		public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
 		{
 
 			_results = new List<string>();
+			int resultIndex = -1;
 			foreach (DataGridViewRow dr in dataGridView.Rows)
 			{
 				if (!this.IsOmitted(dr.Cells["TAB_Em"].RowIndex))
 				{
+					if (dr.Index == rowIndex)
+						resultIndex = _results.Count;
 					_results.Add(dr.Cells["TAB_Em"].Value.ToString());
 				}
 			}
@@ -147,9 +150,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 				{
 					_results.Add(data["TAB_Em"].ToString());
 				}
-				else
+				else if (resultIndex >= 0)
 				{
-					_results[rowIndex] = data["TAB_Em"].ToString();
+					_results[resultIndex] = data["TAB_Em"].ToString();
 				}
 			}
 
