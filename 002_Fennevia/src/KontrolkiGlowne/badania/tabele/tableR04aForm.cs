@@ -118,8 +118,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
 		private void OnBasicSettingsChanged(object sender, System.EventArgs e)
 		{
-			this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
 			this.sumUpLoad(this._sumUpFormTop);
+			this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
 		}
 
 		/// <summary>
