@@ -84,8 +84,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
