@@ -99,32 +99,35 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		
 		private void OnBasicSettingsChanged(object sender, System.EventArgs e)
 		{
-			RecalculateSumUpForms(-1, new System.Collections.Generic.Dictionary<string, object>());
-			// Reloaded after the recalculation, so switching the norm to or from one containing
-			// "PN-G" updates the top descriptions.
+			// Reloaded before the recalculation, so switching the norm to or from one containing
+			// "PN-G" updates the top descriptions and the mark sees them.
 			sumUpLoad(_sumUpFormTop);
+			RecalculateSumUpForms(-1, new System.Collections.Generic.Dictionary<string, object>());
 		}
 
 		public void RecalculateSumUpForms(int rowIndex, System.Collections.Generic.Dictionary<string, object> data)
 		{
 			// gather current values
 			_results = new System.Collections.Generic.List<string>();
+			int resultIndex = -1;
 			foreach (System.Windows.Forms.DataGridViewRow row in dataGridView.Rows)
 			{
 				if (!IsOmitted(row.Cells["TAB_Em"].RowIndex))
 				{
+					if (row.Index == rowIndex)
+						resultIndex = _results.Count;
 					_results.Add(row.Cells["TAB_Em"].Value.ToString());
 				}
 			}
 			
 			if (data != null && data.ContainsKey("TAB_Em")) // modified one value
 			{
-				// _results holds only rows that are not omitted, so rowIndex here is a position in
-				// that list. A negative index appends the edited reading as a new entry.
+				// _results holds only rows that are not omitted, so the grid row rowIndex is found
+				// as resultIndex. A negative index appends the edited reading as a new entry.
 				if (rowIndex < 0) // added new row
 					_results.Add(data["TAB_Em"].ToString());
-				else
-					_results[rowIndex] = data["TAB_Em"].ToString();
+				else if (resultIndex >= 0)
+					_results[resultIndex] = data["TAB_Em"].ToString();
 			}
 
 			// An empty dictionary still passes this check, so every caller that passes a new
@@ -473,18 +476,21 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 		
 		private void OnBasicSettingsChanged(object sender, System.EventArgs e)
 		{
-			RecalculateSumUpForms(-1, new System.Collections.Generic.Dictionary<string, object>());
 			sumUpLoad(_sumUpFormTop);
+			RecalculateSumUpForms(-1, new System.Collections.Generic.Dictionary<string, object>());
 		}
 
 		public void RecalculateSumUpForms(int rowIndex, System.Collections.Generic.Dictionary<string, object> data)
 		{
 			// gather current values
 			_results = new System.Collections.Generic.List<string>();
+			int resultIndex = -1;
 			foreach (System.Windows.Forms.DataGridViewRow row in dataGridView.Rows)
 			{
 				if (!IsOmitted(row.Cells["TAB_Em"].RowIndex))
 				{
+					if (row.Index == rowIndex)
+						resultIndex = _results.Count;
 					_results.Add(row.Cells["TAB_Em"].Value.ToString());
 				}
 			}
@@ -493,8 +499,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 			{
 				if (rowIndex < 0) // added new row
 					_results.Add(data["TAB_Em"].ToString());
-				else
-					_results[rowIndex] = data["TAB_Em"].ToString();
+				else if (resultIndex >= 0)
+					_results[resultIndex] = data["TAB_Em"].ToString();
 			}
 
 			// An empty dictionary recalculates. A null map, or one holding "TAB_Evaluate", skips
