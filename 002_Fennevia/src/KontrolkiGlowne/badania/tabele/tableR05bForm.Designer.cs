@@ -84,8 +84,8 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
 
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            RecalculateSumUpForms(-1, new Dictionary<string, object>());
             sumUpLoad(_sumUpFormTop);
+            RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
@@ -228,7 +228,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             if (_basicSettingsForm.isMaintenanceCoefficient)  // sprawdzanie warunków dla współczynnika zwiększenia ustawionych danych
             {
                 double maintainsAverage = _average * _basicSettingsForm.maintenanceCoefficienValue;
-                if (!aveCondition.IsCorrect(maintainsAverage) && _mark)
+                if (aveCondition != null && !aveCondition.IsCorrect(maintainsAverage) && _mark)
                     _mark = false;
                 _average = maintainsAverage;
             }
