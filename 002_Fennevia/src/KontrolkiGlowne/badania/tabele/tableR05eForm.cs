@@ -116,30 +116,36 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         /// </summary>
         private void OnBasicSettingsChanged(object sender, EventArgs e)
 		{
-			RecalculateSumUpForms(-1, new Dictionary<string, object>());
 			sumUpLoad(this._sumUpFormTop);
+			RecalculateSumUpForms(-1, new Dictionary<string, object>());
 		}
 		/// <summary>
 		/// Rebuilds _results from scratch on every call and leaves out rows that IsOmitted reports.
-		/// A negative rowIndex appends the value from data; any other index replaces that entry.
+		/// A negative rowIndex appends the value from data; any other index replaces the reading of
+		/// that grid row.
 		/// Null data only rebuilds the list and skips the recalculation.
 		/// </summary>
 		public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
 		{
 			_results = new List<string>();
+			int resultIndex = -1;
 
 			// wygeneruj wszystkie poprzednie pomiary
 			foreach (DataGridViewRow row in dataGridView.Rows)
 				if (!IsOmitted(row.Cells["TAB_Em"].RowIndex))
+				{
+					if (row.Index == rowIndex)
+						resultIndex = _results.Count;
 					_results.Add(row.Cells["TAB_Em"].Value.ToString());
+				}
 
 			// dodaj pomiar z poza tabeli
 			if (data != null && data.ContainsKey("TAB_Em"))
 			{
 				if (rowIndex < 0)
 					_results.Add(data["TAB_Em"].ToString());
-				else
-					_results[rowIndex] = data["TAB_Em"].ToString();
+				else if (resultIndex >= 0)
+					_results[resultIndex] = data["TAB_Em"].ToString();
 			}
 			// jeżeli nie edytujesz bieżącej wartości pomiaru to przelicz sumę
 			//  (ponieważ wygenerowało by to bezpośrednie przejście do grida
