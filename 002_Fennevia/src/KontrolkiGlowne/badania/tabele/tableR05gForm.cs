@@ -117,35 +117,39 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
         }
 
         /// <summary>
-        /// Recalculates before reloading the top entries, so the mark set here sees the entries as
-        /// they were before sumUpLoad.
+        /// Reloads the top entries before recalculating, so the mark set here sees them as shown.
         /// </summary>
         private void OnBasicSettingsChanged(object sender, EventArgs e)
         {
-            this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
             this.sumUpLoad(_sumUpFormTop);
+            this.RecalculateSumUpForms(-1, new Dictionary<string, object>());
         }
 
         /// <summary>
         /// With a TAB_Em value in data, a negative rowIndex appends it and any other index replaces
-        /// that position. Rows where IsOmitted is true are skipped, so positions in _results count
-        /// only kept rows.
+        /// the reading of that grid row. Rows where IsOmitted is true are skipped, so an omitted
+        /// row has no entry in _results.
         /// </summary>
         public void RecalculateSumUpForms(int rowIndex, Dictionary<string, object> data)
         {
             _results = new List<string>();
+            int resultIndex = -1;
 
             foreach (DataGridViewRow row in dataGridView.Rows)
             {
                 if(!IsOmitted(row.Cells["TAB_Em"].RowIndex))
+                {
+                    if (row.Index == rowIndex)
+                        resultIndex = _results.Count;
                     _results.Add(row.Cells["TAB_Em"].Value.ToString());
+                }
             }
             if (data != null && data.ContainsKey("TAB_Em"))
             {
                 if (rowIndex < 0)
                     _results.Add((data["TAB_Em"]).ToString());
-                else
-                    _results[rowIndex] = (data["TAB_Em"]).ToString();
+                else if (resultIndex >= 0)
+                    _results[resultIndex] = (data["TAB_Em"]).ToString();
             }
 
             // Null data only rebuilds _results. Data holding TAB_Evaluate skips the calculation,
