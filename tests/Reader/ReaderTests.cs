@@ -99,6 +99,19 @@ namespace Tests.Reader
             return val5;
         }
 
+        /// <summary>Parses a meter's file of one memory area into an open .val5 file, as the read page does with each queued file.</summary>
+        private static Parser.endResultEnum ParseInto(DataMeterVAL5Class file, string dir, MemoryType area, string meter)
+        {
+            string xml = Path.Combine(dir, area + ".out");
+            File.WriteAllText(xml, meter);
+            Parser.ReadDataInfo info = new Parser.ReadDataInfo();
+            info.analiseStoryedType = area;
+            Parser parser = new Parser(xml, null, info);
+            Assert.True(parser.OpenFileTestData());
+            parser.Baza = file;
+            return Wait<Parser.EndAnaliseResult>(end => parser.StartParse(null, r => end(r))).endResult;
+        }
+
         [Fact]
         public void BankMemoryOfAMeterIsReadIntoAVal5FileAndBack()
         {
@@ -155,6 +168,44 @@ namespace Tests.Reader
                 DataRow room = tree.Rows[2];
                 DataTable points = file.GetData((string)room["MIE_TableName"], (long)room["MIEk_1_ID"]);
                 Assert.Equal("0.4 Ohm", points.Rows.Cast<DataRow>().Single()["MIE_ZS_Zs"]);
+                file.Close();
+            }
+        }
+
+        [Fact]
+        public void ResultsOfAnUnknownIdAndFlagsWithoutAValidIdAreSkippedAndTheRestIsStored()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                DataMeterVAL5Class file = new DataMeterVAL5Class(Path.Combine(meters.Path, "bank.val5"), lang);
+                Assert.True(file.Open(true));
+                Assert.Equal(Parser.endResultEnum.Ok, ParseInto(file, meters.Path, MemoryType.Bank,
+                    "<meter model='MPI_530' SN='A100'><bank number='1'><cell number='1'><group>" +
+                    "<numericResult><resultID>1000</resultID><unit>Ohm</unit><value>0.52</value><flag><resultID>x</resultID><value>1</value></flag><flag><value>1</value></flag></numericResult>" +
+                    "<numericResult><resultID>99999</resultID><unit>V</unit><value>12</value></numericResult></group></cell></bank></meter>"));
+                DataRow meter = file.GetTreeTable().Rows[0];
+                Assert.Equal("0.52 Ohm", file.GetData((string)meter["MIE_TableName"], (long)meter["MIEk_1_ID"]).Rows.Cast<DataRow>().Single()["MIE_ZS_Zs"]);
+                file.Close();
+            }
+        }
+
+        [Fact]
+        public void EachObjectOfAClientTreeListsTheColumnsItsPointsGave()
+        {
+            using (MeterFolder meters = new MeterFolder())
+            {
+                DataMeterVAL5Class file = new DataMeterVAL5Class(Path.Combine(meters.Path, "tree.val5"), lang);
+                Assert.True(file.Open(true));
+                // The Hall's first point has no assessment; the Room gave that column to the table before.
+                string zs = "<numericResult><resultID>1000</resultID><unit>Ohm</unit><value>0.4</value></numericResult>", ok = "<logicalResult><resultID>1003</resultID><value>1</value></logicalResult>";
+                Assert.Equal(Parser.endResultEnum.Ok, ParseInto(file, meters.Path, MemoryType.DataTree,
+                    "<meter model='MPI_530' SN='A100'><client number='1' name='Shop' description='' address='Main 1' city='Town' zipcode='00-001'>" +
+                    "<measurementObject path='Object_000' name='Room'><measurementPoint path='p0' name='Socket'><group>" + zs + ok + "</group></measurementPoint></measurementObject>" +
+                    "<measurementObject path='Object_001' name='Hall'><measurementPoint path='p1' name='Lamp'><group>" + zs + "</group></measurementPoint>" +
+                    "<measurementPoint path='p2' name='Switch'><group>" + zs + ok + "</group></measurementPoint></measurementObject></client></meter>"));
+                DataRow hall = file.GetTreeTable().Rows.Cast<DataRow>().Last();
+                DataMeterVAL5Class.TreeMeter node = new DataMeterVAL5Class.TreeMeter { ID = (long)hall["MIEk_1_ID"], memoryTyp = MemoryType.Emtpy, dataTable = (string)hall["MIE_TableName"] };
+                Assert.Equal(new[] { "Lamp ", "Switch 1" }, file.GetData(node, new[] { "ZS" }).Rows.Cast<DataRow>().Select(r => r["MIE_Description"] + " " + r["MIE_ZS_Result"]));
                 file.Close();
             }
         }
