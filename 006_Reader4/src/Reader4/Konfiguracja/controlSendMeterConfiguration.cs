@@ -67,9 +67,17 @@ namespace Reader4.Konfiguracja
                 // Start runs more than once.
                 worker.DoWork -= StartCommpilingXML;
                 worker.DoWork += StartCommpilingXML;
+                worker.RunWorkerCompleted -= worker_RunWorkerCompleted;
+                worker.RunWorkerCompleted += worker_RunWorkerCompleted;
                 worker.RunWorkerAsync();
             }
  
+        }
+
+        private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+                SendEnding(10);
         }
 
         private void StartCommpilingXML(object sender, DoWorkEventArgs e)
