@@ -270,6 +270,26 @@ namespace Tests.FenneviaWydruk
             Program.protokol = null;
         }
 
+        /// <summary>
+        /// A contents entry too long for one line wraps before its page number and the dotted
+        /// leader, inside the print area.
+        /// </summary>
+        [Fact]
+        public void ContentsEntriesWrapBeforeTheirPageNumbers()
+        {
+            Otworz();
+            int pokoj = Program.protokol.ObiectTree.AddChild(0, string.Join(" ", Enumerable.Repeat("Corridor by the north stairs", 6)), 0, TreeElements.Room, "");
+            new ProtocolTableR01(pokoj).AddDataRowToEnd(new Dictionary<string, object> { { "TAB_Symbol", "S1" } });
+            Foton2ParametryDrukuClass parametry = new frmPrintOptions().GetParametry();
+            parametry.PrepareSpisTresci();
+            PreviewPageInfo[] strony = Drukuj(parametry);
+            bool[,] ciemne;
+            Rectangle tusz = Tusz((Bitmap)strony[1].Image, out ciemne);
+            Assert.True(tusz.Right <= PrintInstruction.obszarZadruku.Right + 1, tusz + " in " + PrintInstruction.obszarZadruku);
+            Program.protokol.Close(false);
+            Program.protokol = null;
+        }
+
         [Fact]
         public void RichTextGoesOnWhereThePreviousPageStopped()
         {
