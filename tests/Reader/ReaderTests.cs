@@ -249,6 +249,35 @@ namespace Tests.Reader
             Assert.True(meterLine.top > lastLine.bottom, "meter line " + meterLine + ", object's last line " + lastLine);
         }
 
+        /// <summary>
+        /// A result row longer than a page goes on on the next page, and laying the print out again
+        /// (the preview, then the printer or the PDF) gives its cells again.
+        /// </summary>
+        [Fact]
+        public void TheSelectedDataPrintGivesTheSamePagesEachTime()
+        {
+            DataTable rows = new DataTable();
+            rows.Columns.Add("RowType", typeof(int));
+            rows.Columns.Add("Col0", typeof(string));
+            rows.Rows.Add(0, "MPI_530\\Shop");
+            rows.Rows.Add(3, string.Concat(Enumerable.Range(1, 200).Select(i => "Riso " + i + " = 310 MOhm;")));
+            parametryWydruku_PrintSelectData druk = new parametryWydruku_PrintSelectData { title = "Results", obiectName = "Shop", wykonawca = "", meterName = "MPI_530", fileName = "a.val5", dataGridviewtoPrint = rows };
+            druk.ustawieniaDrukarki = new PrinterSettings();
+            druk.ustawieniaStrony = druk.ustawieniaDrukarki.DefaultPageSettings;
+            BraroRa.Wydruki.PrintInstruction.printLang = lang;
+            PrintDocument document = druk.GenerateDocumentRenderer();
+            int[] pages = new int[2];
+            for (int i = 0; i < 2; i++)
+            {
+                PreviewPrintController preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                pages[i] = preview.GetPreviewPageInfo().Length;
+            }
+            Assert.True(pages[0] > 1);
+            Assert.Equal(pages[0], pages[1]);
+        }
+
         [Fact]
         public void ParserRejectsAFileOfAnotherAreaOrAnUnknownModel()
         {
