@@ -48,6 +48,7 @@ namespace Fennevia
 
         private void btnMinRowsCount_Click(object sender, EventArgs e)
         {
+            if (formaZTabela == null) return;
             // The dialog fills min through ref; rows are appended only when SetIlosc returns true.
             int min = 0;
             if (frmCalc.SetIlosc(ref min, Program.interfaceLang.ReadString("frmCalc", "description", "")))
