@@ -46,6 +46,37 @@ namespace Tests.Fennevia
             StartTests.End();
         }
 
+        [Fact]
+        public void AutosaveGoesOnWhenClosingIsCancelled()
+        {
+            StartTests.Start();
+            Program.bazaDanych.userProgramSetting.SetValue(userProgramSettingClass.settingElement.AutoSaveInterval, 1);
+            string plik = Path.Combine(Path.GetTempPath(), "autosave-cancel-test.dsf2");
+            File.Delete(plik);
+            Assert.True(Program.mainForm.CreateNew(plik, true));
+            Program.protokol.mainInformationData.TytulProtokolu = "Hala C";
+            Tests.FenneviaBazy.DatabaseWindowsTests.Odpowiedz<Form>(m => m.DialogResult = DialogResult.Cancel, Program.mainForm);
+            Assert.False(Program.mainForm.ZamknijProtokol());
+            Assert.True(Pole<Timer>(Program.mainForm, "timer1").Enabled);
+            Program.protokol.Close(false);
+            Program.protokol = null;
+            Program.bazaDanych.userProgramSetting.DeleteValue(userProgramSettingClass.settingElement.AutoSaveInterval);
+            StartTests.End();
+        }
+
+        [Fact]
+        public void AutoSymbolTickedInTheAutofillMenuIsStored()
+        {
+            StartTests.Start();
+            Program.bazaDanych.userProgramSetting.AutoSymbol = false;
+            KryptonContextMenuCheckBox pole = Pole<KryptonContextMenuCheckBox>(Program.mainForm, "autoSymbolCheckBox");
+            // The menu ticks the box before it raises Click.
+            pole.Checked = true;
+            typeof(MainFormClass).GetMethod("autoSymbolCheckBox_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.mainForm, new object[] { pole, EventArgs.Empty });
+            Assert.True(Program.bazaDanych.userProgramSetting.AutoSymbol);
+            StartTests.End();
+        }
+
         /// <summary>
         /// Ticks the manual data folder in the options, types katalog and presses OK; returns the
         /// messages shown and whether the options ask for a restart.

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
 using Fennevia;
 using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.BazaDanych;
@@ -64,6 +65,30 @@ namespace Tests.FenneviaBazy
             Assert.Equal("2", norma["NOR_Type"]);
             // Opened again, as the protocol is when it is opened, its norms stay as they were copied.
             Assert.Single(new ProtocolNormsDataHandler(Program.protokol, false).NormsData_GetNormsList().Select("NOR_Name = 'PN-EN 13201:2016'"));
+        }
+
+        [Fact]
+        public void NormListedBeforeTheSelectedProtocolNormIsNotCopiedAgain()
+        {
+            Program.bazaDanych.normsDatabase.NormsData_InsertIntoNorms("Norma A", "1", false);
+            Program.bazaDanych.normsDatabase.NormsData_InsertIntoNorms("Norma B", "1", false);
+            using (NormSelectionForm okno = new NormSelectionForm())
+            {
+                okno.Show();
+                KryptonListBox program = Pole<KryptonListBox>(okno, "programNormsListBox");
+                KryptonListBox protokol = Pole<KryptonListBox>(okno, "protocolNormsListBox");
+                foreach (string nazwa in new[] { "Norma A", "Norma B" })
+                {
+                    program.SelectedIndex = program.FindStringExact(nazwa);
+                    Wywolaj(okno, "OnCopyToProtocolNormsButtonClick");
+                }
+                program.SelectedIndex = program.FindStringExact("Norma A");
+                protokol.SelectedIndex = protokol.FindStringExact("Norma B");
+                Odpowiedz<Form>(m => m.DialogResult = DialogResult.OK, okno);
+                Wywolaj(okno, "OnCopyToProtocolNormsButtonClick");
+                Assert.Equal("Norma B", protokol.ContainedControl.Text);
+            }
+            Assert.Single(new ProtocolNormsDataHandler(Program.protokol, false).NormsData_GetNormsList().Select("NOR_Name = 'Norma A'"));
         }
 
         [Fact]
