@@ -129,6 +129,37 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void RowsDeletedInSeveralRunsLeaveTheRestInOrder()
+        {
+            tableR01Form tabela = TableWithReadings(100m, 200m, 300m, 400m, 500m, 600m);
+            tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            foreach (int i in new[] { 0, 1, 3 })
+                tabela.dataGridView.Rows[i].Selected = true;
+            tabela.DeleteRows();
+            Assert.Equal(new[] { "300", "500", "600" }, Enumerable.Range(0, 3).Select(i => Reading(tabela, i)));
+            Assert.Equal(3, Enumerable.Range(0, 3).Select(i => tabela.protocolTable.ValueNeed(i, "TAB_Index")).Distinct().Count());
+        }
+
+        [Fact]
+        public void RowsWithATitleAreDuplicatedPastTheEndOfTheTable()
+        {
+            tableR01Form tabela = TableWithReadings(300m);
+            string tytul = tabela.protocolTable.SpecyficzneKolumny.ColumnTitleText;
+            tabela.protocolTable.AddDataRowToEnd(tabela.protocolTable.DictionaryForTitleRowOnEnd(new Dictionary<string, object> { { tytul, "Hala" } }));
+            tabela.protocolTable.ReLoadRow();
+            tabela.dataGridView.Rows.Add(1);
+            tabela.AddNewDataRowInEndTable(1);
+            tabela.valuePush(2, "TAB_Em", 200m);
+            tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+            tabela.dataGridView.Rows[1].Selected = true;
+            tabela.DoubleRow(2, false, false, false);
+            Assert.Equal(6, tabela.protocolTable.ReLoadRow());
+            Assert.Equal(new[] { "300", "Hala", "300", "Hala" }, Enumerable.Range(2, 4).Select(i => tabela.protocolTable.ValueNeed(i, i % 2 == 0 ? "TAB_Em" : tytul).ToString()));
+        }
+
+        [Fact]
         public void EveryTableOpensWithItsColumnsAndTakesRows()
         {
             NewProtocol();
