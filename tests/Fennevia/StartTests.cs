@@ -136,6 +136,27 @@ namespace Tests.Fennevia
             End();
         }
 
+        [Fact]
+        public void ProtocolSavedAsANewNameKeepsItsContentThroughLaterSaves()
+        {
+            Start();
+            string plik = Path.Combine(Path.GetTempPath(), "start-test.dsf2"), nowy = Path.Combine(Path.GetTempPath(), "start-test-as.dsf2");
+            File.Delete(plik);
+            File.Delete(nowy);
+            Assert.True(Program.mainForm.CreateNew(plik, true));
+            Program.protokol.mainInformationData.TytulProtokolu = "Hala A";
+            Program.protokol.isModified = true;
+            Program.protokol.SaveAs(nowy);
+            Program.protokol.mainInformationData.Pogoda = "Sun";
+            Program.protokol.Save();
+            Assert.Equal("Hala A", Program.protokol.mainInformationData.TytulProtokolu);
+            Assert.True(Program.mainForm.ZamknijProtokol());
+            Assert.True(Program.mainForm.OtworzProtokol(nowy));
+            Assert.Equal(new[] { "Hala A", "Sun" }, new[] { Program.protokol.mainInformationData.TytulProtokolu, Program.protokol.mainInformationData.Pogoda });
+            Program.mainForm.ZamknijProtokol();
+            End();
+        }
+
         /// <summary>
         /// Texts still raw: a visible label, button, box, page, menu item, column header or window title that shows
         /// its own name or a key (no space; a_b, a lower-case letter before a capital, or a group number);
