@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -200,6 +203,44 @@ namespace Tests.FenneviaBazy
                 d.DialogResult = DialogResult.Cancel;
             });
             Assert.False(frmNameCharacteristicEdit.EditCharacteristic(null, ref nazwa, FuseType.Przetezeniowy));
+        }
+
+        [Fact]
+        public void FuseListFiltersByNameAndAReimportedCurrentWithADecimalCommaKeepsOneRow()
+        {
+            bazaFuses baza = Program.bazaDanych.Bezpieczniki;
+            long id;
+            baza.AddCharacteristic("gG", FuseType.Przetezeniowy, out id);
+            baza.AddFuse("WTS", FuseType.Przetezeniowy, new List<long> { id });
+            baza.AddFuse("S301", FuseType.Przetezeniowy, new List<long> { id });
+            baza.AddFuse("WTN", FuseType.Przetezeniowy, new List<long> { id });
+            using (Form okno = new Form())
+            {
+                controlFusesTable bezpieczniki = new controlFusesTable();
+                okno.Controls.Add(bezpieczniki);
+                okno.Show();
+                bezpieczniki.SetTyp(FuseType.Przetezeniowy);
+                Pole<Control>(bezpieczniki, "textFiltr").Text = "WT";
+                ListBox lista = Pole<ListBox>(bezpieczniki, "listBoxFuses");
+                Assert.Equal(new[] { "WTN", "WTS" }, lista.Items.Cast<DataRowView>().Select(w => w["FUS_Name"]));
+            }
+            // The program runs in the Polish culture; importing the same characteristic again replaces its 2,5 A row.
+            DataTable dane = new DataTable();
+            foreach (string kolumna in new[] { "Cha_In", "Cha_100", "Cha_200", "Cha_400", "Cha_500", "Cha_1000", "Cha_5000" })
+                dane.Columns.Add(kolumna, typeof(decimal));
+            dane.Rows.Add(2.5m, 12.5m, 10m, 7.5m, 5m, 2.5m, 1.25m);
+            CultureInfo przed = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
+            try
+            {
+                baza.AddCharacteristic("gG", FuseType.Przetezeniowy, dane, bazaFuses.FuseEditMode.Update);
+                baza.AddCharacteristic("gG", FuseType.Przetezeniowy, dane, bazaFuses.FuseEditMode.Update);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = przed;
+            }
+            Assert.Single(baza.GetIn(id, decimal.MinValue).Rows);
         }
 
         [Fact]
