@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,7 @@ using Fennevia.DastawcyDanych;
 using Fennevia.DastawcyDanych.BazaDanych;
 using Fennevia.DastawcyDanych.BazaDanych.Fuses;
 using Fennevia.DastawcyDanych.BazaDanych.NormsData;
+using Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe;
 using Fennevia.DastawcyDanych.BazaDanych.UniwersalData.Fuses;
 using Fennevia.DastawcyDanych.Protocol;
 using Fennevia.KontrolkiGlowne.NormEditor;
@@ -126,6 +128,36 @@ namespace Tests.FenneviaBazy
                 siatka.EndEdit();
             }
             Assert.Equal("3", Program.bazaDanych.normsDatabase.NormsData_GetRequiredValuesForSubtype(podtyp).Select("REQ_TagName = 'ROW_AverageE'")[0]["REQ_Sign"]);
+        }
+
+        [Fact]
+        public void NewPointNameTypedForAnEmergencyLightingTableIsTaken()
+        {
+            long room = Program.protokol.ObiectTree.AddChild(0, "Room", 0, TreeElements.Room, "");
+            Exception blad = null;
+            classPunktyPomiarowe.CallbackPunktyPomiarowe wynik;
+            using (Form okno = new Form())
+            {
+                tableR02eForm tabela = new tableR02eForm(room) { Dock = DockStyle.Fill };
+                okno.Controls.Add(tabela);
+                okno.Show();
+                tabela.AddNewDataRowInEndTable(1);
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Name"];
+                Program.mainForm.ShowZakladkaEditProtocolTable(tabela);
+                // The typed name matches no point, so the grid is empty; No in the prompt takes the name without storing it.
+                Odpowiedz<frmPunktyPomiarowe>(d =>
+                {
+                    d.GetType().GetMethod("textBoxSearchPunkt_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(d, new object[] { null, new KeyEventArgs(Keys.D7) });
+                    Odpowiedz<Form>(m => m.DialogResult = DialogResult.No, d);
+                    try { Wywolaj(d, "buttonOK_Click"); }
+                    catch (TargetInvocationException e) { blad = e.InnerException; d.DialogResult = DialogResult.Cancel; }
+                });
+                wynik = Program.bazaDanych.PunktyPomiarowe.PunktyPomiarowe_ShowSelectPunkty(classPunktyPomiarowe.enumFiltryPunktowPomirowych.PunktyOdbiorcze, "Punkt Q7", (i, p) => { }, Rectangle.Empty, true);
+                Program.mainForm.CloseZakladkaEditionProtocolTable();
+                tabela.Zamknij();
+            }
+            Assert.Null(blad);
+            Assert.Equal("Punkt Q7", wynik.punktName);
         }
 
         [Fact]
