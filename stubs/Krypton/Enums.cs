@@ -71,6 +71,6 @@ namespace ComponentFactory.Krypton.Navigator
 
 namespace ComponentFactory.Krypton.Workspace
 {
-    /// <summary>Only imported by MainFormClass.6.cs; the namespace needs one type to exist.</summary>
+    /// <summary>Only imported by MainFormClass.MeterAndImport.cs; the namespace needs one type to exist.</summary>
     public static class WorkspacePlaceholder { }
 }
