@@ -466,67 +466,60 @@ namespace Reader4.DostawcaDanych
             string zipCode)
         {
             string tableName = generateMeterTableName(miernik.miernik);
-            long ret = -1;
-            if (ret == -1)
+            TransactionStart();
+            try
             {
-                TransactionStart();
-                try
-                {
-                    tableColumn = null;
-                    SQLiteCommand command = new SQLiteCommand();
-                    command.Connection = _Connection;
-                    command.CommandText = "INSERT INTO `METERS` " +
-                                            "(`MIE_Parent`,`MIE_Typ`,`MIE_Name`,`MIE_Description`,`MIE_Adress`,`MIE_City`,`MIE_ZipCode`,`MIE_ReadDataTime`,`MIE_MemoryTyp`,`MIE_TableName`,`MIE_TextName`,`MIE_MeterName`) " +
-                                            "VALUES (" + parentID.ToString() + "," + ((int)treeTypElement.Client) + ",@MIE_Name,@MIE_Description,@MIE_Adress,@MIE_City,@MIE_ZipCode,date('now'),@MIE_MemoryTyp,@MIE_TableName,@MIE_TextName,@MIE_MeterName); " +
-                                            "SELECT last_insert_rowid();";
-                   
-                    command.Parameters.Add("@MIE_Name", DbType.String);
-                    // The stored name is "Client_" followed by the number, for example "Client_3".
-                    // The display text comes from name.
-                    command.Parameters["@MIE_Name"].Value = "Client_"+number;
-                    command.Parameters.Add("@MIE_Description", DbType.String);
-                    if (description == null)
-                        description = "";
-                    command.Parameters["@MIE_Description"].Value = description;
-                    command.Parameters.Add("@MIE_Adress", DbType.String);
-                    if (adress == null)
-                        adress = "";
-                    command.Parameters["@MIE_Adress"].Value = adress;
-                    command.Parameters.Add("@MIE_City", DbType.String);
-                    if (misto == null)
-                        misto = "";
-                    command.Parameters["@MIE_City"].Value = misto;
-                    command.Parameters.Add("@MIE_ZipCode", DbType.String);
-                    if (zipCode == null)
-                        zipCode = "";
-                    command.Parameters["@MIE_ZipCode"].Value = zipCode;
-                    command.Parameters.Add("@MIE_MemoryTyp", DbType.String);
-                    command.Parameters["@MIE_MemoryTyp"].Value = MemoryType.Emtpy.ToString();
-                    command.Parameters.Add("@MIE_TableName", DbType.String);
-                    command.Parameters["@MIE_TableName"].Value = tableName;
-                    command.Parameters.Add("@MIE_TextName", DbType.String);
-                    command.Parameters["@MIE_TextName"].Value = name;
-                    command.Parameters.Add("@MIE_MeterName", DbType.String);
-                    command.Parameters["@MIE_MeterName"].Value = miernik.miernik.ToString();
+                tableColumn = null;
+                SQLiteCommand command = new SQLiteCommand();
+                command.Connection = _Connection;
+                command.CommandText = "INSERT INTO `METERS` " +
+                                        "(`MIE_Parent`,`MIE_Typ`,`MIE_Name`,`MIE_Description`,`MIE_Adress`,`MIE_City`,`MIE_ZipCode`,`MIE_ReadDataTime`,`MIE_MemoryTyp`,`MIE_TableName`,`MIE_TextName`,`MIE_MeterName`) " +
+                                        "VALUES (" + parentID.ToString() + "," + ((int)treeTypElement.Client) + ",@MIE_Name,@MIE_Description,@MIE_Adress,@MIE_City,@MIE_ZipCode,date('now'),@MIE_MemoryTyp,@MIE_TableName,@MIE_TextName,@MIE_MeterName); " +
+                                        "SELECT last_insert_rowid();";
+               
+                command.Parameters.Add("@MIE_Name", DbType.String);
+                // The stored name is "Client_" followed by the number, for example "Client_3".
+                // The display text comes from name.
+                command.Parameters["@MIE_Name"].Value = "Client_"+number;
+                command.Parameters.Add("@MIE_Description", DbType.String);
+                if (description == null)
+                    description = "";
+                command.Parameters["@MIE_Description"].Value = description;
+                command.Parameters.Add("@MIE_Adress", DbType.String);
+                if (adress == null)
+                    adress = "";
+                command.Parameters["@MIE_Adress"].Value = adress;
+                command.Parameters.Add("@MIE_City", DbType.String);
+                if (misto == null)
+                    misto = "";
+                command.Parameters["@MIE_City"].Value = misto;
+                command.Parameters.Add("@MIE_ZipCode", DbType.String);
+                if (zipCode == null)
+                    zipCode = "";
+                command.Parameters["@MIE_ZipCode"].Value = zipCode;
+                command.Parameters.Add("@MIE_MemoryTyp", DbType.String);
+                command.Parameters["@MIE_MemoryTyp"].Value = MemoryType.Emtpy.ToString();
+                command.Parameters.Add("@MIE_TableName", DbType.String);
+                command.Parameters["@MIE_TableName"].Value = tableName;
+                command.Parameters.Add("@MIE_TextName", DbType.String);
+                command.Parameters["@MIE_TextName"].Value = name;
+                command.Parameters.Add("@MIE_MeterName", DbType.String);
+                command.Parameters["@MIE_MeterName"].Value = miernik.miernik.ToString();
 
-                    object x = command.ExecuteScalar();
-                    if (x is Int64)
-                    {
-                        ret = (long)x;
-                        TransactionStop();
-                        return new AdresDocelowy(ret, tableName);
-                    }
-                    else
-                        TransactionRolback();
-                }
-                catch (Exception ex)
+                object x = command.ExecuteScalar();
+                if (x is Int64)
                 {
-                    TransactionRolback();
-                    Logger.WriteError(ex);
+                    TransactionStop();
+                    return new AdresDocelowy((long)x, tableName);
                 }
+                else
+                    TransactionRolback();
             }
-            else
-                return new AdresDocelowy(ret, tableName);
+            catch (Exception ex)
+            {
+                TransactionRolback();
+                Logger.WriteError(ex);
+            }
             return null;
         }
 
@@ -541,53 +534,46 @@ namespace Reader4.DostawcaDanych
         internal AdresDocelowy AddNewMesaurmentObiectTree(long parentID, xmlTelbetorFietcherParser.ReadDataInfo miernik, string name, string description)
         {
             string tableName = generateMeterTableName(miernik.miernik);
-            long ret = -1;
-            if (ret == -1)
+            TransactionStart();
+            try
             {
-                TransactionStart();
-                try
+                tableColumn = null;
+                SQLiteCommand command = new SQLiteCommand();
+                command.Connection = _Connection;
+                command.CommandText = "INSERT INTO `METERS` " +
+                                        "(`MIE_Parent`,`MIE_Typ`,`MIE_Name`,`MIE_Description`,`MIE_ReadDataTime`,`MIE_MemoryTyp`,`MIE_TableName`,`MIE_TextName`,`MIE_MeterName`) " +
+                                        "VALUES (" + parentID.ToString() + "," + ((int)treeTypElement.Obiect) + ",@MIE_Name,@MIE_Description,date('now'),@MIE_MemoryTyp,@MIE_TableName,@MIE_TextName,@MIE_MeterName); " +
+                                        "SELECT last_insert_rowid();";
+
+                command.Parameters.Add("@MIE_Name", DbType.String);
+                command.Parameters["@MIE_Name"].Value = name;
+                command.Parameters.Add("@MIE_Description", DbType.String);
+                if (description == null)
+                    description = "";
+                command.Parameters["@MIE_Description"].Value = description;
+                command.Parameters.Add("@MIE_MemoryTyp", DbType.String);
+                command.Parameters["@MIE_MemoryTyp"].Value = MemoryType.Emtpy.ToString();
+                command.Parameters.Add("@MIE_TableName", DbType.String);
+                command.Parameters["@MIE_TableName"].Value = tableName;
+                command.Parameters.Add("@MIE_TextName", DbType.String);
+                command.Parameters["@MIE_TextName"].Value = description;
+                command.Parameters.Add("@MIE_MeterName", DbType.String);
+                command.Parameters["@MIE_MeterName"].Value = miernik.miernik.ToString();
+
+                object x = command.ExecuteScalar();
+                if (x is Int64)
                 {
-                    tableColumn = null;
-                    SQLiteCommand command = new SQLiteCommand();
-                    command.Connection = _Connection;
-                    command.CommandText = "INSERT INTO `METERS` " +
-                                            "(`MIE_Parent`,`MIE_Typ`,`MIE_Name`,`MIE_Description`,`MIE_ReadDataTime`,`MIE_MemoryTyp`,`MIE_TableName`,`MIE_TextName`,`MIE_MeterName`) " +
-                                            "VALUES (" + parentID.ToString() + "," + ((int)treeTypElement.Obiect) + ",@MIE_Name,@MIE_Description,date('now'),@MIE_MemoryTyp,@MIE_TableName,@MIE_TextName,@MIE_MeterName); " +
-                                            "SELECT last_insert_rowid();";
-
-                    command.Parameters.Add("@MIE_Name", DbType.String);
-                    command.Parameters["@MIE_Name"].Value = name;
-                    command.Parameters.Add("@MIE_Description", DbType.String);
-                    if (description == null)
-                        description = "";
-                    command.Parameters["@MIE_Description"].Value = description;
-                    command.Parameters.Add("@MIE_MemoryTyp", DbType.String);
-                    command.Parameters["@MIE_MemoryTyp"].Value = MemoryType.Emtpy.ToString();
-                    command.Parameters.Add("@MIE_TableName", DbType.String);
-                    command.Parameters["@MIE_TableName"].Value = tableName;
-                    command.Parameters.Add("@MIE_TextName", DbType.String);
-                    command.Parameters["@MIE_TextName"].Value = description;
-                    command.Parameters.Add("@MIE_MeterName", DbType.String);
-                    command.Parameters["@MIE_MeterName"].Value = miernik.miernik.ToString();
-
-                    object x = command.ExecuteScalar();
-                    if (x is Int64)
-                    {
-                        ret = (long)x;
-                        TransactionStop();
-                        return new AdresDocelowy(ret, tableName);
-                    }
-                    else
-                        TransactionRolback();
+                    TransactionStop();
+                    return new AdresDocelowy((long)x, tableName);
                 }
-                catch (Exception ex)
-                {
+                else
                     TransactionRolback();
-                    Logger.WriteError(ex);
-                }
             }
-            else
-                return new AdresDocelowy(ret, tableName);
+            catch (Exception ex)
+            {
+                TransactionRolback();
+                Logger.WriteError(ex);
+            }
             return null;
         }
 
