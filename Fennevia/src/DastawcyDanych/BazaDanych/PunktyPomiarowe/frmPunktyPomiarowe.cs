@@ -425,7 +425,6 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
             if (null != Program.mainForm.formaZTabela && Program.mainForm.formaZTabela is tableR02eForm && this.dataGridViewPunkty.CurrentCell != null)
             {
                 int numberOfRow = Program.mainForm.formaZTabela.dataGridView.CurrentCell.RowIndex;
-                var textPunktu = this.dataGridViewPunkty.CurrentCell.Value.ToString();
 
                 Program.mainForm.formaZTabela.valuePush(numberOfRow, "TAB_Name", this.dataGridViewPunkty.CurrentCell.Value);
             }
