@@ -956,7 +956,7 @@ namespace Fennevia.DastawcyDanych.Protocol
             }
 
             // Ustalenie przesunięcie pozostałych tabel
-            for (int i = 0; i < (int)fieldToRecalculate.Count; i++)
+            for (int i = 0; i < fieldToRecalculate.Count; i++)
             {
                 command = new System.Data.SQLite.SQLiteCommand();
                 command.CommandText = "UPDATE `" + typ.ToString() + "` SET `" + fieldToRecalculate[i] + "`=`" + fieldToRecalculate[i] +
