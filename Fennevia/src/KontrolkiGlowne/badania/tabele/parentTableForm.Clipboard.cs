@@ -440,9 +440,9 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         {
                             // Sprawdzenie czy wiersz ma zgodny typ z wierszem w tabeli
                             string rowTypeData = dane.tabela.Rows[i][protocolTable.SpecyficzneKolumny.ColumnNameRowTyp].ToString();
-                            // GetRowType is cast through long to int so that its string matches
+                            // GetRowType is cast to int so that its string matches
                             // the row-type text stored in the clipboard table.
-                            string rowTypeTable = ((int)(long)protocolTable.GetRowType(actualRowIndex)).ToString();
+                            string rowTypeTable = ((int)protocolTable.GetRowType(actualRowIndex)).ToString();
                             // wiersz jest taki sam w obu tabelach
                             if (rowTypeData == rowTypeTable)
                             {
@@ -683,7 +683,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     }
                     if(!pastAsNewRow)
                     {
-                        if ((int)(long)protocolTable.GetRowType(actualRowIndex + howManyDataRow) == (int)ProtocolTable.Table.ProtocolTableBase.rowType.TitleRow)
+                        if ((int)protocolTable.GetRowType(actualRowIndex + howManyDataRow) == (int)ProtocolTable.Table.ProtocolTableBase.rowType.TitleRow)
                         {
                             // When the target row at actualRowIndex + howManyDataRow is a title
                             // row, the rows gathered so far are written before it and doJEnergy is
