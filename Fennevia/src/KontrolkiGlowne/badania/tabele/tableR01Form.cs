@@ -353,7 +353,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     }
 				}
 			}
-			catch (Exception e)
+			catch (Exception)
 			{ }
             foreach (ValueSumUpEntityForm entity in this._sumUpFormTop.SumUpEntitiesCollection)
 			{

@@ -386,7 +386,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     );
                 }
             }
-            catch (NullReferenceException ex) { }
+            catch (NullReferenceException) { }
             catch (Exception ex)
             {
                 throw ex;

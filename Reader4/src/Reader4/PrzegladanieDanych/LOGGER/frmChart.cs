@@ -854,7 +854,7 @@ namespace Reader4.PrzegladanieDanych.LOGGER
                 {
                     zedGraphControl1.AxisChange();
                 }
-                catch(Exception e)
+                catch(Exception)
                 {
                 }
                 zedGraphControl1.Invalidate();
