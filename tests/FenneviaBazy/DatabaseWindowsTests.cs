@@ -191,7 +191,6 @@ namespace Tests.FenneviaBazy
         public void CharacteristicNameMustBeNew()
         {
             long id;
-            FuseType typ;
             Program.bazaDanych.Bezpieczniki.AddCharacteristic("gG", FuseType.Przetezeniowy, out id);
             string nazwa = "aM";
             Odpowiedz<frmNameCharacteristicEdit>(d =>
