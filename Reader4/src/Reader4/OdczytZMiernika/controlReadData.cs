@@ -157,21 +157,18 @@ namespace Reader4.OdczytZMiernika
 
 		private void _StartRead_Invoke()
 		{
-			bool flag = this.breakFlag;
-			if (flag)
+			if (this.breakFlag)
 			{
 				this.PernamentEndByUser();
 			}
 			// An empty queue means every area has been handled, and the dialog is closed with OK.
 			// Errors clear the queue without coming here, so the dialog stays open to show them.
-			bool flag2 = this._readConfig.Storage.Count > 0;
-			if (flag2)
+			if (this._readConfig.Storage.Count > 0)
 			{
 				base.isBusy = true;
 				Application.DoEvents();
 				KeyValuePair<Telbetor.MemoryType, ClassManagerFietchera.AnalisingMemoryMeterResult> keyValuePair = this._readConfig.Storage[0];
-				bool flag3 = keyValuePair.Key == Telbetor.MemoryType.DataTree;
-				if (flag3)
+				if (keyValuePair.Key == Telbetor.MemoryType.DataTree)
 				{
 					// Example: with 3 clients the row shows 1/3, 2/3 and 3/3 as each client read
 					// begins.
@@ -187,8 +184,7 @@ namespace Reader4.OdczytZMiernika
 				this._readControlProgres[this._readConfig.Storage[0].Key].SetProgresState(0, 100, 0);
 				// A false return means the read never started. It goes through the normal end path
 				// as error code 0, which shows the parameter error text.
-				bool flag4 = !this._managerFietchera.readDataFromMeter(this._readConfig.Meter, this._readConfig.Storage[0], new ClassManagerFietchera.eventReadProgres(this.progresSetTestData), new ClassManagerFietchera.eventReadEnd(this.EndReadTestData));
-				if (flag4)
+				if (!this._managerFietchera.readDataFromMeter(this._readConfig.Meter, this._readConfig.Storage[0], new ClassManagerFietchera.eventReadProgres(this.progresSetTestData), new ClassManagerFietchera.eventReadEnd(this.EndReadTestData)))
 				{
 					this.EndReadTestData(0, null);
 				}
@@ -231,29 +227,24 @@ namespace Reader4.OdczytZMiernika
 
 		private void _endReadTestData(int errorCode, string xmlFilePath)
 		{
-			bool flag = this.breakFlag;
-			if (flag)
+			if (this.breakFlag)
 			{
 				this.PernamentEndByUser();
 			}
 			else
 			{
 				// -1 is the success code; any other value is an error.
-				bool flag2 = errorCode == -1;
-				if (flag2)
+				if (errorCode == -1)
 				{
-					bool flag3 = this._readConfig.Storage[0].Key == Telbetor.MemoryType.DataTree;
-					if (flag3)
+					if (this._readConfig.Storage[0].Key == Telbetor.MemoryType.DataTree)
 					{
 						// The finished client is removed from the front. While clients remain, its
 						// file is only queued and the next client is read after a 1 s pause. The
 						// files are parsed once the last client is done.
 						this._readConfig.Storage[0].Value.clients.RemoveAt(0);
-						bool flag4 = this._readConfig.Storage[0].Value.clients.Count > 0;
-						if (flag4)
+						if (this._readConfig.Storage[0].Value.clients.Count > 0)
 						{
-							bool flag5 = this.xmlFileListToParse == null;
-							if (flag5)
+							if (this.xmlFileListToParse == null)
 							{
 								this.xmlFileListToParse = new List<string>();
 							}
@@ -266,8 +257,7 @@ namespace Reader4.OdczytZMiernika
 					}
 					// Other areas, and the last tree client, queue their file and start the import
 					// with the first queued file.
-					bool flag6 = this.xmlFileListToParse == null;
-					if (flag6)
+					if (this.xmlFileListToParse == null)
 					{
 						this.xmlFileListToParse = new List<string>();
 					}
@@ -277,8 +267,7 @@ namespace Reader4.OdczytZMiernika
 					Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo readDataInfo = new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo();
 					readDataInfo.analiseStoryedType = this._readConfig.Storage[0].Key;
 					Reader4.DostawcaDanych.xmlTelbetorFietcherParser xmlTelbetorFietcherParser = this.AnaliseReadDataFromXML(readDataInfo);
-					bool flag7 = xmlTelbetorFietcherParser != null;
-					if (flag7)
+					if (xmlTelbetorFietcherParser != null)
 					{
 						xmlTelbetorFietcherParser.StartParse(new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ParserEventProgress(this.progresSetTestData), new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ParserEventEnd(this.AnaliseTestDataEnd));
 					}
@@ -305,8 +294,7 @@ namespace Reader4.OdczytZMiernika
 						// below.
 						case 4:
 							this._readControlProgres[this._readConfig.Storage[0].Key].SetErrorInfo(this._lang.ReadString("controlReadData", "readCancel", "readCancel"));
-							bool flag8 = this.xmlFileListToParse != null;
-							if (flag8)
+							if (this.xmlFileListToParse != null)
 							{
 								this.xmlFileListToParse.Clear();
 							}
@@ -324,8 +312,7 @@ namespace Reader4.OdczytZMiernika
 							this._readControlProgres[this._readConfig.Storage[0].Key].SetErrorInfo(this._lang.ReadString("controlReadData", "readErrorFatalError", "readErrorFatalError").Replace("%1%", errorCode.ToString()));
 							break;
 					}
-					bool flag9 = this.xmlFileListToParse != null;
-					if (flag9)
+					if (this.xmlFileListToParse != null)
 					{
 						this.xmlFileListToParse.Clear();
 					}
@@ -351,9 +338,8 @@ namespace Reader4.OdczytZMiernika
 
 		private Reader4.DostawcaDanych.xmlTelbetorFietcherParser _AnaliseReadDataFromXML(Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo readDataInfo)
 		{
-			bool flag = this.breakFlag;
 			Reader4.DostawcaDanych.xmlTelbetorFietcherParser result;
-			if (flag)
+			if (this.breakFlag)
 			{
 				this.PernamentEndByUser();
 				result = null;
@@ -365,8 +351,7 @@ namespace Reader4.OdczytZMiernika
 				string path = this.xmlFileListToParse[0];
 				this.parserXML = new Reader4.DostawcaDanych.xmlTelbetorFietcherParser(path, ((frmReadFromMeter)base.FindForm()).PlikDanych, readDataInfo);
 				this.xmlFileListToParse.RemoveAt(0);
-				bool flag2 = this.parserXML.OpenFileTestData();
-				if (flag2)
+				if (this.parserXML.OpenFileTestData())
 				{
 					// Records go to the data file returned by CreateTMP_PlikDanych for this meter.
 					this.parserXML.Baza = ((frmReadFromMeter)base.FindForm()).CreateTMP_PlikDanych(readDataInfo.miernik);
@@ -389,15 +374,13 @@ namespace Reader4.OdczytZMiernika
 		/// </summary>
 		private void AnaliseTestDataEnd(Reader4.DostawcaDanych.xmlTelbetorFietcherParser.EndAnaliseResult e)
 		{
-			bool flag = this.breakFlag;
-			if (flag)
+			if (this.breakFlag)
 			{
 				this.PernamentEndByUser();
 			}
 			else
 			{
-				bool flag2 = e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.Ok;
-				if (flag2)
+				if (e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.Ok)
 				{
 					// The last SetInfoState argument is 1 after a successful import, -1 after a
 					// failure and 2 for other states.
@@ -405,15 +388,13 @@ namespace Reader4.OdczytZMiernika
 				}
 				else
 				{
-					bool flag3 = e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.Empty;
-					if (flag3)
+					if (e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.Empty)
 					{
 						this._readControlProgres[this._readConfig.Storage[0].Key].SetInfoState(this._lang.ReadString("controlReadData", "meterIsEmpty", "meterIsEmpty"), false, 2);
 					}
 					else
 					{
-						bool flag4 = e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.BreakByUser;
-						if (flag4)
+						if (e.endResult == Reader4.DostawcaDanych.xmlTelbetorFietcherParser.endResultEnum.BreakByUser)
 						{
 							this._readControlProgres[this._readConfig.Storage[0].Key].SetErrorInfo(this._lang.ReadString("controlReadData", "readCancel", "readCancel"));
 							this.xmlFileListToParse.Clear();
@@ -427,20 +408,17 @@ namespace Reader4.OdczytZMiernika
 				}
 				// EndAddMeterTest runs for OK, Empty and failed imports alike; only a user break
 				// skips it.
-				bool flag5 = ((frmReadFromMeter)base.FindForm()).PlikDanych != null;
-				if (flag5)
+				if (((frmReadFromMeter)base.FindForm()).PlikDanych != null)
 				{
 					((frmReadFromMeter)base.FindForm()).PlikDanych.EndAddMeterTest();
 				}
-				bool flag6 = this.xmlFileListToParse.Count > 0;
-				if (flag6)
+				if (this.xmlFileListToParse.Count > 0)
 				{
 					// The next file reuses the same ReadDataInfo, or a new one of the head area's
 					// type when there is no sender, so it is imported as the same memory type.
 					Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo nextReadDataInfo = e.sender != null ? e.sender.readDataInfo : new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ReadDataInfo { analiseStoryedType = this._readConfig.Storage[0].Key };
 					Reader4.DostawcaDanych.xmlTelbetorFietcherParser xmlTelbetorFietcherParser = this.AnaliseReadDataFromXML(nextReadDataInfo);
-					bool flag7 = xmlTelbetorFietcherParser != null;
-					if (flag7)
+					if (xmlTelbetorFietcherParser != null)
 					{
 						xmlTelbetorFietcherParser.StartParse(new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ParserEventProgress(this.progresSetTestData), new Reader4.DostawcaDanych.xmlTelbetorFietcherParser.ParserEventEnd(this.AnaliseTestDataEnd));
 						return;
@@ -549,8 +527,7 @@ namespace Reader4.OdczytZMiernika
 		internal override void BreakAllAction()
 		{
 			this.breakFlag = true;
-			bool flag = this.parserXML != null;
-			if (flag)
+			if (this.parserXML != null)
 			{
 				this.parserXML.BreakAllAction();
 			}
