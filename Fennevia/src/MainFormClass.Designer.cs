@@ -722,7 +722,7 @@ namespace Fennevia
             this.btnNormy.ImageLarge = ((System.Drawing.Image)(resources.GetObject("btnNormy.ImageLarge")));
             this.btnNormy.ImageSmall = ((System.Drawing.Image)(resources.GetObject("btnNormy.ImageSmall")));
             this.btnNormy.Tag = "btnNormy";
-            this.btnNormy.Click += new System.EventHandler(this.kryptonRibbonGroupButton2_Click);
+            this.btnNormy.Click += new System.EventHandler(this.btnNormy_Click);
             // 
             // groupBazaDanych
             // 
@@ -748,7 +748,7 @@ namespace Fennevia
             this.buttonPomiarowcy.ImageSmall = ((System.Drawing.Image)(resources.GetObject("buttonPomiarowcy.ImageSmall")));
             this.buttonPomiarowcy.Tag = "buttonPomiarowcy";
             this.buttonPomiarowcy.TextLine1 = "buttonPomiarowcy";
-            this.buttonPomiarowcy.Click += new System.EventHandler(this.kryptonRibbonGroupButton1_Click);
+            this.buttonPomiarowcy.Click += new System.EventHandler(this.buttonPomiarowcy_Click);
             // 
             // buttonFirmy
             // 
@@ -756,7 +756,7 @@ namespace Fennevia
             this.buttonFirmy.ImageSmall = ((System.Drawing.Image)(resources.GetObject("buttonFirmy.ImageSmall")));
             this.buttonFirmy.Tag = "buttonFirmy";
             this.buttonFirmy.TextLine1 = "buttonFirmy";
-            this.buttonFirmy.Click += new System.EventHandler(this.kryptonRibbonGroupButton4_Click);
+            this.buttonFirmy.Click += new System.EventHandler(this.buttonFirmy_Click);
             // 
             // buttonMierniki
             // 

@@ -68,7 +68,7 @@ namespace Fennevia
             form.ShowDialog(this);
         }   
 
-        private void kryptonRibbonGroupButton2_Click(object sender, EventArgs e)
+        private void btnNormy_Click(object sender, EventArgs e)
         {
             Fennevia.KontrolkiGlowne.NormEditor.NormSelectionForm form = new Fennevia.KontrolkiGlowne.NormEditor.NormSelectionForm();
             form.ShowDialog(this);

@@ -773,7 +773,7 @@ namespace Fennevia
             }
         }
 
-        private void kryptonRibbonGroupButton1_Click(object sender, EventArgs e)
+        private void buttonPomiarowcy_Click(object sender, EventArgs e)
         {
             frmPomiarowcy.OtworzOknoPomiarowcow();
             Focus();

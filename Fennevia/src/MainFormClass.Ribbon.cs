@@ -15,7 +15,7 @@ namespace Fennevia
 {
     public partial class MainFormClass : KryptonForm
     {
-        private void kryptonRibbonGroupButton4_Click(object sender, EventArgs e)
+        private void buttonFirmy_Click(object sender, EventArgs e)
         {
             frmFirmy.ShowFormFirmy();
             Focus();

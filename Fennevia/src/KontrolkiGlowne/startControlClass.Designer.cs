@@ -334,7 +334,7 @@ namespace Fennevia.KontrolkiGlowne
             this.buttonAktyPrawne.Tag = "buttonAktyPrawne";
             this.buttonAktyPrawne.Values.Image = ((System.Drawing.Image)(resources.GetObject("buttonAktyPrawne.Values.Image")));
             this.buttonAktyPrawne.Values.Text = "buttonAktyPrawne";
-            this.buttonAktyPrawne.Click += new System.EventHandler(this.kryptonButton1_Click);
+            this.buttonAktyPrawne.Click += new System.EventHandler(this.buttonAktyPrawne_Click);
             // 
             // buttonFaktury
             // 

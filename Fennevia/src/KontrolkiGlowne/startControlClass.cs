@@ -239,7 +239,7 @@ namespace Fennevia.KontrolkiGlowne
             ResizeButtonsBlock();
         }
 
-        private void kryptonButton1_Click(object sender, EventArgs e)
+        private void buttonAktyPrawne_Click(object sender, EventArgs e)
         {
             Program.mainForm.buttonAktyPrawne_Click(null, null);
         }

@@ -340,7 +340,7 @@ namespace Fennevia.KontrolkiGlowne.badania
         /// gallery and disables the ribbon gallery so elements cannot be opened from it. sender and
         /// e are not read, which is why null is passed after a deletion.
         /// </summary>
-        private void kryptonCheckButton1_Click(object sender, EventArgs e)
+        private void buttonDelete_Click(object sender, EventArgs e)
         {
             if (buttonDelete.Checked == true)
             {
@@ -372,7 +372,7 @@ namespace Fennevia.KontrolkiGlowne.badania
                 _owner.DeleteElement(id);
 
                 // Reapplies the delete-mode styling after the element is removed.
-                kryptonCheckButton1_Click(null, null);
+                buttonDelete_Click(null, null);
             }
         }
 
@@ -659,7 +659,7 @@ namespace Fennevia.KontrolkiGlowne.badania
             this.buttonDelete.Tag = "buttonDelete";
             this.buttonDelete.Values.Image = ((System.Drawing.Image)(resources.GetObject("buttonDelete.Values.Image")));
             this.buttonDelete.Values.Text = "buttonDelete";
-            this.buttonDelete.Click += new System.EventHandler(this.kryptonCheckButton1_Click);
+            this.buttonDelete.Click += new System.EventHandler(this.buttonDelete_Click);
             // 
             // buttonAdd
             // 

@@ -458,7 +458,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
         /// Before leaving minimised mode, the selected tab is aligned with the loaded control so
         /// that expanding the ribbon does not swap the view.
         /// </summary>
-        private void buttonSpecAny1_Click(object sender, EventArgs e)
+        private void buttonMinimise_Click(object sender, EventArgs e)
         {
             if (this.kryptonRibbon1.MinimizedMode)
             {
@@ -1327,7 +1327,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
             this.buttonMinimise.Style = ComponentFactory.Krypton.Toolkit.PaletteButtonStyle.Standalone;
             this.buttonMinimise.Type = ComponentFactory.Krypton.Toolkit.PaletteButtonSpecStyle.RibbonMinimize;
             this.buttonMinimise.UniqueName = "4A19211FB70848A2ADB53D21B08C0257";
-            this.buttonMinimise.Click += new System.EventHandler(this.buttonSpecAny1_Click);
+            this.buttonMinimise.Click += new System.EventHandler(this.buttonMinimise_Click);
             // 
             // grupaRCD
             // 

@@ -187,7 +187,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
             this.buttonAddPunkt.Image = global::Fennevia.Properties.Resources.add_16;
             this.buttonAddPunkt.Style = ComponentFactory.Krypton.Toolkit.PaletteButtonStyle.Standalone;
             this.buttonAddPunkt.UniqueName = "D9D8F5609D2C4F0F18B6699D9190E990";
-            this.buttonAddPunkt.Click += new System.EventHandler(this.buttonSpecAny1_Click);
+            this.buttonAddPunkt.Click += new System.EventHandler(this.buttonAddPunkt_Click);
             // 
             // buttonEditPunktPomiarowy
             // 

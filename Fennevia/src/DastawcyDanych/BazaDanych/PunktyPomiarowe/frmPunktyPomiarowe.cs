@@ -844,7 +844,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.PunktyPomiarowe
         /// <summary>
         /// Przycisk dodający nowyy punkt do bazy dodawanych
         /// </summary>
-        private void buttonSpecAny1_Click(object sender, EventArgs e)
+        private void buttonAddPunkt_Click(object sender, EventArgs e)
         {
             if (!string.IsNullOrEmpty(this.textBoxSearchPunkt.Text))
             {
