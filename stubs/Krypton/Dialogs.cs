@@ -94,6 +94,8 @@ namespace ComponentFactory.Krypton.Toolkit
                 }
                 if ((CommonButtons & TaskDialogButtons.Yes) != 0)
                     body.Controls.Add(new Button { Text = "Yes", DialogResult = DialogResult.Yes, Anchor = AnchorStyles.Right });
+                if ((CommonButtons & TaskDialogButtons.Cancel) != 0)
+                    body.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right });
                 f.Controls.Add(body);
                 return f.ShowDialog(owner);
             }

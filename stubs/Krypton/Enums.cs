@@ -46,7 +46,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public enum TabBorderStyle { RoundedOutsizeMedium, SmoothOutsize }
     public enum TabStyle { HighProfile, StandardProfile, LowProfile }
     [Flags]
-    public enum TaskDialogButtons { None = 0, Yes = 1 }
+    public enum TaskDialogButtons { None = 0, Yes = 1, Cancel = 8 }
     public enum VisualOrientation { Top, Bottom, Left, Right }
 }
 

@@ -229,5 +229,23 @@ namespace Tests.FenneviaBazy
             }
             Assert.Equal("S301 C 16", wybor);
         }
+
+        [Fact]
+        public void FuseBaseClearDialogLeftWithItsStandardButtonKeepsTheFuses()
+        {
+            bazaFuses baza = Program.bazaDanych.Bezpieczniki = new bazaFuses(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenneviaFuses" + Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar);
+            long b;
+            baza.AddCharacteristic("B", FuseType.Przetezeniowy, out b);
+            baza.AddFuse("S301", FuseType.Przetezeniowy, new List<long> { b });
+            Odpowiedz<frmFuses>(d =>
+            {
+                // The common button is the dialog's last one, after its two commands.
+                Odpowiedz<Form>(m => m.Controls[0].Controls.OfType<Button>().Last().PerformClick(), d);
+                Wywolaj(d, "itemClear_Click");
+                d.DialogResult = DialogResult.Cancel;
+            });
+            baza.Fuse_ShowFuseList();
+            Assert.True(baza.checkFuseExist("S301", FuseType.Przetezeniowy));
+        }
     }
 }

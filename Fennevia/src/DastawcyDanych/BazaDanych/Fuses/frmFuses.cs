@@ -702,7 +702,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
         /// <summary>
         /// The task dialog maps its two commands to dialog results. Yes runs komenda1
         /// (ClearDataBase) and No runs komenda2 (RestoreToFabrical). Any other result, such as
-        /// closing the dialog, changes nothing, but the views are refreshed either way.
+        /// its Cancel button or closing the dialog, changes nothing, but the views are refreshed either way.
         /// </summary>
         private void itemClear_Click(object sender, EventArgs e)
         {
@@ -711,7 +711,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
             dlg.MainInstruction = Program.Lang.ReadString(this.Name, "clearItemMainText", "clearItemMainText");
             dlg.Content = Program.Lang.ReadString(this.Name, "clearItemInfoText", "clearItemInfoText");
             dlg.Icon = MessageBoxIcon.Question;
-            dlg.CommonButtons = ComponentFactory.Krypton.Toolkit.TaskDialogButtons.Yes;
+            dlg.CommonButtons = ComponentFactory.Krypton.Toolkit.TaskDialogButtons.Cancel;
             ComponentFactory.Krypton.Toolkit.KryptonTaskDialogCommand a = new ComponentFactory.Krypton.Toolkit.KryptonTaskDialogCommand();
             a.Text = Program.Lang.ReadString(this.Name, "clearItemClearAction", "clearItemClearAction");
             a.ExtraText = Program.Lang.ReadString(this.Name, "clearItemClearActionInfo", "clearItemClearActionInfo");
