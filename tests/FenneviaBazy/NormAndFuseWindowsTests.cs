@@ -231,6 +231,20 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
+        public void FusePickerShowsTheGivenTrippingTimeInSecondsWithItsTrippingCurrent()
+        {
+            bazaFuses baza = Program.bazaDanych.Bezpieczniki = new bazaFuses(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenneviaFuses" + Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar);
+            long b;
+            baza.AddCharacteristic("B", FuseType.Przetezeniowy, out b);
+            baza.AddCharacteristicValue(b, 10m, new List<decimal> { 70m, 60m, 50m });
+            baza.AddFuse("S301", FuseType.Przetezeniowy, new List<long> { b });
+            string opis = null;
+            Odpowiedz<frmFuses>(d => { opis = Pole<KryptonLabel>(d, "labelInfo").Text; d.DialogResult = DialogResult.Cancel; });
+            baza.Fuse_SelectFuse(new Fuse { Name = "S301", Characteristic = "B", In = 10m, ta = 0.4m }, null, Rectangle.Empty, false, true);
+            Assert.EndsWith("ta[s]=" + 0.4m + "; Ia[A]=50", opis);
+        }
+
+        [Fact]
         public void FuseBaseClearDialogLeftWithItsStandardButtonKeepsTheFuses()
         {
             bazaFuses baza = Program.bazaDanych.Bezpieczniki = new bazaFuses(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fenneviaFuses" + Guid.NewGuid().ToString("N"))).FullName + Path.DirectorySeparatorChar);

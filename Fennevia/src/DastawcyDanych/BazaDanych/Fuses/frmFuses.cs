@@ -515,11 +515,13 @@ namespace Fennevia.DastawcyDanych.BazaDanych.Fuses
                 string _idn = "";
                 if (this._ta > decimal.Zero)
                 {
-                    _idn = "\nta[s]=" + this._ta.ToString();
-                    // GetIa returns -1 when there is no tripping current for this characteristic,
-                    // In and time. In that case only the time is shown.
-                    decimal _ia = Program.bazaDanych.Bezpieczniki.GetIa(charName, In, this._ta.ToString());
-                    if (_ia != -1m)
+                    // _ta is held in milliseconds: it is shown in seconds and looked up in whole
+                    // milliseconds, as Fuse.Ia does.
+                    _idn = "\nta[s]=" + LocalBraroraUnit.ConvertFromTo(this._ta, EnumPrefix.Milli, EnumPrefix.NaN, "0.###");
+                    // GetIa returns zero or less when there is no tripping current for this
+                    // characteristic, In and time. In that case only the time is shown.
+                    decimal _ia = Program.bazaDanych.Bezpieczniki.GetIa(charName, In, Convert.ToInt32(this._ta).ToString());
+                    if (_ia > decimal.Zero)
                     {
                         _idn += "; Ia[A]=" + _ia.ToString();
                     }
