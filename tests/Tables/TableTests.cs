@@ -380,6 +380,24 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void OldLightMeterReadThatCannotBeSavedDoesNotEndAsStored()
+        {
+            NewProtocol();
+            string plik = Path.Combine(Path.GetTempPath(), "tables-nosave-Luxmeter.val5");
+            File.WriteAllText(plik, "");
+            DialogResult poOdczycie = DialogResult.None, wynik = DialogResult.None;
+            Odpowiedz<frmMiernikiOld>(d =>
+            {
+                Pole<ComboBox>(d, "comboBoxCOM").SelectedIndex = 0;
+                Wywolaj(d, "onButtonStart_Click");
+                poOdczycie = d.DialogResult;
+                d.DialogResult = DialogResult.Cancel;
+            });
+            frmMiernikiOld.showWindow("Luxmeter", plik, ref wynik);
+            Assert.NotEqual(DialogResult.OK, poOdczycie);
+        }
+
+        [Fact]
         public void InspectorsAddedOnTheDefinitionsPageShowInItsListWithOrWithoutASignature()
         {
             NewProtocol();

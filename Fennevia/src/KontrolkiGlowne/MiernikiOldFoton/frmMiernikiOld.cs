@@ -570,8 +570,9 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
                 progressBar1.Invoke(new DelegateMoveProgressBar(MoveProgressBar), new object[] { progressBar1.MaxValue, progressBar1.MaxValue });
                 EnableControls(true);
 
-                // Exported before saving. Only a non-empty list is saved, and only then is
-                // DialogResult set to OK, which closes the modal dialog.
+                // Exported before saving. Only a non-empty list is saved, and only once it is
+                // saved is DialogResult set to OK, which closes the modal dialog; a failed save
+                // ends as a failed read.
                 PobraneDane = meter.ExportMeasurePointDataToListDictionary();
 
                 // Blocks the calling thread for one second between showing the full green bar and
@@ -580,8 +581,10 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
 
                 if (PobraneDane != null && PobraneDane.Count>0)
                 {
-                    addDataToBase();
-                    SetDialogResult(DialogResult.OK);
+                    if (addDataToBase())
+                        SetDialogResult(DialogResult.OK);
+                    else
+                        onEndReadingData(MeterReadResult.Error);
                 }
             }
             GlassButtonClose.Invoke(new DelegateEnable(SetEnable), new object[] { GlassButtonClose, true });
@@ -966,11 +969,11 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
         /// <summary>
         /// Dodaje dane do bazy sqlite
         /// </summary>
-        private void addDataToBase()
+        private bool addDataToBase()
         {
             // Everything is written inside one transaction. A missing dictionary key or a failed
-            // insert jumps to the catch before END TRANSACTION. The error is only logged and
-            // nothing is reported back to onEndReadingData.
+            // insert jumps to the catch before END TRANSACTION. The error is logged and false is
+            // returned to onEndReadingData.
             try
             {
                 string meterNameAlign = miernikTyp.Replace(" ", "_");
@@ -1032,11 +1035,12 @@ namespace Fennevia.KontrolkiGlowne.MiernikiOldFoton
                 cmd.ExecuteNonQuery();
 
                 cnn.Close();
-
+                return true;
             }
             catch (Exception ex)
             {
                 Logger.LogError(ex);
+                return false;
             }
         }
         #endregion
