@@ -542,5 +542,24 @@ namespace Tests.Tables
                 Assert.NotEqual(oceny[0], oceny[1]);
             }
         }
+
+        [Fact]
+        public void TheSurroundingAreaLimitFollowsTheTaskAreaAverage()
+        {
+            NewProtocol();
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR03Form(room) })
+            {
+                Type typ = tabela.GetType();
+                BasicMeasurementSettingsFormTableR03 norma = (BasicMeasurementSettingsFormTableR03)typ.GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Clear();
+                // A task area below 200 lx asks of its surroundings what the task area measured.
+                wymagania.Add(new RequiredTripleValueCondition { TagName = "ROW_AverageE", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 150 });
+                typ.GetMethod("CalculateValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela, new object[] { new List<string> { "100", "140" }, 1, -1 });
+                typ.GetMethod("RecalculateSumUpForms").Invoke(tabela, new object[] { -1, new Dictionary<string, object>() });
+                Assert.Equal(typ.Name + " 120", typ.Name + " " + norma._requiredValuesCollection[0].Area2Value);
+                tabela.Zamknij();
+            }
+        }
     }
 }

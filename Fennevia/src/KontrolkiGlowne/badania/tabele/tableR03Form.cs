@@ -581,7 +581,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                     }
                 }
             }
-            _basicSettingsForm.UpdateRequiredValueLayoutPanel(this._firstAreaAverageE);
+            _basicSettingsForm.UpdateRequiredValueLayoutPanel(this._firstAreaAverage);
 
         }
 
