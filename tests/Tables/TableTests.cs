@@ -547,7 +547,7 @@ namespace Tests.Tables
         public void TheSurroundingAreaLimitFollowsTheTaskAreaAverage()
         {
             NewProtocol();
-            foreach (parentTableForm tabela in new parentTableForm[] { new tableR03Form(room) })
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR03Form(room), new tableR04Form(room) })
             {
                 Type typ = tabela.GetType();
                 BasicMeasurementSettingsFormTableR03 norma = (BasicMeasurementSettingsFormTableR03)typ.GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);

@@ -477,7 +477,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                 }
             }
 
-            _basicSettingsForm.UpdateRequiredValueLayoutPanel(_firstAreaAverageE);
+            _basicSettingsForm.UpdateRequiredValueLayoutPanel(_firstAreaAverage);
         }
 
         /// <summary>
