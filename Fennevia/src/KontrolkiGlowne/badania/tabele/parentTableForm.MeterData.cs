@@ -204,15 +204,6 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, gornyWiersz];
                     }
                 }
-                if (dataGridView.CurrentCell != null)
-                {
-                    // Moves the start up when fewer rows than readings remain below it. With 10
-                    // rows, start 8 and 5 readings, 2 rows remain and the start becomes 6.
-                    if ((dataGridView.Rows.Count - dataGridView.CurrentCell.RowIndex) < dane.dane.Count)
-                    {
-                        dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, dataGridView.CurrentCell.RowIndex - (dataGridView.Rows.Count - dataGridView.CurrentCell.RowIndex)];
-                    }
-                }
                 Dictionary<string, string> mapowanie = Program.bazaDanych.powiazania.ReadSubSectionNameAndValue(protocolTable.TypProtokolu.ToString(), dane.miernik.ToString(), "importFrom");
                 if (mapowanie != null && mapowanie.Count > 0 && dane.dane.Count > 0)
                 {
@@ -324,14 +315,20 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         }
                         if (wazaC.Length > 0)
                         {
-                            // Row info is written to dict_edit[i] even when i is past the
-                            // overwritten range, so that index must stay inside dict_edit.
-                            dict_edit[i].Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, wazaC.ToString());
+                            // Past the overwritten range the row info goes to the appended row.
+                            (i >= dict_edit.Count ? dict_add[i - dict_edit.Count] : dict_edit[i]).Add(protocolTable.SpecyficzneKolumny.ColumnRowInfo, wazaC.ToString());
                         }
 
                         if (!maToNia)
                         {
-                            dict_edit.RemoveAt(i);
+                            if (i >= dict_edit.Count)
+                            {
+                                dict_add.RemoveAt(i - dict_edit.Count);
+                            }
+                            else
+                            {
+                                dict_edit.RemoveAt(i);
+                            }
                         }
                     }
                     if (dict_edit.Count > 0)
