@@ -356,7 +356,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                                 {
                                                     ((Dictionary<string, object>)generatedData[x]).Remove(dane.tabela.Columns[s].ColumnName);
                                                 }
-                                                ((Dictionary<string, object>)generatedData[x]).Add(dane.tabela.Columns[s].ColumnName, dane.tabela.Rows[x][s]);
+                                                ((Dictionary<string, object>)generatedData[x]).Add(dane.tabela.Columns[s].ColumnName, dane.tabela.Rows[newRowInsertIndex + x][s]);
                                             }
                                         }
                                         globalIndex++;
