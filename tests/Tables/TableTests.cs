@@ -110,6 +110,18 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void TextPastedIntoCellsRunsOnPastTheLastRow()
+        {
+            tableR01Form tabela = TableWithReadings(300m, 200m);
+            for (int i = 0; i < 2; i++)
+                tabela.valuePush(i, "TAB_Symbol", "L" + (i + 1));
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Symbol"];
+            Clipboard.SetText("A7\r\nX1\r\n");
+            tabela.Past(1);
+            Assert.Equal(new[] { "L1", "A7", "X1" }, Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => tabela.protocolTable.ValueNeed(i, "TAB_Symbol").ToString()));
+        }
+
+        [Fact]
         public void RowsAreInsertedDeletedAndMovedInPlace()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);

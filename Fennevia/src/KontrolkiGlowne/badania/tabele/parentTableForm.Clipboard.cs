@@ -999,7 +999,7 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                                 // still moves on.
                                 if (((ProtocolTable.ColumnSetup)dataGridView.Columns[newColumnIndex].Tag).canEdit)
                                 {
-                                    apendData.Add(dataGridView.Columns[newColumnIndex].DataPropertyName, dane[i][j]);
+                                    apendData[dataGridView.Columns[newColumnIndex].DataPropertyName] = dane[i][j];
                                 }
 
                                 // Pobranie następnej odpowiedniej kolumny
