@@ -272,6 +272,21 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void AllRowsCutArePastedBackIntoTheEmptyTableByEachPaste()
+        {
+            foreach (int wklej in new[] { 1, 2, 3 })
+            {
+                tableR01Form tabela = TableWithReadings(300m, 200m);
+                tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+                tabela.dataGridView.SelectAll();
+                tabela.Cut();
+                tabela.Past(wklej);
+                Assert.Equal(wklej + ": 300 200", wklej + ": " + string.Join(" ", Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => Reading(tabela, i))));
+            }
+        }
+
+        [Fact]
         public void NormRequirementIsReadWithItsSignAndJudgesBothSides()
         {
             tableR01Form tabela = TableWithReadings();

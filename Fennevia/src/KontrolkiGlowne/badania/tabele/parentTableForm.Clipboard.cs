@@ -648,12 +648,18 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
             /// </summary>
             private void PastFromTelbetorPE5(ClibboardData dane, bool pastAsNewRow, bool pastOnEnd, bool pastIfEmpty)
             {
-                // -1 means no current cell. Only the append path is meaningful from that state.
+                // -1 means no current cell. Only the append path is meaningful from that state, so
+                // the rows are then appended.
                 int actualRowIndex = -1;
                 //
                 if (dataGridView.CurrentCell != null)
                 {
                     actualRowIndex = dataGridView.CurrentCell.RowIndex;
+                }
+                else
+                {
+                    pastAsNewRow = true;
+                    pastOnEnd = true;
                 }
                 bool addRow = false;
                 int newRowInsertIndex = 0;
@@ -861,7 +867,11 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         undoText = null;
                     }
                 }
-                //
+                // A grid that still has no current row keeps the appended rows unselected.
+                if (dataGridView.CurrentRow == null)
+                {
+                    return;
+                }
                 actualRowIndex = dataGridView.CurrentRow.Index + 1;
                 if (actualRowIndex >= dataGridView.Rows.Count)
                 {
