@@ -387,13 +387,13 @@ namespace Tests.Tables
         }
 
         [Fact]
-        public void MeterReadingsOverwriteFromTheChosenRowAndRunOnPastTheEnd()
+        public void MeterReadingsOverwriteUpToTheFirstRowAndRunOnPastTheEnd()
         {
             tableR01Form tabela = TableWithReadings(100m, 200m, 300m);
             tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Em"];
-            List<Dictionary<string, string>> odczyty = new[] { "11", "12", "13" }.Select(v => new Dictionary<string, string> { { "MIE_LUX_LX", v } }).ToList();
+            List<Dictionary<string, string>> odczyty = new[] { "11", "12", "13", "14" }.Select(v => new Dictionary<string, string> { { "MIE_LUX_LX", v } }).ToList();
             Program.bazaDanych.oknoDanych.funckja_NadpiszPomiarClick(new EventArgDaneZmiernika("UnKnown", odczyty, ""));
-            Assert.Equal(new[] { "100", "11", "12", "13" }, Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => Reading(tabela, i)));
+            Assert.Equal(new[] { "11", "12", "13", "14" }, Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => Reading(tabela, i)));
         }
 
         [Fact]

@@ -204,6 +204,16 @@ namespace Fennevia.KontrolkiGlowne.badania.tabele
                         dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, gornyWiersz];
                     }
                 }
+                if (dataGridView.CurrentCell != null)
+                {
+                    // Moves the start up when fewer rows than readings remain below it, but not
+                    // above the first row. With 10 rows, start 8 and 5 readings, 2 rows remain and
+                    // the start becomes 6; with 3 rows, start 1 and 3 readings it becomes 0.
+                    if ((dataGridView.Rows.Count - dataGridView.CurrentCell.RowIndex) < dane.dane.Count)
+                    {
+                        dataGridView.CurrentCell = dataGridView[dataGridView.CurrentCell.ColumnIndex, Math.Max(0, dataGridView.CurrentCell.RowIndex - (dataGridView.Rows.Count - dataGridView.CurrentCell.RowIndex))];
+                    }
+                }
                 Dictionary<string, string> mapowanie = Program.bazaDanych.powiazania.ReadSubSectionNameAndValue(protocolTable.TypProtokolu.ToString(), dane.miernik.ToString(), "importFrom");
                 if (mapowanie != null && mapowanie.Count > 0 && dane.dane.Count > 0)
                 {
