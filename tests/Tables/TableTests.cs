@@ -110,6 +110,18 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void TextPastedIntoCellsRunsOnPastTheLastRow()
+        {
+            tableR01Form tabela = TableWithReadings(300m, 200m);
+            for (int i = 0; i < 2; i++)
+                tabela.valuePush(i, "TAB_Symbol", "L" + (i + 1));
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Symbol"];
+            Clipboard.SetText("A7\r\nX1\r\n");
+            tabela.Past(1);
+            Assert.Equal(new[] { "L1", "A7", "X1" }, Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => tabela.protocolTable.ValueNeed(i, "TAB_Symbol").ToString()));
+        }
+
+        [Fact]
         public void RowsAreInsertedDeletedAndMovedInPlace()
         {
             tableR01Form tabela = TableWithReadings(300m, 200m, 400m);
@@ -260,6 +272,21 @@ namespace Tests.Tables
         }
 
         [Fact]
+        public void AllRowsCutArePastedBackIntoTheEmptyTableByEachPaste()
+        {
+            foreach (int wklej in new[] { 1, 2, 3 })
+            {
+                tableR01Form tabela = TableWithReadings(300m, 200m);
+                tabela.dataGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
+                tabela.dataGridView.SelectAll();
+                tabela.Cut();
+                tabela.Past(wklej);
+                Assert.Equal(wklej + ": 300 200", wklej + ": " + string.Join(" ", Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => Reading(tabela, i))));
+            }
+        }
+
+        [Fact]
         public void NormRequirementIsReadWithItsSignAndJudgesBothSides()
         {
             tableR01Form tabela = TableWithReadings();
@@ -357,6 +384,16 @@ namespace Tests.Tables
             tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[0].Cells["TAB_Em"];
             Program.bazaDanych.oknoDanych.funckja_DodajPomiarClick(new EventArgDaneZmiernika(wezel.model.ToString(), wiersze, ""));
             Assert.Equal(new[] { 412.5m.ToString(), "87" }, new[] { Reading(tabela, 1), Reading(tabela, 2) });
+        }
+
+        [Fact]
+        public void MeterReadingsOverwriteUpToTheFirstRowAndRunOnPastTheEnd()
+        {
+            tableR01Form tabela = TableWithReadings(100m, 200m, 300m);
+            tabela.dataGridView.CurrentCell = tabela.dataGridView.Rows[1].Cells["TAB_Em"];
+            List<Dictionary<string, string>> odczyty = new[] { "11", "12", "13", "14" }.Select(v => new Dictionary<string, string> { { "MIE_LUX_LX", v } }).ToList();
+            Program.bazaDanych.oknoDanych.funckja_NadpiszPomiarClick(new EventArgDaneZmiernika("UnKnown", odczyty, ""));
+            Assert.Equal(new[] { "11", "12", "13", "14" }, Enumerable.Range(0, tabela.protocolTable.ReLoadRow()).Select(i => Reading(tabela, i)));
         }
 
         [Fact]
@@ -558,6 +595,25 @@ namespace Tests.Tables
                 tabela.Zamknij();
                 Program.protokol.ustawienia.SetCustomControlValue(room, tabela.protocolTable.TypProtokolu, odpowiedz.ControlName, "");
                 Assert.NotEqual(oceny[0], oceny[1]);
+            }
+        }
+
+        [Fact]
+        public void TheSurroundingAreaLimitFollowsTheTaskAreaAverage()
+        {
+            NewProtocol();
+            foreach (parentTableForm tabela in new parentTableForm[] { new tableR03Form(room), new tableR04Form(room) })
+            {
+                Type typ = tabela.GetType();
+                BasicMeasurementSettingsFormTableR03 norma = (BasicMeasurementSettingsFormTableR03)typ.GetField("_basicSettingsForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabela);
+                List<RequiredValueCondition> wymagania = (List<RequiredValueCondition>)typeof(BasicMeasurementSettingsForm).GetField("requiredValues", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(norma);
+                wymagania.Clear();
+                // A task area below 200 lx asks of its surroundings what the task area measured.
+                wymagania.Add(new RequiredTripleValueCondition { TagName = "ROW_AverageE", Condition = RequiredValueCondition.ConditionType.GreaterOrEqual, ConditionValue = 150 });
+                typ.GetMethod("CalculateValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabela, new object[] { new List<string> { "100", "140" }, 1, -1 });
+                typ.GetMethod("RecalculateSumUpForms").Invoke(tabela, new object[] { -1, new Dictionary<string, object>() });
+                Assert.Equal(typ.Name + " 120", typ.Name + " " + norma._requiredValuesCollection[0].Area2Value);
+                tabela.Zamknij();
             }
         }
     }
