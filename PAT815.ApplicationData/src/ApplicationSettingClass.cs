@@ -1486,10 +1486,10 @@ namespace PAT815.ApplicationData
         /// </summary>
         private void DictionarySaveAll()
         {
-            BeginTransaction();
             SQLiteCommand command = null;
             try
             {
+                BeginTransaction();
                 command = new SQLiteCommand();
                 command.Connection = connection;
                 foreach (System.Collections.Generic.KeyValuePair<DictionaryName, System.Collections.Generic.List<string>> item in _dictionary)

@@ -80,6 +80,7 @@ namespace PAT815Tests
             ApplicationSettingClass.FilePath = "/dev/null/settings";
             ApplicationSettingClass settings = new ApplicationSettingClass();
             Assert.False(settings.Open());
+            settings.Dispose(); // nothing to save, and no throw
         }
 
         [Fact]
