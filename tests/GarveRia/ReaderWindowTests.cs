@@ -188,6 +188,7 @@ namespace Tests.GarveRia
             functions.ClearSelected();
             functions.SelectedIndex = 2;
             Assert.Equal(new[] { "2 0.47 Ω" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MIE_Cell"].Value + " " + r.Cells["MIE_ZS_Zs"].Value));
+            Assert.Equal("ZS", window.dataView.GetSelectedRow().funkcje); // the chosen function's name goes with the rows sent
         }
 
         [Fact]

@@ -710,7 +710,7 @@ namespace Reader4.PrzegladanieDanych
 
         internal EventArgDaneZmiernika GetSelectedRow()
         {
-            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), WyznaczDaneDowyslania(), currentFunctions.ToString());
+            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), WyznaczDaneDowyslania(), string.Join(",", currentFunctions));
             return ret;
         }
 
@@ -755,7 +755,7 @@ namespace Reader4.PrzegladanieDanych
             }
             selectedRowAndCell.Clear();
             selectedRowAndCell = null;
-            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), redukowanaListaZaznaczenia, currentFunctions.ToString());
+            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), redukowanaListaZaznaczenia, string.Join(",", currentFunctions));
             return ret;
         }
 
@@ -985,7 +985,7 @@ namespace Reader4.PrzegladanieDanych
                     dataGridView1.CurrentCell.Selected = true;
                 }
             }
-            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), redukowanaListaZaznaczenia, currentFunctions.ToString());
+            EventArgDaneZmiernika ret = new EventArgDaneZmiernika(GetCurrentElement().model.ToString(), redukowanaListaZaznaczenia, string.Join(",", currentFunctions));
             return ret;
         }
 
