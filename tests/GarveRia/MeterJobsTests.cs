@@ -171,6 +171,37 @@ namespace Tests.GarveRia
             Assert.Equal("Socket f", client.SelectSingleNode(".//*[local-name()='measurementObject'][@name='Floor 1']/*[local-name()='measurementPoint']/@name").Value);
         }
 
+        [Fact]
+        public void TheCutQuestionOfATooDeepStructureIsAskedOverTheWizard()
+        {
+            Klient klient = new Klient("", "Office", "2", "", "High St 2", "City");
+            List<StructureElement> into = klient.elementy;
+            StructureElement parent = null;
+            for (int level = 0; level < 5; level++, into = parent.children)
+                into.Add(parent = new StructureElement(parent, "k" + level, "Level " + level));
+            Func<Form, bool> send = Answers.Clicks("buttonStartSearch", "MPI_530", "1");
+            List<Form> owners = new List<Form>();
+            using (SenderForm sender = new SenderForm(new KryptonManager(), "en", klient, key => new List<string>(), new ReaderSettings()))
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                // The question is answered Yes; the window is closed once the meter holds the client.
+                timer.Tick += (s, e) =>
+                {
+                    Form question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                    if (question != null)
+                    {
+                        owners.Add(question.Owner);
+                        question.DialogResult = DialogResult.Yes;
+                    }
+                    else if (send(sender) && Meter("MPI530-A100.xml").OuterXml.Contains("Office"))
+                        sender.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                sender.ShowDialog();
+                Assert.Equal(new Form[] { sender }, owners.Distinct());
+            }
+        }
+
         /// <summary>The visible texts of a window that are still the name of one of its controls, columns or ribbon items.</summary>
         private static IEnumerable<string> Raw(Form form)
         {

@@ -250,7 +250,7 @@ namespace Reader4.SendStructure
                 {
                     return;
                 }
-                if (KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutStructure", "dialogConfirmCutStructure"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                if ((DialogResult)base.Invoke(new Func<DialogResult>(() => KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutStructure", "dialogConfirmCutStructure"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))) == DialogResult.No)
                 {
                     // Answering No stops the run: the callers return on this flag and CompilingXML
                     // reports code 4.
@@ -267,7 +267,7 @@ namespace Reader4.SendStructure
                     if (dzieci.Count > 0x3e7)
                     {
                         // After one Yes, a later list over 999 is trimmed without asking again.
-                        if (!this.canCutSubObjectCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                        if (!this.canCutSubObjectCount && (DialogResult)base.Invoke(new Func<DialogResult>(() => KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutSubObject", "dialogConfirmCutSubObject"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))) == DialogResult.No)
                         {
                             this.brekWithError = true;
                             return;
@@ -300,7 +300,7 @@ namespace Reader4.SendStructure
                     // question per run.
                     if (list.Count > 0x3e7)
                     {
-                        if (!this.canCutTestPointCount && KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                        if (!this.canCutTestPointCount && (DialogResult)base.Invoke(new Func<DialogResult>(() => KryptonMessageBox.Show(this._lang.ReadString("controlSendClientItem", "dialogConfirmCutTestPointList", "dialogConfirmCutTestPointList"), this.titleText, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))) == DialogResult.No)
                         {
                             this.brekWithError = true;
                             return;
