@@ -256,6 +256,21 @@ namespace Tests.GarveRia
         }
 
         [Fact]
+        public void HidingTheFirstHarmonicLeavesTheOtherBars()
+        {
+            ZedGraph.GraphPane pane = null;
+            using (new Answers(("frmChart", form =>
+            {
+                ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox)Answers.Field(form, "checkBoxShowFirstHarmonic")).Checked = false;
+                pane = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane;
+                form.Close();
+                return true;
+            })))
+                Reader4.PrzegladanieDanych.LOGGER.frmChart.ShowHarmonicBar(null, new List<Reader4.PrzegladanieDanych.LOGGER.frmChart.chartSeries> { new Reader4.PrzegladanieDanych.LOGGER.frmChart.chartSeries { name = "Harm_U", text = "U [V]", dataY = new double[] { 230, 4, 3, 2 } } }, new Lang((System.Xml.XmlDocument)null), "MRU-200-GPS", "");
+            Assert.Equal(new[] { 2.0, 3, 4 }, ((ZedGraph.PointPairList)pane.CurveList[0].Points).Select(p => p.X));
+        }
+
+        [Fact]
         public void MissingDamagedOrForeignFilesAreToldAndLeaveTheWindowEmpty()
         {
             string damaged = Path.Combine(dir, "damaged.val5");

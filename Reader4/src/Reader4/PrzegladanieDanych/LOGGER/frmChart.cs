@@ -655,11 +655,10 @@ namespace Reader4.PrzegladanieDanych.LOGGER
                                 ci1 = graphPane1.AddBar(serie[licznikKolorow].text, serie[licznikKolorow].point, serie[licznikKolorow].color );
                             else
                             {
-                                // With the first harmonic hidden, each bar series drops its first
-                                // point and also its last one: GetRange(1, Count - 2) on 41 points
-                                // keeps indices 1 to 39, so 39 bars. Fewer than two points throws
-                                // here.
-                                List<ZedGraph.PointPair> dane = serie[licznikKolorow].point.GetRange(1, serie[licznikKolorow].point.Count - 2);
+                                // With the first harmonic hidden, each bar series drops only its
+                                // first point: GetRange(1, Count - 1) on harmonics 1 to 39 keeps
+                                // harmonics 2 to 39. An empty series throws here.
+                                List<ZedGraph.PointPair> dane = serie[licznikKolorow].point.GetRange(1, serie[licznikKolorow].point.Count - 1);
 
                                 ZedGraph.PointPairList nowaLista = new ZedGraph.PointPairList();
                                 nowaLista.AddRange(dane);
