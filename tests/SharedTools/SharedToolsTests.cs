@@ -136,6 +136,7 @@ namespace Tests.SharedToolsTests
             Assert.False(LocalBraroraUnit.TryParse("12", out value, out unit, out prefix));
             Assert.False(LocalBraroraUnit.TryParse("abc V", out value, out unit, out prefix));
             Assert.Equal("-", LocalBraroraUnit.ConvertString("", EnumPrefix.Kilo, null, "-"));
+            Assert.Equal(new object[] { EnumUnit.NaN, EnumPrefix.NaN }, new object[] { LocalBraroraUnit.ParseUnit("°C"), LocalBraroraUnit.ParsePrefix("x") });
             double d;
             Assert.False(BraroraUnit.ParseToDefaultUnit("x V", out d));
             Assert.True(double.IsNaN(d));

@@ -59,9 +59,9 @@ namespace SharedTools
                 if (UnitSymbol(item) == symbol.Trim())
                     return item;
             }
-            // With no symbol match, Enum.Parse is tried and throws on unknown text, so the null
-            // checks in the callers never trigger.
-            return (EnumUnit)Enum.Parse(typeof(EnumUnit), symbol);
+            // With no symbol match, the text is read as an enum name; unknown text gives NaN.
+            EnumUnit unit;
+            return Enum.TryParse(symbol, out unit) ? unit : EnumUnit.NaN;
         }
 
         private static EnumPrefix PrefixFromSymbol(string symbol)
@@ -71,7 +71,8 @@ namespace SharedTools
                 if (PrefixSymbol(item) == symbol.Trim())
                     return item;
             }
-            return (EnumPrefix)Enum.Parse(typeof(EnumPrefix), symbol);
+            EnumPrefix prefix;
+            return Enum.TryParse(symbol, out prefix) ? prefix : EnumPrefix.NaN;
         }
 
         public static EnumUnit ParseUnit(string unit)
@@ -142,8 +143,7 @@ namespace SharedTools
 
         /// <summary>
         /// Assumes a one-character unit: takes the second-last character as the prefix, e.g. "10kV"
-        /// gives Kilo; a digit there means no prefix, and an unknown letter throws into the catch,
-        /// giving NaN.
+        /// gives Kilo; a digit there means no prefix, and an unknown letter gives NaN.
         /// </summary>
         public static EnumPrefix ParsePrefixFromValue(string value)
         {
