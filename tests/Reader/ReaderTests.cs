@@ -185,6 +185,9 @@ namespace Tests.Reader
                     "<numericResult><resultID>99999</resultID><unit>V</unit><value>12</value></numericResult></group></cell></bank></meter>"));
                 DataRow meter = file.GetTreeTable().Rows[0];
                 Assert.Equal("0.52 Ohm", file.GetData((string)meter["MIE_TableName"], (long)meter["MIEk_1_ID"]).Rows.Cast<DataRow>().Single()["MIE_ZS_Zs"]);
+                // A row the file refuses (here a database error from a trigger) ends the parse with Error.
+                new System.Data.SQLite.SQLiteCommand("CREATE TRIGGER refuse BEFORE INSERT ON METER_MPI_530 BEGIN SELECT RAISE(ABORT, 'disk full'); END", (System.Data.SQLite.SQLiteConnection)Tests.GarveRia.Answers.Field(file, "_Connection")).ExecuteNonQuery();
+                Assert.Equal(Parser.endResultEnum.Error, ParseInto(file, meters.Path, MemoryType.Bank, "<meter model='MPI_530' SN='A100'><bank number='1'><cell number='2'><group><numericResult><resultID>1000</resultID><unit>Ohm</unit><value>0.61</value></numericResult></group></cell></bank></meter>"));
                 file.Close();
             }
         }

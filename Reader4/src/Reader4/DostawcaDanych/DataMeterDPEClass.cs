@@ -223,9 +223,10 @@ namespace Reader4.DostawcaDanych
             // so null is returned.
             return null;
         }
-        internal override void AddRow(newRow wiersz)
+        internal override bool AddRow(newRow wiersz)
         {
             addDataRow(wiersz);
+            return true;
         }
         /// <summary>
         /// dodawanie wiersza z danymi do tabeli wyniki

@@ -679,9 +679,9 @@ namespace Reader4.DostawcaDanych
 
         /// <summary>
         /// Columns and function entries must exist before the insert, because addDataRow names
-        /// every value column in its INSERT.
+        /// every value column in its INSERT. Returns false when the row was not stored.
         /// </summary>
-        internal virtual void AddRow(newRow wiersz)
+        internal virtual bool AddRow(newRow wiersz)
         {
             long functionId;
             foreach (var kvp in wiersz.dane)
@@ -694,7 +694,7 @@ namespace Reader4.DostawcaDanych
                 else//funkcja exstruje
                     updateFunction(wiersz.adres.tableName, functionId, kvp.Value);
             }
-            addDataRow(wiersz);
+            return addDataRow(wiersz);
         }
 
         private long findIDFunction(long treeID, string name)
@@ -834,7 +834,7 @@ namespace Reader4.DostawcaDanych
         /// Dodawanie wiersza danych do miernika
         /// </summary>
         /// <param name="wiersz">Wartości wiersza z odebranego rzeczywistego pliku</param>
-        private void addDataRow(newRow wiersz)
+        private bool addDataRow(newRow wiersz)
         {
             string functionList = "";
             SQLiteCommand command = new SQLiteCommand();
@@ -914,7 +914,7 @@ namespace Reader4.DostawcaDanych
             magicians.Append(")");
             command.Parameters["@MIE_Function"].Value = functionList;
             command.CommandText = columns.ToString() + magicians.ToString();
-            ExecuteNonQuery(command);
+            return ExecuteNonQuery(command);
         }
 
 

@@ -20,6 +20,8 @@ namespace Reader4.DostawcaDanych
         internal DataMeterVAL5Class Baza { set { _baza = value; } }
 
         private bool breakByUser = false;
+        // Set when the data file does not store a row, so the parse ends with Error, not Ok.
+        private bool rowNotStored = false;
 
         private ReadDataInfo _readDataInfo;
 
@@ -416,7 +418,7 @@ namespace Reader4.DostawcaDanych
             }
 
             if (af != null)
-                af.Invoke(new EndAnaliseResult(this,endResultEnum.Ok,null));
+                af.Invoke(new EndAnaliseResult(this, rowNotStored ? endResultEnum.Error : endResultEnum.Ok, null));
         }
 
         private void ParseCell(object parametr)
@@ -455,7 +457,7 @@ namespace Reader4.DostawcaDanych
             }
 
             if (af != null)
-                af.Invoke(new EndAnaliseResult(this, endResultEnum.Ok, null));
+                af.Invoke(new EndAnaliseResult(this, rowNotStored ? endResultEnum.Error : endResultEnum.Ok, null));
         }
 
         private void ParseTreeData(object parametr)
@@ -506,7 +508,7 @@ namespace Reader4.DostawcaDanych
                 }
             }
             if (af != null)
-                af.Invoke(new EndAnaliseResult(this, endResultEnum.Ok, null));
+                af.Invoke(new EndAnaliseResult(this, rowNotStored ? endResultEnum.Error : endResultEnum.Ok, null));
         }
 
         private void ParseSnapShot(object parametr)
@@ -544,7 +546,7 @@ namespace Reader4.DostawcaDanych
                 }
             }
             if (af != null)
-                af.Invoke(new EndAnaliseResult(this, endResultEnum.Ok, null));
+                af.Invoke(new EndAnaliseResult(this, rowNotStored ? endResultEnum.Error : endResultEnum.Ok, null));
         }
 
         private void ParseLogger(object parametr)
@@ -626,7 +628,7 @@ namespace Reader4.DostawcaDanych
             }
 
             if (af != null)
-                af.Invoke(new EndAnaliseResult(this, endResultEnum.Ok, null));
+                af.Invoke(new EndAnaliseResult(this, rowNotStored ? endResultEnum.Error : endResultEnum.Ok, null));
         }
         #endregion
 
@@ -653,7 +655,7 @@ namespace Reader4.DostawcaDanych
             }
             // Only cells with a number and at least one recognised result become rows.
             if (nowyWiersz.cell > -1 && nowyWiersz.dane.Count > 0)
-                _baza.AddRow(nowyWiersz);
+                rowNotStored |= !_baza.AddRow(nowyWiersz);
         }
 
         /// <summary>
@@ -730,7 +732,7 @@ namespace Reader4.DostawcaDanych
                 AnaliseResultSet(node.ChildNodes[resultID], nowyWiersz.dane);
             }
             if (nowyWiersz.dane.Count > 0)
-                _baza.AddRow(nowyWiersz);
+                rowNotStored |= !_baza.AddRow(nowyWiersz);
         }
 
         /// <summary>
@@ -760,7 +762,7 @@ namespace Reader4.DostawcaDanych
             czasProbki.columnName = kluczCzasu + "_TimeSample";
             nowyWiersz.dane[kluczCzasu].Add(czasProbki);
             if (nowyWiersz.dane.Count > 0)
-                _baza.AddRow(nowyWiersz);
+                rowNotStored |= !_baza.AddRow(nowyWiersz);
         }
 
         /// <summary>
@@ -841,7 +843,7 @@ namespace Reader4.DostawcaDanych
                 nowyWiersz.dane.Add("EMPTY", new List<DataMeterVAL5Class.newValue>());
             if (nowyWiersz.dane != null && nowyWiersz.dane.Count > 0)
             {
-                _baza.AddRow(nowyWiersz);
+                rowNotStored |= !_baza.AddRow(nowyWiersz);
             }
             return 1;
         }
@@ -1244,7 +1246,8 @@ namespace Reader4.DostawcaDanych
         #region Wywołania zwrotne
         internal delegate void ParserEventEnd(EndAnaliseResult result);
         /// <summary>
-        /// Sent once when parsing ends. The sender is the parser on success and null after a break.
+        /// Sent once when parsing ends. The sender is the parser when the file was parsed to its
+        /// end (Ok, or Error when a row was not stored) and null after a break.
         /// </summary>
         internal class EndAnaliseResult
         {
