@@ -225,14 +225,13 @@ namespace Reader4.DostawcaDanych
         }
         internal override bool AddRow(newRow wiersz)
         {
-            addDataRow(wiersz);
-            return true;
+            return addDataRow(wiersz);
         }
         /// <summary>
         /// dodawanie wiersza z danymi do tabeli wyniki
         /// </summary>
         /// <param name="wiersz">wiersz z danymi</param>
-        void addDataRow(newRow wiersz)
+        bool addDataRow(newRow wiersz)
         {
             try
             {
@@ -251,7 +250,7 @@ namespace Reader4.DostawcaDanych
                 //informacja o mierniku
                 query.Parameters.Add("@POM_MIERNIK", OleDbType.LongVarWChar);
                 // meterModel is set by StartAddMeterTest; that call must come before AddRow,
-                // otherwise this line throws and the row is only logged.
+                // otherwise this line throws and the row is logged as not stored.
                 query.Parameters["@POM_MIERNIK"].Value = ClassManagerFietchera.fietcher.GetMeterNameFromID((int)meterModel.miernik);
                 
                 // + dodatkowa informacja z numerem seryjnym
@@ -374,15 +373,17 @@ namespace Reader4.DostawcaDanych
                 sb.Append(")");
                 sb2.Append(")");
                 // If the same column arrives twice in one row, the INSERT names it twice and the
-                // Add for the second parameter name may fail; the exception is only logged and the
-                // row is lost.
+                // Add for the second parameter name may fail; the exception is logged and the row
+                // is reported as not stored.
                 query.CommandText = sb.ToString() + sb2.ToString();
                 query.Connection = _Connection;
                 query.ExecuteNonQuery();
+                return true;
             }
             catch (Exception e)
             {
                 Logger.WriteError(e);
+                return false;
             }
         }
         /// <summary>
