@@ -188,6 +188,7 @@ namespace Tests.GarveRia
             functions.ClearSelected();
             functions.SelectedIndex = 2;
             Assert.Equal(new[] { "2 0.47 Ω" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["MIE_Cell"].Value + " " + r.Cells["MIE_ZS_Zs"].Value));
+            Assert.Equal("ZS", window.dataView.GetSelectedRow().funkcje); // the chosen function's name goes with the rows sent
         }
 
         [Fact]
@@ -252,6 +253,21 @@ namespace Tests.GarveRia
             Assert.Equal(2, pane.CurveList.Count);
             foreach (ZedGraph.CurveItem curve in pane.CurveList)
                 Assert.Equal(curve.Color, (curve.IsY2Axis ? (ZedGraph.Axis)pane.Y2AxisList[curve.YAxisIndex] : pane.YAxisList[curve.YAxisIndex]).Scale.FontSpec.FontColor);
+        }
+
+        [Fact]
+        public void HidingTheFirstHarmonicLeavesTheOtherBars()
+        {
+            ZedGraph.GraphPane pane = null;
+            using (new Answers(("frmChart", form =>
+            {
+                ((ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupCheckBox)Answers.Field(form, "checkBoxShowFirstHarmonic")).Checked = false;
+                pane = ((ZedGraph.ZedGraphControl)Answers.Field(form, "zedGraphControl1")).GraphPane;
+                form.Close();
+                return true;
+            })))
+                Reader4.PrzegladanieDanych.LOGGER.frmChart.ShowHarmonicBar(null, new List<Reader4.PrzegladanieDanych.LOGGER.frmChart.chartSeries> { new Reader4.PrzegladanieDanych.LOGGER.frmChart.chartSeries { name = "Harm_U", text = "U [V]", dataY = new double[] { 230, 4, 3, 2 } } }, new Lang((System.Xml.XmlDocument)null), "MRU-200-GPS", "");
+            Assert.Equal(new[] { 2.0, 3, 4 }, ((ZedGraph.PointPairList)pane.CurveList[0].Points).Select(p => p.X));
         }
 
         [Fact]
