@@ -137,6 +137,19 @@ namespace Tests.Fennevia
         }
 
         [Fact]
+        public void ClosingUnsavedEndsTheUndoTransaction()
+        {
+            using (System.Data.SQLite.SQLiteConnection polaczenie = new System.Data.SQLite.SQLiteConnection("Data Source=:memory:"))
+            {
+                polaczenie.Open();
+                UndoEngine cofnij = new UndoEngine(polaczenie);
+                Assert.True(cofnij.CreateNewUndoPoint("a"));
+                cofnij.Close(false);
+                Assert.True(polaczenie.AutoCommit);
+            }
+        }
+
+        [Fact]
         public void ProtocolSavedAsANewNameKeepsItsContentThroughLaterSaves()
         {
             Start();

@@ -33,9 +33,13 @@ namespace Fennevia.DastawcyDanych.Protocol
                 this.CommitAll();
                 return;
             }
-            // Rolls back to the oldest step, so every step is undone; with no steps this does
-            // nothing.
-            Undo(0);
+            // Rolls back to the oldest step, so every step is undone, then ends the transaction
+            // that step opened (ROLLBACK TO keeps it open), so no lock stays; with no steps this
+            // does nothing.
+            if (Undo(0))
+            {
+                CommitAll();
+            }
         }
 
         public bool CreateNewUndoPoint(string label)
