@@ -126,12 +126,17 @@ namespace Tests.Fennevia
             File.Delete(plik);
             Assert.True(Program.mainForm.CreateNew(plik, true));
             Program.protokol.mainInformationData.TytulProtokolu = "Hala A";
+            // An older settings version, so the opening upgrades it: a rounding of "0" is the user's.
+            Program.protokol.ustawienia.SetValue("TableR01.TAB_Em.round", "0");
+            Program.protokol.ustawienia.SetValue("VersionSettin", "11");
             Program.protokol.Save();
             Assert.True(Program.mainForm.ZamknijProtokol());
             Assert.Null(Program.protokol);
             Assert.Equal(plik, Program.bazaDanych.ListaOstatnioOtwartychGet[0].path);
             Assert.True(Program.mainForm.OtworzProtokol(plik));
             Assert.Equal("Hala A", Program.protokol.mainInformationData.TytulProtokolu);
+            Assert.Equal("0", Program.protokol.ustawienia.GetValue("TableR01.TAB_Em.round"));
+            Tests.FenneviaBazy.DatabaseWindowsTests.Odpowiedz<Form>(m => m.DialogResult = DialogResult.No, Program.mainForm);
             Program.mainForm.ZamknijProtokol();
             End();
         }

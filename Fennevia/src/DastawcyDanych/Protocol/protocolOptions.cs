@@ -117,8 +117,9 @@ namespace Fennevia.DastawcyDanych.Protocol
 				for (int i = 0; i < tabelka.Rows.Count; i++)
 				{
 				    // When the report lacks a key, the program default is added. Keys ending in
-				    // "lock" always take the default, and so does any key whose name contains its
-				    // stored value. All other stored values are kept.
+				    // "lock" always take the default, and so does a key whose stored value is a
+				    // whole part between dots in its name (a text still holding the column name,
+				    // e.g. "TAB_Em" under "TableR01.TAB_Em.text"). All other stored values are kept.
 				    var protSetting = GetValue(tabelka.Rows[i]["SET_Key"].ToString(), string.Empty);
 				    if (protSetting == string.Empty)
 				    {
@@ -127,7 +128,7 @@ namespace Fennevia.DastawcyDanych.Protocol
                         SetValue(key, value);
                         
                     }
-                    else if (tabelka.Rows[i]["SET_Key"].ToString().Contains(protSetting))
+                    else if (tabelka.Rows[i]["SET_Key"].ToString().Contains("." + protSetting + "."))
 				    {
                         string key = tabelka.Rows[i]["SET_Key"].ToString();
                         string value = tabelka.Rows[i]["SET_Value"].ToString();
