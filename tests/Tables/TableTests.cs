@@ -413,6 +413,8 @@ namespace Tests.Tables
             Assert.False(atLeast.IsCorrect(499.9));
             Assert.False(below.IsCorrect(19));
             Assert.Equal("≥", atLeast.ConditionString);
+            RequiredTripleValueCondition areas = new RequiredTripleValueCondition { TagName = "ROW_AverageE", ConditionValue = 500 };
+            Assert.Equal(new[] { 300.0, 100.0 }, new[] { areas.Area2Value, areas.Area3Value });
         }
 
         [Fact]

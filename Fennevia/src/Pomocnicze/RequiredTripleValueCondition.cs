@@ -22,11 +22,10 @@ namespace Fennevia.Pomocnicze
             get { return _conditionValue; }
             set
             {
-                // This runs before _conditionValue is set. The calculators therefore read the old
-                // ConditionValue as the task value, while the new value is passed as
-                // currentEValue.
-                RecalculateAreaValues(value);
+                // _conditionValue is set first, so the calculators read the new value as the task
+                // value; it is also passed as currentEValue.
                 _conditionValue = value;
+                RecalculateAreaValues(value);
             }
         }
 
