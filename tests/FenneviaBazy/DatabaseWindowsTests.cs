@@ -142,6 +142,24 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
+        public void FirmsAreKeptWhenAnUpgradeStepFails()
+        {
+            string dir = Program.katalogEXE;
+            Program.bazaDanych.Zasoby.Dispose();
+            Directory.CreateDirectory(dir + "Data");
+            File.Copy(dir + "uniwersalData.db5", dir + "Data/uniwersalData.db5");
+            using (classUniwersalDataBase zasoby = new classUniwersalDataBase(dir))
+            {
+                zasoby.DodajWlasciciel("Firma A", "", "", "", "", "", "", "", "", "");
+                // Marked version 4 though it has the tax-number column already, so the step to 5 fails.
+                new SQLiteCommand("UPDATE `Config` SET `CON_Value` = '4'", Pole<SQLiteConnection>(zasoby, "_connection")).ExecuteNonQuery();
+            }
+            Odpowiedz<Form>(m => m.DialogResult = DialogResult.OK);
+            using (classUniwersalDataBase zasoby = new classUniwersalDataBase(dir))
+                Assert.Single(zasoby.DajFirmy(null).Rows);
+        }
+
+        [Fact]
         public void InvoiceListFiltersByBuyer()
         {
             Program.bazaDanych.bazaFaktur.DodanieFaktury(new ClassDaneFaktury { sprzedawca = "S", nabywca = "Nabywca X", numerFaktury = 7, year = 2026, dataWystawienia = DateTime.Today, dataSprzedazy = DateTime.Today, formaPlatnosci = "", terminPlatnosci = "", numerProtokolu = "" });

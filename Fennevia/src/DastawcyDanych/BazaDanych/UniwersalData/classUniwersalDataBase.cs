@@ -47,9 +47,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         /// <param name="katalogDanych">Katalog z plikami danych.</param>
         public classUniwersalDataBase(string katalogDanych)
         {
-            // Template database shipped next to the executable. It seeds a missing user file,
-            // supplies the version to upgrade to, and replaces the user file when an upgrade step
-            // fails.
+            // Template database shipped next to the executable. It seeds a missing user file and
+            // supplies the version to upgrade to.
             plikWorcowy = Program.katalogEXE + @"Data\uniwersalData.db5";
 
             _PlikBazyDanych = katalogDanych + nazwaPliku;
@@ -276,13 +275,15 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                     cmd.CommandText = "UPDATE `Config` SET `CON_Value` = " + programFilesFileVersion + " WHERE `CON_Key`='Version';";
                     cmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // When the step fails, the user file is replaced by the template, which loses
-                    // the user's rows, and the step is counted as done.
+                    // When the step fails, the error is logged and shown and the connection is
+                    // reopened, which drops the step's open transaction; the user file keeps its
+                    // rows and its old version, so the step runs again at the next start.
+                    Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
+                    KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
-                    File.Copy(plikWorcowy, _PlikBazyDanych, true);
                     _connection.Open();
                     programFilesFileVersion = 4;
                 }
@@ -303,13 +304,13 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                     cmd.CommandText = "UPDATE `Config` SET `CON_Value` = " + programFilesFileVersion + " WHERE `CON_Key`='Version';";
                     cmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // The same fallback as in the previous step: the template replaces the user
-                    // file.
+                    // The same fallback as in the previous step: the user file is kept.
+                    Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
+                    KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
-                    File.Copy(plikWorcowy, _PlikBazyDanych, true);
                     _connection.Open();
                     programFilesFileVersion = 5;
                 }
