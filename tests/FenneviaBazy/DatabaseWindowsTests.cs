@@ -163,6 +163,8 @@ namespace Tests.FenneviaBazy
         public void InvoiceListFiltersByBuyer()
         {
             Program.bazaDanych.bazaFaktur.DodanieFaktury(new ClassDaneFaktury { sprzedawca = "S", nabywca = "Nabywca X", numerFaktury = 7, year = 2026, dataWystawienia = DateTime.Today, dataSprzedazy = DateTime.Today, formaPlatnosci = "", terminPlatnosci = "", numerProtokolu = "" });
+            // An invoice with no payment form given is not saved, and the caller is told.
+            Assert.Throws<NullReferenceException>(() => Program.bazaDanych.bazaFaktur.DodanieFaktury(new ClassDaneFaktury { sprzedawca = "S", nabywca = "Nabywca Y", numerFaktury = 8, year = 2026 }));
             using (frmBazaFaktur okno = new frmBazaFaktur())
             {
                 okno.Show();

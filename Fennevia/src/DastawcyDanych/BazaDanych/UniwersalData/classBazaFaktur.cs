@@ -331,8 +331,8 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                 cmd.Parameters.Add("@FAK_Protocol", DbType.String);
                 cmd.Parameters["@FAK_Protocol"].Value = dane.numerProtokolu;
                 Object tmpo = cmd.ExecuteScalar();
-                // A non-Int64 result aborts the save. The catch block logs it and rolls back the
-                // deletion above.
+                // A non-Int64 result aborts the save. The catch block logs it, rolls back the
+                // deletion above and rethrows.
                 if (tmpo is Int64)
                     newID = (Int64)tmpo;
                 else
@@ -381,6 +381,7 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
             {
                 Logger.WriteError("classBazaFaktur.DodanieFaktury:" + ex.Message);
                 this.RollBackTransaction();
+                throw;
             }
         }
         /// <summary>
