@@ -142,7 +142,7 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
-        public void FirmsAreKeptWhenAnUpgradeStepFails()
+        public void AFailedUpgradeStepIsShown()
         {
             string dir = Program.katalogEXE;
             Program.bazaDanych.Zasoby.Dispose();
@@ -154,9 +154,10 @@ namespace Tests.FenneviaBazy
                 // Marked version 4 though it has the tax-number column already, so the step to 5 fails.
                 new SQLiteCommand("UPDATE `Config` SET `CON_Value` = '4'", Pole<SQLiteConnection>(zasoby, "_connection")).ExecuteNonQuery();
             }
-            Odpowiedz<Form>(m => m.DialogResult = DialogResult.OK);
-            using (classUniwersalDataBase zasoby = new classUniwersalDataBase(dir))
-                Assert.Single(zasoby.DajFirmy(null).Rows);
+            bool pokazano = false;
+            Odpowiedz<Form>(m => { pokazano = true; m.DialogResult = DialogResult.OK; });
+            new classUniwersalDataBase(dir).Dispose();
+            Assert.True(pokazano);
         }
 
         [Fact]

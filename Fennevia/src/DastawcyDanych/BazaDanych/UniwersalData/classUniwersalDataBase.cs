@@ -47,8 +47,9 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
         /// <param name="katalogDanych">Katalog z plikami danych.</param>
         public classUniwersalDataBase(string katalogDanych)
         {
-            // Template database shipped next to the executable. It seeds a missing user file and
-            // supplies the version to upgrade to.
+            // Template database shipped next to the executable. It seeds a missing user file,
+            // supplies the version to upgrade to, and replaces the user file when an upgrade step
+            // fails.
             plikWorcowy = Program.katalogEXE + @"Data\uniwersalData.db5";
 
             _PlikBazyDanych = katalogDanych + nazwaPliku;
@@ -277,13 +278,14 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                 }
                 catch (Exception ex)
                 {
-                    // When the step fails, the error is logged and shown and the connection is
-                    // reopened, which drops the step's open transaction; the user file keeps its
-                    // rows and its old version, so the step runs again at the next start.
+                    // When the step fails, the error is logged and shown, then the user file is
+                    // replaced by the template, which loses the user's rows, and the step is
+                    // counted as done.
                     Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
+                    File.Copy(plikWorcowy, _PlikBazyDanych, true);
                     _connection.Open();
                     programFilesFileVersion = 4;
                 }
@@ -306,11 +308,13 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                 }
                 catch (Exception ex)
                 {
-                    // The same fallback as in the previous step: the user file is kept.
+                    // The same fallback as in the previous step: the error is shown and the
+                    // template replaces the user file.
                     Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
+                    File.Copy(plikWorcowy, _PlikBazyDanych, true);
                     _connection.Open();
                     programFilesFileVersion = 5;
                 }
