@@ -142,9 +142,30 @@ namespace Tests.FenneviaBazy
         }
 
         [Fact]
+        public void AFailedUpgradeStepIsShown()
+        {
+            string dir = Program.katalogEXE;
+            Program.bazaDanych.Zasoby.Dispose();
+            Directory.CreateDirectory(dir + "Data");
+            File.Copy(dir + "uniwersalData.db5", dir + "Data/uniwersalData.db5");
+            using (classUniwersalDataBase zasoby = new classUniwersalDataBase(dir))
+            {
+                zasoby.DodajWlasciciel("Firma A", "", "", "", "", "", "", "", "", "");
+                // Marked version 4 though it has the tax-number column already, so the step to 5 fails.
+                new SQLiteCommand("UPDATE `Config` SET `CON_Value` = '4'", Pole<SQLiteConnection>(zasoby, "_connection")).ExecuteNonQuery();
+            }
+            bool pokazano = false;
+            Odpowiedz<Form>(m => { pokazano = true; m.DialogResult = DialogResult.OK; });
+            new classUniwersalDataBase(dir).Dispose();
+            Assert.True(pokazano);
+        }
+
+        [Fact]
         public void InvoiceListFiltersByBuyer()
         {
             Program.bazaDanych.bazaFaktur.DodanieFaktury(new ClassDaneFaktury { sprzedawca = "S", nabywca = "Nabywca X", numerFaktury = 7, year = 2026, dataWystawienia = DateTime.Today, dataSprzedazy = DateTime.Today, formaPlatnosci = "", terminPlatnosci = "", numerProtokolu = "" });
+            // An invoice with no payment form given is not saved, and the caller is told.
+            Assert.Throws<NullReferenceException>(() => Program.bazaDanych.bazaFaktur.DodanieFaktury(new ClassDaneFaktury { sprzedawca = "S", nabywca = "Nabywca Y", numerFaktury = 8, year = 2026 }));
             using (frmBazaFaktur okno = new frmBazaFaktur())
             {
                 okno.Show();

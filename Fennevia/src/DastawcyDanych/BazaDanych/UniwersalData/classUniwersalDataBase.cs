@@ -276,10 +276,13 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                     cmd.CommandText = "UPDATE `Config` SET `CON_Value` = " + programFilesFileVersion + " WHERE `CON_Key`='Version';";
                     cmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // When the step fails, the user file is replaced by the template, which loses
-                    // the user's rows, and the step is counted as done.
+                    // When the step fails, the error is logged and shown, then the user file is
+                    // replaced by the template, which loses the user's rows, and the step is
+                    // counted as done.
+                    Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
+                    KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
                     File.Copy(plikWorcowy, _PlikBazyDanych, true);
@@ -303,10 +306,12 @@ namespace Fennevia.DastawcyDanych.BazaDanych.UniwersalData
                     cmd.CommandText = "UPDATE `Config` SET `CON_Value` = " + programFilesFileVersion + " WHERE `CON_Key`='Version';";
                     cmd.ExecuteNonQuery();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // The same fallback as in the previous step: the template replaces the user
-                    // file.
+                    // The same fallback as in the previous step: the error is shown and the
+                    // template replaces the user file.
+                    Logger.WriteError("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
+                    KryptonMessageBox.Show("classUniwersalDataBase.UpateIfNeed:" + ex.Message);
                     _connection.Close();
                     GC.Collect();
                     File.Copy(plikWorcowy, _PlikBazyDanych, true);
